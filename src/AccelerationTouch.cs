@@ -1,0 +1,35 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class AccelerationTouch : MonoBehaviour
+{
+    [NonSerialized]
+    public static bool Accelerate;
+
+    public virtual void Start()
+    {
+        Accelerate = false;
+    }
+
+    public virtual void Update()
+    {
+        int i = 0;
+        Touch[] tempArray2 = Input.touches;
+        int tempArray2_Length = tempArray2.Length;
+        for (; i < tempArray2_Length; i++)
+        {
+            Touch touch = tempArray2[i];
+            if (touch.phase == TouchPhase.Began)
+                if (guiTexture.HitTest(touch.position))
+                    Accelerate = true;
+            if (touch.phase == TouchPhase.Ended)
+                if (guiTexture.HitTest(touch.position))
+                    Accelerate = false;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

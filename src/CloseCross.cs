@@ -1,0 +1,28 @@
+using System;
+public class CloseCross : UnityEngine.MonoBehaviour
+{
+    public CloseCross()
+    {
+    }
+
+    public virtual void OnMouseDown()
+    {
+        CloseStore();
+    }
+
+    public virtual void CloseStore()
+    {
+        UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");
+        int i = 0;
+        for (; i < ((System.Array)(InApps)).Length; i++)
+        {
+            ((UnityEngine.Behaviour)((InApps[i]).guiTexture)).enabled = false;
+        }
+
+        ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled = false;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using UnityScript.Meta;
+
+[Serializable]
+public class EndingCamera : MonoBehaviour
+{
+	/// <summary>
+	/// Moves back 2 units per second along its own axis while "EndingCamera" is on.
+	/// </summary>
+	public virtual void Update()
+	{
+		bool b = true;
+		if (GameObject.Find("EndingCamera").camera.enabled == b)
+		{
+			base.transform.Translate(Vector3.back * Time.deltaTime * 2f);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+public class RestoreTransactions : UnityEngine.MonoBehaviour
+{
+    public RestoreTransactions()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+public class SixSP : UnityEngine.MonoBehaviour
+{
+    public SixSP()
+    {
+    }
+
+    public virtual void ThankYou()
+    {
+        if (SkillPoints.TotalSkillPoints <= 18)
+        {
+            SkillPoints.hq += 6;
+        }
+        else
+        {
+            SkillPoints.hq += 24 - SkillPoints.TotalSkillPoints;
+        }
+
+        UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");
+        int i = 0;
+        for (; i < ((System.Array)(InApps)).Length; i++)
+        {
+            ((UnityEngine.Behaviour)((InApps[i]).guiTexture)).enabled = false;
+        }
+
+        ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled = false;
+        UnityEngine.GameObject.Find("PurchaseSuccessful").animation.Play();
+    }
+
+    public virtual void OnMouseDown()
+    {
+        StartCoroutine_Auto(BuySixSP());
+    }
+
+    public virtual System.Collections.IEnumerator BuySixSP()
+    {
+        bool T = true;
+        if (SkillPoints.TotalSkillPoints < 24)
+        {
+            UnityEngine.Handheld.StartActivityIndicator();
+            if (Splash.IsGooglePlay == T)
+            {
+                if (Splash.IsFullVersion == T)
+                {
+                    GoogleIAB.purchaseProduct("6_skill_points1");
+                }
+                else
+                {
+                    GoogleIAB.purchaseProduct("6_skill_points2");
+                }
+            }
+
+            if (Splash.IsAmazon == T)
+            {
+                if (Splash.IsFullVersion == T)
+                {
+                    AmazonIAP.initiatePurchaseRequest("6_skill_points");
+                }
+                else
+                {
+                    AmazonIAP.initiatePurchaseRequest("6_skill_points1");
+                }
+            }
+        }
+        else
+        {
+            UnityEngine.GameObject.Find("Box/BoxText").guiText.text = "Cant get more skill points.";
+            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Box").guiTexture)).enabled = true;
+            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Box/BoxText").guiText)).enabled = true;
+            yield return new UnityEngine.WaitForSeconds(1.5f);
+            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Box").guiTexture)).enabled = false;
+            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Box/BoxText").guiText)).enabled = false;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

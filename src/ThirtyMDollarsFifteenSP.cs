@@ -1,0 +1,68 @@
+using System;
+public class ThirtyMDollarsFifteenSP : UnityEngine.MonoBehaviour
+{
+    public ThirtyMDollarsFifteenSP()
+    {
+    }
+
+    public virtual void ThankYou()
+    {
+        Earnings.TotalEarnings += 30000000;
+        if (SkillPoints.TotalSkillPoints <= 9)
+        {
+            SkillPoints.hq += 15;
+        }
+        else
+        {
+            SkillPoints.hq += 24 - SkillPoints.TotalSkillPoints;
+        }
+
+        UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");
+        int i = 0;
+        for (; i < ((System.Array)(InApps)).Length; i++)
+        {
+            ((UnityEngine.Behaviour)((InApps[i]).guiTexture)).enabled = false;
+        }
+
+        ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled = false;
+        UnityEngine.GameObject.Find("PurchaseSuccessful").animation.Play();
+    }
+
+    public virtual void OnMouseDown()
+    {
+        Buy30M15SP();
+    }
+
+    public virtual void Buy30M15SP()
+    {
+        bool T = true;
+        UnityEngine.Handheld.StartActivityIndicator();
+        if (Splash.IsGooglePlay == T)
+        {
+            if (Splash.IsFullVersion == T)
+            {
+                GoogleIAB.purchaseProduct("30_million_15_sp1");
+            }
+            else
+            {
+                GoogleIAB.purchaseProduct("30_million_15_sp2");
+            }
+        }
+
+        if (Splash.IsAmazon == T)
+        {
+            if (Splash.IsFullVersion == T)
+            {
+                AmazonIAP.initiatePurchaseRequest("30_million_15_sp");
+            }
+            else
+            {
+                AmazonIAP.initiatePurchaseRequest("30_million_15_sp1");
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+public class TwentyMDollarsTenSP : UnityEngine.MonoBehaviour
+{
+    public TwentyMDollarsTenSP()
+    {
+    }
+
+    public virtual void ThankYou()
+    {
+        Earnings.TotalEarnings += 20000000;
+        if (SkillPoints.TotalSkillPoints <= 14)
+        {
+            SkillPoints.hq += 10;
+        }
+        else
+        {
+            SkillPoints.hq += 24 - SkillPoints.TotalSkillPoints;
+        }
+
+        UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");
+        int i = 0;
+        for (; i < ((System.Array)(InApps)).Length; i++)
+        {
+            ((UnityEngine.Behaviour)((InApps[i]).guiTexture)).enabled = false;
+        }
+
+        ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled = false;
+        UnityEngine.GameObject.Find("PurchaseSuccessful").animation.Play();
+    }
+
+    public virtual void OnMouseDown()
+    {
+        Buy20M10SP();
+    }
+
+    public virtual void Buy20M10SP()
+    {
+        bool T = true;
+        UnityEngine.Handheld.StartActivityIndicator();
+        if (Splash.IsGooglePlay == T)
+        {
+            if (Splash.IsFullVersion == T)
+            {
+                GoogleIAB.purchaseProduct("20_million_10_sp1");
+            }
+            else
+            {
+                GoogleIAB.purchaseProduct("20_million_10_sp2");
+            }
+        }
+
+        if (Splash.IsAmazon == T)
+        {
+            if (Splash.IsFullVersion == T)
+            {
+                AmazonIAP.initiatePurchaseRequest("20_million_10_sp");
+            }
+            else
+            {
+                AmazonIAP.initiatePurchaseRequest("20_million_10_sp1");
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class WaitToTrigger : MonoBehaviour
+{
+    /// <summary>
+    /// Drops the pole after a delay that shrinks as speed rises, but only on two of three random
+    /// rolls.
+    /// </summary>
+    public virtual IEnumerator Start()
+    {
+        int RandomFall;
+        RandomFall = default( int );
+        // The integer Range excludes its maximum, so the roll is 0, 1 or 2.
+        RandomFall = UnityEngine.Random.Range(0, 3);
+
+        if (RandomFall == 0 || RandomFall == 1)
+            if (GameObject.Find("ElectricPole(Clone)"))
+            {
+                // Below 150 it waits 3 s; 152 to 199 waits 1 s; 202 to 249 waits 0.5 s; above 251
+                // it drops at once.
+                if (!(Controls.RegularSpeed >= 150))
+                {
+                    yield return new WaitForSeconds(3f);
+                    rigidbody.useGravity = true;
+                }
+
+                // The speed bands do not overlap, so at most one wait runs per spawn.
+                if (!(Controls.RegularSpeed <= 151) && !(Controls.RegularSpeed >= 200))
+                {
+                    yield return new WaitForSeconds(1f);
+                    rigidbody.useGravity = true;
+                }
+
+                if (!(Controls.RegularSpeed <= 201) && !(Controls.RegularSpeed >= 250))
+                {
+                    yield return new WaitForSeconds(0.5f);
+                    rigidbody.useGravity = true;
+                }
+
+                if (!(Controls.RegularSpeed <= 251))
+                    rigidbody.useGravity = true;
+            }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

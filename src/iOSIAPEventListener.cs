@@ -1,0 +1,10 @@
+public class iOSIAPEventListener : UnityEngine.MonoBehaviour
+{
+    public iOSIAPEventListener()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}
