@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Meta;
 
 /// <summary>
 /// Both corners start at zero, so the range is empty until min and max are set.

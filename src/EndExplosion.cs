@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityScript.Meta;
 
 [Serializable]
 public class EndExplosion : MonoBehaviour

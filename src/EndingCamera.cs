@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Meta;
 
 [Serializable]
 public class EndingCamera : MonoBehaviour

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang;
 
 /// <summary>
 /// Drives the pause menu and flight from the gamepad. Menu focus is not stored in a field. The item

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityScript.Meta;
 
 [Serializable]
 public class JoyStick : MonoBehaviour
