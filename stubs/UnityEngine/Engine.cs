@@ -51,6 +51,23 @@ namespace UnityEngine
 		/// <summary>An object kept out of the scene, as a prefab is: Find does not see it and its scripts wake only in copies.</summary>
 		public static GameObject Prefab(string name) { return new GameObject(name, false); }
 
+		/// <summary>Puts an object built with Prefab into the scene as a level's own object, its fields already set, and wakes its scripts.</summary>
+		public static GameObject Place(GameObject prefab)
+		{
+			List<Component> all = new List<Component>();
+			Enter(prefab, all);
+			foreach (Component c in all) Awaken(c);
+			return prefab;
+		}
+
+		static void Enter(GameObject go, List<Component> all)
+		{
+			go.inScene = true;
+			Objects.Add(go);
+			all.AddRange(go.components);
+			foreach (Transform child in go.transform.children) Enter(child.gameObject, all);
+		}
+
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 		public static void Tilt(Vector3 acceleration) { Input.acceleration = acceleration; }
 		/// <summary>Pressed this frame and held until released.</summary>
