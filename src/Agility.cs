@@ -52,9 +52,9 @@ public virtual IEnumerator AllocatePoint()
 			if (GameObject.Find ("AgilityText").guiText.text != "5/5")
 			{
 				//if the player has a point
-				if (SkillPoints.hq > 0)
+				if (SkillPoints.AvailableSkillPoints > 0)
 				{
-					SkillPoints.hq = SkillPoints.hq - 1;
+					SkillPoints.AvailableSkillPoints = SkillPoints.AvailableSkillPoints - 1;
 					SkillPoints.PointsInBasic = SkillPoints.PointsInBasic + 1;
 					 GameObject.Find("SkillPointSFX").audio.Play();
 					

@@ -33,7 +33,7 @@ public class AirCraftBuy : MonoBehaviour
 			{
 				GameObject.Find("Buy").audio.Play();
 				Earnings.TotalEarnings -= AirCraftsCost.AirCraftPrice;
-				ak.IsP38Locked = false;
+				NextButton.IsP38Locked = false;
 			}
 			else
 			{
@@ -48,7 +48,7 @@ public class AirCraftBuy : MonoBehaviour
 			{
 				GameObject.Find("Buy").audio.Play();
 				Earnings.TotalEarnings -= AirCraftsCost.AirCraftPrice;
-				ak.IsA10Locked = false;
+				NextButton.IsA10Locked = false;
 			}
 			else
 			{
@@ -61,7 +61,7 @@ public class AirCraftBuy : MonoBehaviour
 			{
 				GameObject.Find("Buy").audio.Play();
 				Earnings.TotalEarnings -= AirCraftsCost.AirCraftPrice;
-				ak.IsHarrierLocked = false;
+				NextButton.IsHarrierLocked = false;
 			}
 			else
 			{
@@ -74,7 +74,7 @@ public class AirCraftBuy : MonoBehaviour
 			{
 				GameObject.Find("Buy").audio.Play();
 				Earnings.TotalEarnings -= AirCraftsCost.AirCraftPrice;
-				ak.IsF14Locked = false;
+				NextButton.IsF14Locked = false;
 			}
 			else
 			{
@@ -87,7 +87,7 @@ public class AirCraftBuy : MonoBehaviour
 			{
 				GameObject.Find("Buy").audio.Play();
 				Earnings.TotalEarnings -= AirCraftsCost.AirCraftPrice;
-				ak.IsF16Locked = false;
+				NextButton.IsF16Locked = false;
 			}
 			else
 			{
@@ -100,7 +100,7 @@ public class AirCraftBuy : MonoBehaviour
 			{
 				GameObject.Find("Buy").audio.Play();
 				Earnings.TotalEarnings -= AirCraftsCost.AirCraftPrice;
-				ak.IsF22Locked = false;
+				NextButton.IsF22Locked = false;
 			}
 			else
 			{
@@ -113,7 +113,7 @@ public class AirCraftBuy : MonoBehaviour
 			{
 				GameObject.Find("Buy").audio.Play();
 				Earnings.TotalEarnings -= AirCraftsCost.AirCraftPrice;
-				ak.IsS37Locked = false;
+				NextButton.IsS37Locked = false;
 			}
 			else
 			{
@@ -126,7 +126,7 @@ public class AirCraftBuy : MonoBehaviour
 			{
 				GameObject.Find("Buy").audio.Play();
 				Earnings.TotalEarnings -= AirCraftsCost.AirCraftPrice;
-				ak.IsStealthFighterLocked = false;
+				NextButton.IsStealthFighterLocked = false;
 			}
 			else
 			{

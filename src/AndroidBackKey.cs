@@ -8,11 +8,11 @@ using UnityEngine;
 [System.Serializable]
 public partial class AndroidBackKey : MonoBehaviour {
 	
-	private ak NextRef;
+	private NextButton NextRef;
 	private Cancel CancelRef;
 	private CloseCross CloseCrossRef;
-	private m PauseMenuRef;
-	private n QuitRef;
+	private PauseButton PauseMenuRef;
+	private QuitButton QuitRef;
 	
 	//Prevent going back to background when pressing the "back button"
 	public virtual void Start() {
@@ -37,13 +37,13 @@ public partial class AndroidBackKey : MonoBehaviour {
 		}
 		
 		if(Level == 5) {
-			NextRef = (ak) GameObject.Find("Next").GetComponent(typeof(ak));
+			NextRef = (NextButton) GameObject.Find("Next").GetComponent(typeof(NextButton));
 		}
 
 		// Any scene holding a PauseMenu object gets the quit and pause references.
 		if (GameObject.Find("PauseMenu") != null) {
-			QuitRef = (n) GameObject.Find("Web/Quit").GetComponent (typeof(n));
-			PauseMenuRef = (m) GameObject.Find("PauseMenu").GetComponent(typeof(m));
+			QuitRef = (QuitButton) GameObject.Find("Web/Quit").GetComponent (typeof(QuitButton));
+			PauseMenuRef = (PauseButton) GameObject.Find("PauseMenu").GetComponent(typeof(PauseButton));
 		}
 	}
 	
@@ -125,7 +125,7 @@ public partial class AndroidBackKey : MonoBehaviour {
 				return;
 			}
 			
-			m.IsPauseMenu = !m.IsPauseMenu;
+			PauseButton.IsPauseMenu = !PauseButton.IsPauseMenu;
 			PauseMenuRef.PauseMenu ();
 		}
 	}

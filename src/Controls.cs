@@ -120,7 +120,7 @@ public class Controls : MonoBehaviour
 
         // Input runs only while the rigidbody is kinematic and the pause menu is closed. Movement
         // is done with Translate, so a non-kinematic body would fight the physics engine.
-        if (!Intro && !Ending && ThePlayer.rigidbody.isKinematic == true && m.IsPauseMenu != true) //If not in Intro animation and not in Ending animation.
+        if (!Intro && !Ending && ThePlayer.rigidbody.isKinematic == true && PauseButton.IsPauseMenu != true) //If not in Intro animation and not in Ending animation.
 		{
             if (Splash.IsWebPlayer == true) //On PC/Mac
 				WebControls();

@@ -143,14 +143,14 @@ public class Dialog : MonoBehaviour
                     IsGeneralSpeaking = true;
                     break;
                 // Final step of stage 1. The order matters: the indicator has to be visible before
-                // the load begins. bg.RetryLevel must be written before LoadLevel so the next
+                // the load begins. LevelManager.RetryLevel must be written before LoadLevel so the next
                 // scene can read it. In every stage it is set to the same scene index that is
                 // about to load.
                 case 13:
                     ShowLoading();
                     // In every stage this value matches the LoadLevel argument. Change both
                     // together when a stage is moved to another mission scene.
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     // Scene indices 6, 7 and 8 refer to the build settings order. Reordering
                     // scenes there changes which mission each stage opens.
                     Application.LoadLevel(6);
@@ -203,7 +203,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 10:
                     ShowLoading();
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     Application.LoadLevel(6);
                     break;
             }
@@ -249,7 +249,7 @@ public class Dialog : MonoBehaviour
                 // Stage 3 closes on step 9, loads scene 7, and stores 7 as the retry level.
                 case 9:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -303,7 +303,7 @@ public class Dialog : MonoBehaviour
                 // Stage 4 closes on step 11 with scene 8.
                 case 11:
                     ShowLoading();
-                    bg.RetryLevel = 8;
+                    LevelManager.RetryLevel = 8;
                     Application.LoadLevel(8);
                     break;
             }
@@ -373,7 +373,7 @@ public class Dialog : MonoBehaviour
                 // Stage 5 has fourteen lines, the longest briefing, so its load step is 15.
                 case 15:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -430,7 +430,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 12:
                     ShowLoading();
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     Application.LoadLevel(6);
                     break;
             }
@@ -464,7 +464,7 @@ public class Dialog : MonoBehaviour
                 // Stage 7 is short: five lines, then the load on step 6.
                 case 6:
                     ShowLoading();
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     Application.LoadLevel(6);
                     break;
             }
@@ -495,7 +495,7 @@ public class Dialog : MonoBehaviour
                 // step count and scene.
                 case 5:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -540,7 +540,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 9:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -586,7 +586,7 @@ public class Dialog : MonoBehaviour
                 // Stage 10 loads scene 8 on step 9.
                 case 9:
                     ShowLoading();
-                    bg.RetryLevel = 8;
+                    LevelManager.RetryLevel = 8;
                     Application.LoadLevel(8);
                     break;
             }
@@ -631,7 +631,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 9:
                     ShowLoading();
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     Application.LoadLevel(6);
                     break;
             }
@@ -664,7 +664,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 6:
                     ShowLoading();
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     Application.LoadLevel(6);
                     break;
             }
@@ -693,7 +693,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 5:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -734,7 +734,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 8:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -775,7 +775,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 8:
                     ShowLoading();
-                    bg.RetryLevel = 8;
+                    LevelManager.RetryLevel = 8;
                     Application.LoadLevel(8);
                     break;
             }
@@ -812,7 +812,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 7:
                     ShowLoading();
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     Application.LoadLevel(6);
                     break;
             }
@@ -853,7 +853,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 8:
                     ShowLoading();
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     Application.LoadLevel(6);
                     break;
             }
@@ -894,7 +894,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 8:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -937,7 +937,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 8:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -971,7 +971,7 @@ public class Dialog : MonoBehaviour
                 // Stage 20 loads scene 8 on step 6.
                 case 6:
                     ShowLoading();
-                    bg.RetryLevel = 8;
+                    LevelManager.RetryLevel = 8;
                     Application.LoadLevel(8);
                     break;
             }
@@ -1004,7 +1004,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 6:
                     ShowLoading();
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     Application.LoadLevel(6);
                     break;
             }
@@ -1033,7 +1033,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 5:
                     ShowLoading();
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     Application.LoadLevel(6);
                     break;
             }
@@ -1070,7 +1070,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 7:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -1103,7 +1103,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 6:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -1137,7 +1137,7 @@ public class Dialog : MonoBehaviour
                 // Stage 25 loads scene 8 on step 6.
                 case 6:
                     ShowLoading();
-                    bg.RetryLevel = 8;
+                    LevelManager.RetryLevel = 8;
                     Application.LoadLevel(8);
                     break;
             }
@@ -1170,7 +1170,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 6:
                     ShowLoading();
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     Application.LoadLevel(6);
                     break;
             }
@@ -1199,7 +1199,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 5:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -1236,7 +1236,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 7:
                     ShowLoading();
-                    bg.RetryLevel = 6;
+                    LevelManager.RetryLevel = 6;
                     Application.LoadLevel(6);
                     break;
             }
@@ -1265,7 +1265,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 5:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }
@@ -1295,7 +1295,7 @@ public class Dialog : MonoBehaviour
                 // Stage 30 is the highest stage handled. Any larger CurrentStage shows no text.
                 case 5:
                     ShowLoading();
-                    bg.RetryLevel = 7;
+                    LevelManager.RetryLevel = 7;
                     Application.LoadLevel(7);
                     break;
             }

@@ -117,7 +117,7 @@ public class DropTheBomb : MonoBehaviour
     /// </summary>
     public virtual IEnumerator MissionCompleted()
     {
-        ak.isStageCompleted = true;
+        NextButton.isStageCompleted = true;
         guiTexture.enabled = false;
         Letter.guiText.enabled = false;
         OuterCircle.guiTexture.enabled = false;
@@ -143,7 +143,7 @@ public class DropTheBomb : MonoBehaviour
         MissionFailed.guiTexture.enabled = true;
         yield return new WaitForSeconds(2f);
         Time.timeScale = 1F;
-        print(ak.isStageCompleted);
+        print(NextButton.isStageCompleted);
         XPGained();
         MoneyEarned();
         Application.LoadLevel(5);
@@ -157,36 +157,36 @@ public class DropTheBomb : MonoBehaviour
     {
         bool tr = true;
         // Exactly one of the four wing cases matches, so XP is added once.
-        if (ak.isStageCompleted == tr)
+        if (NextButton.isStageCompleted == tr)
         {
             if (!DamageRightWing.RightHitTwice && !DamageLeftWing.LeftHitTwice)
             {
                 var xp31 = UnityEngine.Random.Range(180468, 200468);
-                XP.hv += xp31;
+                XP.ExperiencePoints += xp31;
             }
 
             if (DamageRightWing.RightHitTwice == tr && !DamageLeftWing.LeftHitTwice)
             {
                 var xp31 = UnityEngine.Random.Range(130468, 154680);
-                XP.hv += xp31;
+                XP.ExperiencePoints += xp31;
             }
 
             if (!DamageRightWing.RightHitTwice && DamageLeftWing.LeftHitTwice == tr)
             {
                 var xp31 = UnityEngine.Random.Range(130468, 154680);
-                XP.hv += xp31;
+                XP.ExperiencePoints += xp31;
             }
 
             if (DamageRightWing.RightHitTwice == tr && DamageLeftWing.LeftHitTwice == tr)
             {
                 var xp31 = UnityEngine.Random.Range(80468, 104680);
-                XP.hv += xp31;
+                XP.ExperiencePoints += xp31;
             }
         }
         else
         {
             var xp31 = UnityEngine.Random.Range(130468, 154680);
-            XP.hv += xp31;
+            XP.ExperiencePoints += xp31;
         }
     }
 
@@ -197,7 +197,7 @@ public class DropTheBomb : MonoBehaviour
     public virtual void MoneyEarned()
     {
         bool tr = true;
-        if (ak.isStageCompleted == tr)
+        if (NextButton.isStageCompleted == tr)
         {
             if (!DamageRightWing.RightHitTwice && !DamageLeftWing.LeftHitTwice)
             {

@@ -32,7 +32,7 @@ public class EagleEyeButton : MonoBehaviour
 
             if (!Controls.Intro)
                 if (!Controls.Ending)
-                    if (m.IsPauseMenu != tr)
+                    if (PauseButton.IsPauseMenu != tr)
                         if (SkillPoints.UnlockEagleEye == tr)
                         {
                             // Slow motion starts only while the "EagleEye" texture is enabled. The
@@ -96,7 +96,7 @@ public class EagleEyeButton : MonoBehaviour
 
                         if (!Controls.Intro)
                             if (!Controls.Ending)
-                                if (m.IsPauseMenu != tr)
+                                if (PauseButton.IsPauseMenu != tr)
                                     if (SkillPoints.UnlockEagleEye == tr)
                                     {
                                         if (GameObject.Find("EagleEye").guiTexture.enabled == tr)

@@ -71,9 +71,9 @@ public virtual IEnumerator AllocatePoint()
 			if (SkillPoints.UnlockHalfFlip == false)
 			{
 				//if the player has a point
-				if (SkillPoints.hq > 0)
+				if (SkillPoints.AvailableSkillPoints > 0)
 				{
-					SkillPoints.hq = SkillPoints.hq - 1;
+					SkillPoints.AvailableSkillPoints = SkillPoints.AvailableSkillPoints - 1;
 					SkillPoints.PointsInBasic = SkillPoints.PointsInBasic + 1;
 					// The unlock flag and the label are set together, so SetStart shows 1/1 on the
 					// next load.

@@ -15,7 +15,7 @@ public class InGameMogaControls : MonoBehaviour
 	Moga_Input Input;
 	Moga_ControllerManager MogaController;
 	AndroidBackKey AndroidBackKeyRef;
-	PauseMenu PauseMenuRef;
+	PauseButton PauseMenuRef;
 	Accelerometer AccelerometerRef;
 	Transform ThePlayer;
 	Transform AirPlane;
@@ -23,8 +23,8 @@ public class InGameMogaControls : MonoBehaviour
 	DropTheBomb DropTheBombRef;
 	Music MusicRef;
 	SoundFX SoundFXRef;
-	InvertAxis InvertAxisRef;
-	Quit QuitRef;
+	InvertYOption InvertAxisRef;
+	QuitButton QuitRef;
 	int LeftDoubleTap;
 	int RightDoubleTap;
 
@@ -36,12 +36,12 @@ public class InGameMogaControls : MonoBehaviour
 		{
 		MogaController = (Moga_ControllerManager)GameObject.Find ("MogaControllerManager").GetComponent (typeof(Moga_ControllerManager));
 		AndroidBackKeyRef = (AndroidBackKey)GameObject.Find ("AndroidBackKey").GetComponent (typeof(AndroidBackKey));
-		PauseMenuRef = (PauseMenu)GameObject.Find ("PauseMenu").GetComponent (typeof(PauseMenu));
+		PauseMenuRef = (PauseButton)GameObject.Find ("PauseMenu").GetComponent (typeof(PauseButton));
 		AccelerometerRef = (Accelerometer)GameObject.Find ("Accelerometer").GetComponent (typeof(Accelerometer));
 		MusicRef = (Music)GameObject.Find ("Web/Music").GetComponent (typeof(Music));
 		SoundFXRef = (SoundFX)GameObject.Find ("Web/SoundFX").GetComponent (typeof(SoundFX));
-		InvertAxisRef = (InvertAxis)GameObject.Find ("Web/Invert Y Axis").GetComponent (typeof(InvertAxis));
-		QuitRef = (Quit)GameObject.Find ("Web/Quit").GetComponent (typeof(Quit));
+		InvertAxisRef = (InvertYOption)GameObject.Find ("Web/Invert Y Axis").GetComponent (typeof(InvertYOption));
+		QuitRef = (QuitButton)GameObject.Find ("Web/Quit").GetComponent (typeof(QuitButton));
 		}
 
 	/// <summary>
@@ -502,7 +502,7 @@ public class InGameMogaControls : MonoBehaviour
 			else
 				{
 				// The flag is flipped before PauseMenu() runs, so the menu reads the new state.
-				PauseMenu.IsPauseMenu=!PauseMenu.IsPauseMenu;
+				PauseButton.IsPauseMenu=!PauseButton.IsPauseMenu;
 				PauseMenuRef.PauseMenu ();
 
 				Debug.Log ("Start");
@@ -512,7 +512,7 @@ public class InGameMogaControls : MonoBehaviour
 		// One menu step per stick push. OnlyOnce locks stepping once the stick passes ±0.5. It
 		// unlocks only when both axes come back inside ±0.4, and that gap keeps jitter near the
 		// threshold from repeating steps.
-		if (PauseMenu.IsPauseMenu==true)
+		if (PauseButton.IsPauseMenu==true)
 			{
 			// If the X axis input Value is Moving around -0.5f
 			if (Moga_Input.GetAxis(MogaController.p1AxisHorizontal) < -0.5f && OnlyOnce == true)
@@ -592,7 +592,7 @@ public class InGameMogaControls : MonoBehaviour
 		if (Moga_Input.GetKeyDown(MogaController.p1ButtonX)) Debug.Log("X");
 		if (Moga_Input.GetKeyDown(MogaController.p1ButtonY)) Debug.Log("Y");
 
-		if (PauseMenu.IsPauseMenu==false)
+		if (PauseButton.IsPauseMenu==false)
 			{
 			// A dead zone of ±0.1 on both axes. Movement and tilt scale with how far the stick is
 			// pushed, so a full push tilts at TiltMultiplier times per-second speed.

@@ -26,15 +26,15 @@ public class LoadGame : MonoBehaviour
         // Once any key is present, every other key is read. A key that was never saved gives 0, 0f
         // or an empty string, which overrides the field's default. New keys therefore need saving
         // before this runs, or a safe zero value.
-        Next.isStageCompleted					= PlayerPrefs.GetInt("isStageCompleted") == 1 ? true : false;        
-        Next.IsP38Locked						= PlayerPrefs.GetInt("IsP38Locked") == 1 ? true : false;
-        Next.IsF14Locked						= PlayerPrefs.GetInt("IsF14Locked") == 1 ? true : false;
-        Next.IsF16Locked						= PlayerPrefs.GetInt("IsF16Locked") == 1 ? true : false;
-        Next.IsF22Locked						= PlayerPrefs.GetInt("IsF22Locked") == 1 ? true : false;
-        Next.IsHarrierLocked					= PlayerPrefs.GetInt("IsHarrierLocked") == 1 ? true : false;
-		Next.IsStealthFighterLocked				= PlayerPrefs.GetInt("IsStealthFighterLocked") == 1 ? true : false;
-		Next.IsA10Locked						= PlayerPrefs.GetInt("IsA10Locked") == 1 ? true : false;
-		Next.IsS37Locked						= PlayerPrefs.GetInt("IsS37Locked") == 1 ? true : false;
+        NextButton.isStageCompleted					= PlayerPrefs.GetInt("isStageCompleted") == 1 ? true : false;        
+        NextButton.IsP38Locked						= PlayerPrefs.GetInt("IsP38Locked") == 1 ? true : false;
+        NextButton.IsF14Locked						= PlayerPrefs.GetInt("IsF14Locked") == 1 ? true : false;
+        NextButton.IsF16Locked						= PlayerPrefs.GetInt("IsF16Locked") == 1 ? true : false;
+        NextButton.IsF22Locked						= PlayerPrefs.GetInt("IsF22Locked") == 1 ? true : false;
+        NextButton.IsHarrierLocked					= PlayerPrefs.GetInt("IsHarrierLocked") == 1 ? true : false;
+		NextButton.IsStealthFighterLocked				= PlayerPrefs.GetInt("IsStealthFighterLocked") == 1 ? true : false;
+		NextButton.IsA10Locked						= PlayerPrefs.GetInt("IsA10Locked") == 1 ? true : false;
+		NextButton.IsS37Locked						= PlayerPrefs.GetInt("IsS37Locked") == 1 ? true : false;
 		SkillPoints.UnlockHalfFlip				= PlayerPrefs.GetInt("UnlockHalfFlip") == 1 ? true : false;
 		SkillPoints.UnlockRolling				= PlayerPrefs.GetInt("UnlockRolling") == 1 ? true : false;
 		SkillPoints.UnlockStealth				= PlayerPrefs.GetInt("UnlockStealth") == 1 ? true : false;
@@ -45,9 +45,9 @@ public class LoadGame : MonoBehaviour
         InstPlayer.SelectedPlane			 	= PlayerPrefs.GetInt("SelectedPlane");
         Dialog.CurrentStage						= PlayerPrefs.GetInt("CurrentStage");
         Earnings.TotalEarnings					= PlayerPrefs.GetInt("TotalEarnings");
-        Retry.RetryLevel						= PlayerPrefs.GetInt("RetryLevel");
+        LevelManager.RetryLevel						= PlayerPrefs.GetInt("RetryLevel");
         XP.PlayerLevel							= PlayerPrefs.GetInt("PlayerLevel");
-        XP.PlayerXP								= PlayerPrefs.GetInt("XP");
+        XP.ExperiencePoints								= PlayerPrefs.GetInt("XP");
         AccelerationBuy.SpitFireAccelerationLevel			= PlayerPrefs.GetInt("SpitFireAccelerationLevel");
         AccelerationBuy.P38AccelerationLevel				= PlayerPrefs.GetInt("P38AccelerationLevel");
         AccelerationBuy.A10AccelerationLevel				= PlayerPrefs.GetInt("A10AccelerationLevel");
@@ -76,7 +76,7 @@ public class LoadGame : MonoBehaviour
         TopSpeedBuy.S37TopSpeedLevel				 		= PlayerPrefs.GetInt("S37TopSpeedLevel");
         TopSpeedBuy.StealthFighterTopSpeedLevel 	 		= PlayerPrefs.GetInt("StealthFighterTopSpeedLevel");
         SkillPoints.TotalSkillPoints			 	 		= PlayerPrefs.GetInt("TotalSkillPoints");
-        SkillPoints.PlayerSkillPoints			 	 		= PlayerPrefs.GetInt("SkillPoints");
+        SkillPoints.AvailableSkillPoints			 	 		= PlayerPrefs.GetInt("SkillPoints");
 		SkillPoints.PointsInBasic				 	 		= PlayerPrefs.GetInt("PointsInBasic");
 		SkillPoints.PointsInTechnical			 	 		= PlayerPrefs.GetInt("PointsInTechnical");
 		SkillPoints.PointsInExpert				 	 		= PlayerPrefs.GetInt("PointsInExpert");

@@ -11,14 +11,14 @@ public class MogaDisconnected : MonoBehaviour
 {
 	private Moga_ControllerManager MogaController = null;
 	
-	private m PauseMenuRef = null;
+	private PauseButton PauseMenuRef = null;
 	
 	public virtual void Start()
     {
     
     	if (GameObject.Find("PauseMenu") != null)
     	{
-    		PauseMenuRef = (m) GameObject.Find("PauseMenu").GetComponent(typeof(m));
+    		PauseMenuRef = (PauseButton) GameObject.Find("PauseMenu").GetComponent(typeof(PauseButton));
     	}
     
     	MogaController = (Moga_ControllerManager) GameObject.Find("MogaControllerManager").GetComponent(typeof(Moga_ControllerManager));
@@ -60,7 +60,7 @@ public class MogaDisconnected : MonoBehaviour
 		    		{
 						// IsPauseMenu is flipped before PauseMenu() is called, so the pause call
 						// acts on the flipped value.
-						m.IsPauseMenu = !m.IsPauseMenu;
+						PauseButton.IsPauseMenu = !PauseButton.IsPauseMenu;
 			
 		    			PauseMenuRef.PauseMenu();
 		    		}

@@ -6,7 +6,7 @@ using UnityEngine;
 public class NextButton : MonoBehaviour
 {
     /// <summary>
-    /// Scene 5 hides this button at start; Update shows it again once XP.hv and MissionEarnings are
+    /// Scene 5 hides this button at start; Update shows it again once XP.ExperiencePoints and MissionEarnings are
     /// both 0.
     /// </summary>
     public virtual void Start()
@@ -17,7 +17,7 @@ public class NextButton : MonoBehaviour
 
     public virtual void Update()
     {
-        if(XP.hv==0&&Earnings.MissionEarnings==0){
+        if(XP.ExperiencePoints==0&&Earnings.MissionEarnings==0){
             this.guiTexture.enabled = true;
         }
         // On touch devices taps are handled here; OnMouseUp acts only on the web player, so one

@@ -22,7 +22,7 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 	/// These references are resolved once in Awake and carry the action behind each element. The
 	/// highlight itself is still read through GameObject.Find on every call.
 	/// </summary>
-	private ak NextRef;
+	private NextButton NextRef;
 	private AndroidBackKey AndroidBackKeyRef;
 	private Cancel CancelRef;
 	private Store StoreRef;
@@ -51,7 +51,7 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void  Awake (){
 		MogaController = ((Moga_ControllerManager)(UnityEngine.GameObject.Find("MogaControllerManager")).GetComponent(typeof(Moga_ControllerManager)));
-		NextRef = ((ak)(UnityEngine.GameObject.Find("Next")).GetComponent(typeof(ak)));
+		NextRef = ((NextButton)(UnityEngine.GameObject.Find("Next")).GetComponent(typeof(NextButton)));
 		AndroidBackKeyRef = ((AndroidBackKey)(UnityEngine.GameObject.Find("AndroidBackKey")).GetComponent(typeof(AndroidBackKey)));
 		CancelRef = ((Cancel)(UnityEngine.GameObject.Find("Cancel")).GetComponent(typeof(Cancel)));
 		StoreRef = ((Store)(UnityEngine.GameObject.Find("Store")).GetComponent(typeof(Store)));

@@ -47,7 +47,7 @@ private TopSpeedBar TopSpeedBarRef;
 
 private HandlingBar HandlingBarRef;
 
-private ak NextRef;
+private NextButton NextRef;
 
 private Purchase PurchaseRef;
 
@@ -96,7 +96,7 @@ public virtual void Awake (){
 		AccelerationBarRef = (AccelerationBar )GameObject.Find("AccelerationBar").GetComponent(typeof(AccelerationBar));
 		TopSpeedBarRef = (TopSpeedBar )GameObject.Find("TopSpeedBar").GetComponent(typeof(TopSpeedBar));
 		HandlingBarRef = (HandlingBar )GameObject.Find("HandlingBar").GetComponent(typeof(HandlingBar));
-		NextRef = (ak )GameObject.Find("Next").GetComponent(typeof(ak));
+		NextRef = (NextButton)GameObject.Find("Next").GetComponent(typeof(NextButton));
 		PurchaseRef = (Purchase )GameObject.Find("Purchase").GetComponent(typeof(Purchase));
 		TopSpeedBuyRef = (TopSpeedBuy )GameObject.Find("TopSpeedBuy").GetComponent(typeof(TopSpeedBuy));
 		AccelerationBuyRef = (AccelerationBuy )GameObject.Find("AccelerationBuy").GetComponent(typeof(AccelerationBuy));
@@ -987,7 +987,7 @@ public virtual void IsPlaneLocked (){
 		PlaneSelected();
 		
 		if (GameObject.Find("P38(Clone)") != null)
-		if (ak.IsP38Locked == true){
+		if (NextButton.IsP38Locked == true){
 			PurchaseRef.ShowConfirmationScreen();
 			DimComfirmation();
 			SetStart();
@@ -997,7 +997,7 @@ public virtual void IsPlaneLocked (){
 		PlaneSelected();
 		
 		if (GameObject.Find("A10(Clone)") != null)
-		if (ak.IsA10Locked == true){
+		if (NextButton.IsA10Locked == true){
 			PurchaseRef.ShowConfirmationScreen();
 			DimComfirmation();
 			SetStart();
@@ -1007,7 +1007,7 @@ public virtual void IsPlaneLocked (){
 		PlaneSelected();
 		
 		if (GameObject.Find("Harrier(Clone)") != null)
-		if (ak.IsHarrierLocked == true){
+		if (NextButton.IsHarrierLocked == true){
 			PurchaseRef.ShowConfirmationScreen();
 			DimComfirmation();
 			SetStart();
@@ -1017,7 +1017,7 @@ public virtual void IsPlaneLocked (){
 		PlaneSelected();
 		
 		if (GameObject.Find("F14(Clone)") != null)
-		if (ak.IsF14Locked == true){
+		if (NextButton.IsF14Locked == true){
 			PurchaseRef.ShowConfirmationScreen();
 			DimComfirmation();
 			SetStart();
@@ -1027,7 +1027,7 @@ public virtual void IsPlaneLocked (){
 		PlaneSelected();
 		
 		if (GameObject.Find("F16(Clone)") != null)
-		if (ak.IsF16Locked == true){
+		if (NextButton.IsF16Locked == true){
 			PurchaseRef.ShowConfirmationScreen();
 			DimComfirmation();
 			SetStart();
@@ -1037,7 +1037,7 @@ public virtual void IsPlaneLocked (){
 		PlaneSelected();
 		
 		if (GameObject.Find("F22(Clone)") != null)
-		if (ak.IsF22Locked == true){
+		if (NextButton.IsF22Locked == true){
 			PurchaseRef.ShowConfirmationScreen();
 			DimComfirmation();
 			SetStart();
@@ -1047,7 +1047,7 @@ public virtual void IsPlaneLocked (){
 		PlaneSelected();
 		
 		if (GameObject.Find("S37(Clone)") != null)
-		if (ak.IsS37Locked == true){
+		if (NextButton.IsS37Locked == true){
 			PurchaseRef.ShowConfirmationScreen();
 			DimComfirmation();
 			SetStart();
@@ -1057,7 +1057,7 @@ public virtual void IsPlaneLocked (){
 		PlaneSelected();
 		
 		if (GameObject.Find("StealthFighter(Clone)") != null)
-		if (ak.IsStealthFighterLocked == true){
+		if (NextButton.IsStealthFighterLocked == true){
 			PurchaseRef.ShowConfirmationScreen();
 			DimComfirmation();
 			SetStart();

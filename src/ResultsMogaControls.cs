@@ -13,8 +13,8 @@ public class ResultsMogaControls : MonoBehaviour
     Moga_ControllerManager MogaController;
 
     AndroidBackKey AndroidBackKeyRef;
-    Next           NextRef;
-    Retry          RetryRef;
+    NextButton     NextRef;
+    LevelManager   RetryRef;
     LikeButton     LikeButtonRef;
     Leaderboards   LeaderboardsRef;
 
@@ -23,8 +23,8 @@ public class ResultsMogaControls : MonoBehaviour
         // Awake resolves scene objects by exact name. A renamed or missing object makes Find
         // return null, and the GetComponent call then throws before the script can run.
         MogaController  = (Moga_ControllerManager)GameObject.Find("MogaControllerManager").GetComponent(typeof(Moga_ControllerManager));
-        NextRef         = (Next)GameObject.Find("Next").GetComponent(typeof(Next));
-        RetryRef        = (Retry)GameObject.Find("Retry").GetComponent(typeof(Retry));
+        NextRef         = (NextButton)GameObject.Find("Next").GetComponent(typeof(NextButton));
+        RetryRef        = (LevelManager)GameObject.Find("Retry").GetComponent(typeof(LevelManager));
         AndroidBackKeyRef = (AndroidBackKey)GameObject.Find("AndroidBackKey").GetComponent(typeof(AndroidBackKey));
         LikeButtonRef   = (LikeButton)GameObject.Find("LikeButton").GetComponent(typeof(LikeButton));
         LeaderboardsRef = (Leaderboards)GameObject.Find("Leaderboards").GetComponent(typeof(Leaderboards));

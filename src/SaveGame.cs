@@ -37,15 +37,15 @@ public class SaveGame : MonoBehaviour
 		
 		// Keys are case-sensitive, so this lowercase key and the plain "SkillPoints" and "XP" keys
 		// below must be matched exactly when reading back.
-		PlayerPrefs . SetInt ( "isStageCompleted", GameProgress . isStageCompleted  ?  1  :  0 ) ;
-		PlayerPrefs . SetInt ( "IsP38Locked", GameProgress . IsP38Locked  ?  1  :  0 ) ;
-		PlayerPrefs . SetInt ( "IsF14Locked", GameProgress . IsF14Locked  ?  1  :  0 ) ;
-		PlayerPrefs . SetInt ( "IsF16Locked", GameProgress . IsF16Locked  ?  1  :  0 ) ;
-		PlayerPrefs . SetInt ( "IsF22Locked", GameProgress . IsF22Locked  ?  1  :  0 ) ;
-		PlayerPrefs . SetInt ( "IsHarrierLocked", GameProgress . IsHarrierLocked  ?  1  :  0 ) ;
-		PlayerPrefs . SetInt ( "IsStealthFighterLocked", GameProgress . IsStealthFighterLocked  ?  1  :  0 ) ;
-		PlayerPrefs . SetInt ( "IsA10Locked", GameProgress . IsA10Locked  ?  1  :  0 ) ;
-		PlayerPrefs . SetInt ( "IsS37Locked", GameProgress . IsS37Locked  ?  1  :  0 ) ;
+		PlayerPrefs . SetInt ( "isStageCompleted", NextButton . isStageCompleted  ?  1  :  0 ) ;
+		PlayerPrefs . SetInt ( "IsP38Locked", NextButton . IsP38Locked  ?  1  :  0 ) ;
+		PlayerPrefs . SetInt ( "IsF14Locked", NextButton . IsF14Locked  ?  1  :  0 ) ;
+		PlayerPrefs . SetInt ( "IsF16Locked", NextButton . IsF16Locked  ?  1  :  0 ) ;
+		PlayerPrefs . SetInt ( "IsF22Locked", NextButton . IsF22Locked  ?  1  :  0 ) ;
+		PlayerPrefs . SetInt ( "IsHarrierLocked", NextButton . IsHarrierLocked  ?  1  :  0 ) ;
+		PlayerPrefs . SetInt ( "IsStealthFighterLocked", NextButton . IsStealthFighterLocked  ?  1  :  0 ) ;
+		PlayerPrefs . SetInt ( "IsA10Locked", NextButton . IsA10Locked  ?  1  :  0 ) ;
+		PlayerPrefs . SetInt ( "IsS37Locked", NextButton . IsS37Locked  ?  1  :  0 ) ;
 		
 		PlayerPrefs . SetInt ( "UnlockHalfFlip", SkillPoints . UnlockHalfFlip  ?  1  :  0 ) ;
 		PlayerPrefs . SetInt ( "UnlockRolling", SkillPoints . UnlockRolling  ?  1  :  0 ) ;
@@ -64,7 +64,7 @@ public class SaveGame : MonoBehaviour
 		PlayerPrefs . SetInt ( "RetryLevel", LevelManager . RetryLevel ) ;
 		
 		PlayerPrefs . SetInt ( "PlayerLevel", XP . PlayerLevel ) ;
-		PlayerPrefs . SetInt ( "XP", XP . CurrentXP ) ;
+		PlayerPrefs . SetInt ( "XP", XP . ExperiencePoints ) ;
 		
 		// Each upgrade type keeps one key per aircraft; adding an aircraft means adding a line to
 		// each of these three blocks and to the loader.

@@ -9,11 +9,11 @@ public class SixSP : UnityEngine.MonoBehaviour
     {
         if (SkillPoints.TotalSkillPoints <= 18)
         {
-            SkillPoints.hq += 6;
+            SkillPoints.AvailableSkillPoints += 6;
         }
         else
         {
-            SkillPoints.hq += 24 - SkillPoints.TotalSkillPoints;
+            SkillPoints.AvailableSkillPoints += 24 - SkillPoints.TotalSkillPoints;
         }
 
         UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");

@@ -16,7 +16,7 @@ public class SoldierFireLineAim : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!m.IsPauseMenu)
+        if (!PauseButton.IsPauseMenu)
         {
             // The step is per frame and not scaled by deltaTime, so the scroll rate depends on
             // frame rate.

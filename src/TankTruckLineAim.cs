@@ -16,7 +16,7 @@ public class TankTruckLineAim : MonoBehaviour
     public virtual void Update()
     {
         // Only an object named "FireLine" scrolls; any other name leaves the texture still.
-        if (!m.IsPauseMenu && gameObject.name == "FireLine")
+        if (!PauseButton.IsPauseMenu && gameObject.name == "FireLine")
             if (Time.timeScale == 1)
             {
                 var mainTextureOffset = renderer.material.mainTextureOffset.y + 0.1F;

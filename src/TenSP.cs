@@ -9,11 +9,11 @@ public class TenSP : UnityEngine.MonoBehaviour
     {
         if (SkillPoints.TotalSkillPoints <= 14)
         {
-            SkillPoints.hq += 10;
+            SkillPoints.AvailableSkillPoints += 10;
         }
         else
         {
-            SkillPoints.hq += 24 - SkillPoints.TotalSkillPoints;
+            SkillPoints.AvailableSkillPoints += 24 - SkillPoints.TotalSkillPoints;
         }
 
         UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");

@@ -10,11 +10,11 @@ public class ThirtyMDollarsFifteenSP : UnityEngine.MonoBehaviour
         Earnings.TotalEarnings += 30000000;
         if (SkillPoints.TotalSkillPoints <= 9)
         {
-            SkillPoints.hq += 15;
+            SkillPoints.AvailableSkillPoints += 15;
         }
         else
         {
-            SkillPoints.hq += 24 - SkillPoints.TotalSkillPoints;
+            SkillPoints.AvailableSkillPoints += 24 - SkillPoints.TotalSkillPoints;
         }
 
         UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");

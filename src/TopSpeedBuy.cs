@@ -104,7 +104,7 @@ public class TopSpeedBuy : MonoBehaviour {
       if(GameObject.Find("P38(Clone)") != null) {
          // The lock is tested before the balance, so a locked aircraft shows the locked notice
          // even when the player could not afford it, and it is never charged.
-         if(!ak.IsP38Locked){
+         if(!NextButton.IsP38Locked){
             if(Earnings.TotalEarnings >= UpgradeTopSpeedCost)
             UpgradeP38();
             else
@@ -114,7 +114,7 @@ public class TopSpeedBuy : MonoBehaviour {
       }
       
       if(GameObject.Find("A10(Clone)") != null) {
-         if(!ak.IsA10Locked){
+         if(!NextButton.IsA10Locked){
             if(Earnings.TotalEarnings >= UpgradeTopSpeedCost)
             UpgradeA10();
             else
@@ -124,7 +124,7 @@ public class TopSpeedBuy : MonoBehaviour {
       }
 
       if(GameObject.Find("Harrier(Clone)") != null) {
-         if(!ak.IsHarrierLocked){
+         if(!NextButton.IsHarrierLocked){
             if(Earnings.TotalEarnings >= UpgradeTopSpeedCost)
             UpgradeHarrier();
             else
@@ -134,7 +134,7 @@ public class TopSpeedBuy : MonoBehaviour {
       }
       
       if(GameObject.Find("F14(Clone)") != null) {
-         if(!ak.IsF14Locked){
+         if(!NextButton.IsF14Locked){
             if(Earnings.TotalEarnings >= UpgradeTopSpeedCost)
             UpgradeF14();
             else
@@ -144,7 +144,7 @@ public class TopSpeedBuy : MonoBehaviour {
       }
       
       if(GameObject.Find("F16(Clone)") != null) {
-         if(!ak.IsF16Locked){
+         if(!NextButton.IsF16Locked){
             if(Earnings.TotalEarnings >= UpgradeTopSpeedCost)
             UpgradeF16();
             else
@@ -154,7 +154,7 @@ public class TopSpeedBuy : MonoBehaviour {
       } 
       
       if(GameObject.Find("F22(Clone)") != null) {
-         if(!ak.IsF22Locked){
+         if(!NextButton.IsF22Locked){
             if(Earnings.TotalEarnings >= UpgradeTopSpeedCost)
             UpgradeF22();
             else
@@ -164,7 +164,7 @@ public class TopSpeedBuy : MonoBehaviour {
       }
       
       if(GameObject.Find("S37(Clone)") != null) {
-         if(!ak.IsS37Locked){
+         if(!NextButton.IsS37Locked){
             if(Earnings.TotalEarnings >= UpgradeTopSpeedCost)
             UpgradeS37();
             else
@@ -174,7 +174,7 @@ public class TopSpeedBuy : MonoBehaviour {
       }
       
       if(GameObject.Find("StealthFighter(Clone)") != null) {
-         if(!ak.IsStealthFighterLocked){
+         if(!NextButton.IsStealthFighterLocked){
             if(Earnings.TotalEarnings >= UpgradeTopSpeedCost)
             UpgradeStealthFighter();
             else

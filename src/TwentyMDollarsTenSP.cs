@@ -10,11 +10,11 @@ public class TwentyMDollarsTenSP : UnityEngine.MonoBehaviour
         Earnings.TotalEarnings += 20000000;
         if (SkillPoints.TotalSkillPoints <= 14)
         {
-            SkillPoints.hq += 10;
+            SkillPoints.AvailableSkillPoints += 10;
         }
         else
         {
-            SkillPoints.hq += 24 - SkillPoints.TotalSkillPoints;
+            SkillPoints.AvailableSkillPoints += 24 - SkillPoints.TotalSkillPoints;
         }
 
         UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");

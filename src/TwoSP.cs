@@ -9,11 +9,11 @@ public class TwoSP : UnityEngine.MonoBehaviour
     {
         if (SkillPoints.TotalSkillPoints <= 22)
         {
-            SkillPoints.hq += 2;
+            SkillPoints.AvailableSkillPoints += 2;
         }
         else
         {
-            SkillPoints.hq += 24 - SkillPoints.TotalSkillPoints;
+            SkillPoints.AvailableSkillPoints += 24 - SkillPoints.TotalSkillPoints;
         }
 
         UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");

@@ -185,7 +185,7 @@ public class DamageBody : MonoBehaviour
 		
 		// The integer Random.Range excludes its upper bound, so XP lies between 30000 and 35999.
 		int xpInt = Random.Range(30000, 36000);
-		XP.hv += xpInt;
+		XP.ExperiencePoints += xpInt;
 	}
 	
 	public virtual void  MoneyEarned (){

@@ -9,13 +9,13 @@ public static string CurrentTitle = "Second Lieutenant";
 public static float XPBarWidth;
 
 /// <summary>
-/// The SkillPointsText label shows the unspent points held in SkillPoints.hq, not the running
+/// The SkillPointsText label shows the unspent points held in SkillPoints.AvailableSkillPoints, not the running
 /// total.
 /// </summary>
 public virtual void  Start (){
 GameObject.Find("Level").guiText.text = PlayerLevel.ToString();
 GameObject.Find("Title").guiText.text = CurrentTitle;
-GameObject.Find("SkillPointsText").guiText.text = SkillPoints.hq.ToString();
+GameObject.Find("SkillPointsText").guiText.text = SkillPoints.AvailableSkillPoints.ToString();
 Rect StartInset = guiTexture.pixelInset;
 StartInset.width = XPBarWidth;
 guiTexture.pixelInset = StartInset;
@@ -46,12 +46,12 @@ guiTexture.pixelInset = ResetInset;
 PlayerLevel++;
 GameObject.Find("Level").guiText.text = PlayerLevel.ToString();
 
-// Skill points are capped: the total is rebuilt from hq plus every spent category, and no new
+// Skill points are capped: the total is rebuilt from AvailableSkillPoints plus every spent category, and no new
 // point is given once it reaches 24.
 if (SkillPoints.TotalSkillPoints < 24) {
-SkillPoints.hq++;
-SkillPoints.TotalSkillPoints = SkillPoints.hq + SkillPoints.PointsInBasic + SkillPoints.PointsInTechnical + SkillPoints.PointsInExpert + SkillPoints.PointsInElite;
-GameObject.Find("SkillPointsText").guiText.text = SkillPoints.hq.ToString();
+SkillPoints.AvailableSkillPoints++;
+SkillPoints.TotalSkillPoints = SkillPoints.AvailableSkillPoints + SkillPoints.PointsInBasic + SkillPoints.PointsInTechnical + SkillPoints.PointsInExpert + SkillPoints.PointsInElite;
+GameObject.Find("SkillPointsText").guiText.text = SkillPoints.AvailableSkillPoints.ToString();
 }
 // Achievements and ranks are checked against the new level, and the animation coroutine runs after
 // the title text has already changed.

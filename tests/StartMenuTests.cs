@@ -219,7 +219,7 @@ public class StartMenuTests : GameTest
 		Engine.Broadcast("OnLevelWasLoaded", 1);
 		Assert.False(copy.audio.mute);
 		Assert.Equal(1, copy.audio.volume);
-		Assert.Single(GameObject.FindGameObjectsWithTag("Untagged").Where(g => g.name == "MenuSFX(Clone)"));
+		Assert.Single(GameObject.FindGameObjectsWithTag("Untagged"), g => g.name == "MenuSFX(Clone)");
 	}
 
 	[Fact]

@@ -18,6 +18,7 @@ namespace UnityEngine
 		static readonly HashSet<Component> awakened = new HashSet<Component>(), started = new HashSet<Component>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
+		static float fixedTime;
 
 		/// <summary>Builds the objects of a level as it loads (after the old ones are gone, before OnLevelWasLoaded).</summary>
 		public static Action<int> SceneBuilder;
@@ -36,7 +37,7 @@ namespace UnityEngine
 			Objects.Clear(); awakened.Clear(); started.Clear(); coroutines.Clear(); toDestroy.Clear();
 			SceneBuilder = null; QuitRequested = false; ActivityIndicator = false;
 			OpenedUrls.Clear(); Logged.Clear();
-			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
+			Time.time = 0; Time.deltaTime = 0; fixedTime = 0; Time.timeScale = 1; Time.frameCount = 0;
 			Application.loadedLevel = 0; Application.pendingLevel = null;
 			Screen.width = 960; Screen.height = 640; Screen.sleepTimeout = SleepTimeout.SystemSetting;
 			Input.held.Clear(); Input.down.Clear(); Input.up.Clear();
@@ -89,6 +90,9 @@ namespace UnityEngine
 					object r = Send(b, "Start");
 					if (r is IEnumerator) StartCoroutine(b, (IEnumerator)r);
 				}
+			// FixedUpdate runs at the engine's fixed step of 0.02 s of game time, as often as that fits.
+			for (fixedTime += Time.deltaTime; fixedTime >= 0.02f; fixedTime -= 0.02f)
+				foreach (MonoBehaviour b in live) if (Runs(b) && started.Contains(b)) Send(b, "FixedUpdate");
 			foreach (MonoBehaviour b in live) if (Runs(b) && started.Contains(b)) Send(b, "Update");
 			Resume(false);
 			foreach (MonoBehaviour b in live) if (Runs(b) && started.Contains(b)) Send(b, "LateUpdate");

@@ -1,0 +1,59 @@
+using System;
+public class FourMDollars : UnityEngine.MonoBehaviour
+{
+    public FourMDollars()
+    {
+    }
+
+    public virtual void ThankYou()
+    {
+        Earnings.TotalEarnings += 4000000;
+        UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");
+        int i = 0;
+        for (; i < ((System.Array)(InApps)).Length; i++)
+        {
+            ((UnityEngine.Behaviour)((InApps[i]).guiTexture)).enabled = false;
+        }
+
+        ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled = false;
+        UnityEngine.GameObject.Find("PurchaseSuccessful").animation.Play();
+    }
+
+    public virtual void OnMouseDown()
+    {
+        BuyFourMillion();
+    }
+
+    public virtual void BuyFourMillion()
+    {
+        bool T = true;
+        UnityEngine.Handheld.StartActivityIndicator();
+        if (Splash.IsGooglePlay == T)
+        {
+            if (Splash.IsFullVersion == T)
+            {
+                GoogleIAB.purchaseProduct("four_million_dollars1");
+            }
+            else
+            {
+                GoogleIAB.purchaseProduct("four_million_dollars2");
+            }
+        }
+
+        if (Splash.IsAmazon == T)
+        {
+            if (Splash.IsFullVersion == T)
+            {
+                AmazonIAP.initiatePurchaseRequest("four_million_dollars");
+            }
+            else
+            {
+                AmazonIAP.initiatePurchaseRequest("four_million_dollars1");
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
