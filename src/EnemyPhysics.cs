@@ -36,9 +36,9 @@ public class EnemyPhysics : MonoBehaviour {
 			transform.Find("Collider2").collider.isTrigger = false;
 			
 			var forward = ThePlayer.TransformDirection(Vector3.forward);
-			rigidbody.AddForce(forward * 50);
-			
 			rigidbody.isKinematic = false;
+			
+			rigidbody.AddForce(forward * 50);
 			
 			
 			// if car, start fire...

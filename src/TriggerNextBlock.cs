@@ -253,8 +253,8 @@ public class TriggerNextBlock : MonoBehaviour {
 			
 			if(SpawnPosition == 0)	Instantiate(CivilVehicles[EnemyModel], SpawnPosition1.position, SpawnPosition1.rotation); 
 			if(SpawnPosition == 1)	Instantiate(CivilVehicles[EnemyModel], SpawnPosition2.position, SpawnPosition2.rotation); 
-			if(SpawnPosition == 2)	Instantiate(CivilVehicles[EnemyModel], SpawnPosition1.position, SpawnPosition1.rotation);
-			if(SpawnPosition == 3)	Instantiate(CivilVehicles[EnemyModel], SpawnPosition3.position, SpawnPosition3.rotation);
+			if(SpawnPosition == 2)	Instantiate(CivilVehicles[EnemyModel], SpawnPosition3.position, SpawnPosition3.rotation);
+			if(SpawnPosition == 3)	Instantiate(CivilVehicles[EnemyModel], SpawnPosition4.position, SpawnPosition4.rotation);
 		}
 	}
 	
