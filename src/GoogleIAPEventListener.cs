@@ -56,7 +56,7 @@ public class GoogleIAPEventListener : UnityEngine.MonoBehaviour
     public virtual void OnLevelWasLoaded(int Level)
     {
         bool T = true;
-        if (Level == 3)
+        if (Level == 3 || Level == 4)
         {
             OneMDollarsRef = (OneMDollars)UnityEngine.GameObject.Find("1MDollars").GetComponent(typeof(OneMDollars));
             FourMDollarsRef = (FourMDollars)UnityEngine.GameObject.Find("4MDollars").GetComponent(typeof(FourMDollars));

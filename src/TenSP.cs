@@ -15,6 +15,7 @@ public class TenSP : UnityEngine.MonoBehaviour
         {
             SkillPoints.AvailableSkillPoints += 24 - SkillPoints.TotalSkillPoints;
         }
+        SkillPoints.TotalSkillPoints = SkillPoints.AvailableSkillPoints + SkillPoints.PointsInBasic + SkillPoints.PointsInTechnical + SkillPoints.PointsInExpert + SkillPoints.PointsInElite;
 
         UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");
         int i = 0;
