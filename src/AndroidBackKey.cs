@@ -33,6 +33,7 @@ public partial class AndroidBackKey : MonoBehaviour {
 		}
 		
 		if(Level == 4) {
+			CancelRef = (Cancel) GameObject.Find("Cancel").GetComponent(typeof(Cancel));
 			CloseCrossRef = (CloseCross) GameObject.Find("CloseCross").GetComponent(typeof(CloseCross));
 		}
 		

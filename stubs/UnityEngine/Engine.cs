@@ -103,9 +103,10 @@ namespace UnityEngine
 					if (c is AudioSource) ((AudioSource)c).Advance(Time.deltaTime);
 					if (c is Rigidbody) ((Rigidbody)c).Advance(Time.deltaTime);
 				}
-			Resume(true);
+			// Destroyed objects are gone before the frame is drawn, so before end-of-frame coroutines.
 			foreach (var d in toDestroy.ToList())
 				if (d.Value <= Time.time) { toDestroy.Remove(d); DestroyNow(d.Key); }
+			Resume(true);
 			if (Application.pendingLevel.HasValue) LoadNow(Application.pendingLevel.Value);
 			Input.down.Clear(); Input.up.Clear(); Input.currentTouches = new Touch[0];
 			MogaPad.EndFrame();
