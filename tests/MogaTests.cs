@@ -119,9 +119,13 @@ public class MogaTests : GameTest
 		Walk(null, "L Start,Continue", "L MoreGames");
 		Tap(A);
 		Assert.Equal("http://studio.example/mobile/moregames1", Engine.OpenedUrls.Last());
+		Touch();
+		Assert.False(Controls.IsMogaController);
+		Tap(D);
+		Engine.Frame();
+		Assert.Equal("Start,Continue", Lit());
 		Tap(B);
 		Assert.True(Engine.QuitRequested);
-		Walk(null, "R Start,Continue");
 		Tap(A);
 		Assert.Equal(2, Application.loadedLevel);
 	}
@@ -451,6 +455,10 @@ public class MogaTests : GameTest
 		Assert.False(On("InAppsBox"));
 		Tap(B);
 		Assert.True(On("RightArrow"));
+		Touch();
+		Assert.False(Controls.IsMogaController);
+		Tap(B);   // in touch mode the press only readies the pad
+		Assert.True(Controls.IsMogaController);
 		Tap(B);
 		Assert.Equal(1, Application.loadedLevel);
 	}
