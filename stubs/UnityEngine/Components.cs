@@ -88,7 +88,6 @@ namespace UnityEngine
 			st.enabled = true; st.time = 0;
 			return true;
 		}
-		public bool IsPlaying(string name) { return this[name].enabled; }
 		public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0; } }
 		public void Stop(string name) { this[name].enabled = false; this[name].time = 0; }
 		internal void Advance(float dt)

@@ -169,12 +169,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
-		{
-			foreach (Coroutine co in coroutines.Where(c => c.owner == (object)owner)) co.done = true;
-			coroutines.RemoveAll(c => c.done);
-		}
-
 		static void Step(Coroutine co)
 		{
 			co.endOfFrame = false; co.waitFor = null; co.resumeTime = 0;

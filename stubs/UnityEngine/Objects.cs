@@ -157,7 +157,6 @@ namespace UnityEngine
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 
@@ -214,7 +213,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
 
 		/// <summary>A child by name or by a "Child/Grandchild" path; null when none.</summary>
 		public Transform Find(string name)
@@ -246,7 +244,6 @@ namespace UnityEngine
 			if (d.magnitude > 1e-5f) rotation = Quaternion.LookRotation(d, Vector3.up);
 		}
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-		public Vector3 TransformPoint(Vector3 point) { return position + rotation * Vector3.Scale(lossyScale, point); }
 
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 

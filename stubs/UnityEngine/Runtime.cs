@@ -39,8 +39,6 @@ namespace UnityEngine
 		internal static Touch[] currentTouches = new Touch[0];
 		public static Vector3 acceleration { get; internal set; }
 		public static Touch[] touches { get { return (Touch[])currentTouches.Clone(); } }
-		public static int touchCount { get { return currentTouches.Length; } }
-		public static Touch GetTouch(int index) { return currentTouches[index]; }
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
@@ -145,8 +143,6 @@ namespace UnityEngine
 		public static string GetString(string key) { return Get(key, ""); }
 		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteAll() { Values.Clear(); if (File.Exists(Engine.PrefsPath)) File.Delete(Engine.PrefsPath); }
-		public static void Save() { }
 	}
 
 	public struct RaycastHit
