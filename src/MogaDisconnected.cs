@@ -58,9 +58,9 @@ public class MogaDisconnected : MonoBehaviour
 		    		
 		    		if (GameObject.Find("PauseMenu") != null)
 		    		{
-						// IsPauseMenu is flipped before PauseMenu() is called, so the pause call
-						// acts on the flipped value.
-						PauseButton.IsPauseMenu = !PauseButton.IsPauseMenu;
+						// A disconnect always leaves the game paused; PauseMenu() shows the state
+						// IsPauseMenu holds.
+						PauseButton.IsPauseMenu = true;
 			
 		    			PauseMenuRef.PauseMenu();
 		    		}

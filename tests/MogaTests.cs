@@ -346,17 +346,20 @@ public class MogaTests : GameTest
 		Assert.Equal(1f, Time.timeScale);
 	}
 
+	// Flight with the hidden disconnect overlay.
+	static void FlightWithOverlay()
+	{
+		Flight();
+		GameObject overlay = G("Disconnected", null, typeof(MogaDisconnected));
+		overlay.guiTexture.enabled = false;
+		Under(overlay, Text("DisconnectedText")).guiText.enabled = false;
+	}
+
 	[Fact]
 	public void Disconnect_in_pad_mode_shows_the_overlay_and_pauses_until_reconnect_or_a_touch()
 	{
 		Controls.IsMogaController = true;
-		Level(6, () =>
-		{
-			Flight();
-			GameObject overlay = G("Disconnected", null, typeof(MogaDisconnected));
-			overlay.guiTexture.enabled = false;
-			Under(overlay, Text("DisconnectedText")).guiText.enabled = false;
-		});
+		Level(6, FlightWithOverlay);
 		MogaPad.Connected = false;
 		Engine.Frame();
 		Assert.True(On("Disconnected") && On("DisconnectedText") && PauseButton.IsPauseMenu && On("Web"));
@@ -370,6 +373,21 @@ public class MogaTests : GameTest
 		Assert.False(On("Disconnected") || On("DisconnectedText") || Controls.IsMogaController);
 		Engine.Frame();
 		Assert.False(On("Disconnected"));
+	}
+
+	[Fact]
+	public void A_pad_dropped_while_paused_leaves_the_game_paused()
+	{
+		Controls.IsMogaController = true;
+		Level(6, FlightWithOverlay);
+		Tap(St);
+		Assert.True(PauseButton.IsPauseMenu);
+		foreach (bool connected in new[] { false, true, false })
+		{
+			MogaPad.Connected = connected;
+			Engine.Frame();
+			Assert.True(PauseButton.IsPauseMenu && On("Web") && Time.timeScale < 1);
+		}
 	}
 
 	static readonly string[] Packs = { "1MDollars", "4MDollars", "10MDollars", "2SP", "6SP", "10SP", "20MDollars10SP", "30MDollars15SP", "50MDollars24SP" };
