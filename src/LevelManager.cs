@@ -28,6 +28,7 @@ public class LevelManager : MonoBehaviour {
 	}
 
 	public virtual void Retry() {
+		NextButton.isStageCompleted = false; //The mission starts afresh, as Next starts the next one
 		Handheld.StartActivityIndicator(); //Show the indicator while the mission loads
 		Application.LoadLevel(RetryLevel);
 	}

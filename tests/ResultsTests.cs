@@ -110,4 +110,16 @@ public class ResultsTests : GameTest
 		Assert.Equal(7, Application.loadedLevel);
 		Assert.True(Engine.ActivityIndicator);
 	}
+
+	[Fact]
+	public void Retry_after_a_completed_stage_replays_it_as_not_completed()
+	{
+		ResultsScene();
+		LevelManager.RetryLevel = 6;
+		NextButton.isStageCompleted = true;
+		Obj("Retry", typeof(GUITexture), typeof(LevelManager)).GetComponent<LevelManager>().Retry();
+		Engine.Frame();
+		Assert.Equal(6, Application.loadedLevel);
+		Assert.False(NextButton.isStageCompleted);
+	}
 }
