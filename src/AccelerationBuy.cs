@@ -44,21 +44,21 @@ public class AccelerationBuy : PlaneUpgradeBuy {
 	}
 
 	protected override string UpgradeName { get { return "Acceleration"; } }
-	protected override ref int Cost { get { return ref UpgradeAccelerationCost; } }
-	protected override ref float Multiplier { get { return ref AccelerationUpgrade; } }
+	protected override int Cost { get { return UpgradeAccelerationCost; } set { UpgradeAccelerationCost = value; } }
+	protected override float Multiplier { get { return AccelerationUpgrade; } set { AccelerationUpgrade = value; } }
 
-	protected override ref int Level (int plane) {
+	protected override int Level (int plane, int raise) {
 		switch (plane) {
-			case 0: return ref SpitFireAccelerationLevel;
-			case 1: return ref P38AccelerationLevel;
-			case 2: return ref A10AccelerationLevel;
-			case 3: return ref HarrierAccelerationLevel;
-			case 4: return ref F14AccelerationLevel;
-			case 5: return ref F16AccelerationLevel;
-			case 6: return ref F22AccelerationLevel;
-			case 7: return ref S37AccelerationLevel;
+			case 0: return SpitFireAccelerationLevel += raise;
+			case 1: return P38AccelerationLevel += raise;
+			case 2: return A10AccelerationLevel += raise;
+			case 3: return HarrierAccelerationLevel += raise;
+			case 4: return F14AccelerationLevel += raise;
+			case 5: return F16AccelerationLevel += raise;
+			case 6: return F22AccelerationLevel += raise;
+			case 7: return S37AccelerationLevel += raise;
 		}
-		return ref StealthFighterAccelerationLevel;
+		return StealthFighterAccelerationLevel += raise;
 	}
 }
 
@@ -144,11 +144,14 @@ public abstract class PlaneUpgradeBuy : MonoBehaviour {
 	/// </summary>
 	protected abstract string UpgradeName { get; }
 	/// <summary>The button's static price of the next level.</summary>
-	protected abstract ref int Cost { get; }
+	protected abstract int Cost { get; set; }
 	/// <summary>The button's static multiplier.</summary>
-	protected abstract ref float Multiplier { get; }
-	/// <summary>The button's static level of the aircraft at that index of Planes.</summary>
-	protected abstract ref int Level (int plane);
+	protected abstract float Multiplier { get; set; }
+	/// <summary>
+	/// Adds raise to the button's static level of the aircraft at that index of Planes and returns
+	/// the level; a raise of 0 only reads it.
+	/// </summary>
+	protected abstract int Level (int plane, int raise);
 
 	/// <summary>
 	/// Refreshing every frame keeps the price the Buy method tests on the level shown.
@@ -168,7 +171,7 @@ public abstract class PlaneUpgradeBuy : MonoBehaviour {
 		// later.
 		GameObject.Find(UpgradeName + "Cost").guiText.text = Cost.ToString("C0");
 
-		int level = Level(plane);
+		int level = Level(plane, 0);
 		if (level < 1 || level > 4)
 			return;
 		Cost = Costs[plane, level - 1];
@@ -215,10 +218,9 @@ public abstract class PlaneUpgradeBuy : MonoBehaviour {
 	/// </summary>
 	public virtual void UpgradePlane (int plane) {
 		GameObject.Find("Buy").audio.Play();
-		if (Level(plane) >= 1 && Level(plane) <= 3) {
-			Level(plane)++;
+		if (Level(plane, 0) >= 1 && Level(plane, 0) <= 3) {
 			// Update rewrites the label, with the new price, on the next frame.
-			GameObject.Find(UpgradeName + "Levels").guiText.text = LevelText(Level(plane));
+			GameObject.Find(UpgradeName + "Levels").guiText.text = LevelText(Level(plane, 1));
 			Earnings.TotalEarnings = Earnings.TotalEarnings - Cost;
 		}
 	}

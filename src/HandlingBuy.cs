@@ -43,20 +43,20 @@ public class HandlingBuy : PlaneUpgradeBuy {
 	}
 
 	protected override string UpgradeName { get { return "Handling"; } }
-	protected override ref int Cost { get { return ref UpgradeHandlingCost; } }
-	protected override ref float Multiplier { get { return ref HandlingUpgrade; } }
+	protected override int Cost { get { return UpgradeHandlingCost; } set { UpgradeHandlingCost = value; } }
+	protected override float Multiplier { get { return HandlingUpgrade; } set { HandlingUpgrade = value; } }
 
-	protected override ref int Level (int plane) {
+	protected override int Level (int plane, int raise) {
 		switch (plane) {
-			case 0: return ref SpitFireHandlingLevel;
-			case 1: return ref P38HandlingLevel;
-			case 2: return ref A10HandlingLevel;
-			case 3: return ref HarrierHandlingLevel;
-			case 4: return ref F14HandlingLevel;
-			case 5: return ref F16HandlingLevel;
-			case 6: return ref F22HandlingLevel;
-			case 7: return ref S37HandlingLevel;
+			case 0: return SpitFireHandlingLevel += raise;
+			case 1: return P38HandlingLevel += raise;
+			case 2: return A10HandlingLevel += raise;
+			case 3: return HarrierHandlingLevel += raise;
+			case 4: return F14HandlingLevel += raise;
+			case 5: return F16HandlingLevel += raise;
+			case 6: return F22HandlingLevel += raise;
+			case 7: return S37HandlingLevel += raise;
 		}
-		return ref StealthFighterHandlingLevel;
+		return StealthFighterHandlingLevel += raise;
 	}
 }
