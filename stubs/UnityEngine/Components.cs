@@ -132,7 +132,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Material material = new Material();
-		public Material[] materials { get { return new[] { material }; } set { if (value != null && value.Length > 0) material = value[0]; } }
 		/// <summary>Each copy gets its own material, as the engine's renderer.material does.</summary>
 		internal override void CopyState() { material = new Material(material); }
 	}

@@ -26,7 +26,6 @@ namespace UnityEngine
 		public static bool ActivityIndicator;
 		public static readonly List<string> OpenedUrls = new List<string>();
 		public static readonly List<string> Logged = new List<string>();
-		public static TextWriter LogWriter;
 		/// <summary>The file PlayerPrefs is kept in.</summary>
 		public static string PrefsPath = Path.Combine(Path.GetTempPath(), "playerprefs.txt");
 

@@ -17,7 +17,6 @@ namespace UnityEngine
 		public Vector2 position;
 		public Vector2 deltaPosition;
 		public TouchPhase phase;
-		public int tapCount;
 	}
 
 	public enum KeyCode
@@ -97,7 +96,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log(object message) { Engine.Logged.Add(message == null ? "Null" : message.ToString()); Engine.LogWriter?.WriteLine(message); }
+		public static void Log(object message) { Engine.Logged.Add(message == null ? "Null" : message.ToString()); }
 	}
 
 	/// <summary>Saved values, kept in a plain file (Engine.PrefsPath) so that a later run reads what an earlier one saved.</summary>
