@@ -15,10 +15,7 @@ public class SoundFX : MonoBehaviour
     /// <summary>
     /// Start does not flip the flag, it only paints the labels to match the current shared value.
     /// </summary>
-    public virtual void Start()
-    {
-        ToggleSoundFX();
-    }
+    public virtual void Start() => ToggleSoundFX();
 
     public virtual void OnMouseDown()
     {
