@@ -7,6 +7,9 @@ public class AccelerationTouch : MonoBehaviour
     [NonSerialized]
     public static bool Accelerate;
 
+    // The finger that pressed the button; lifting it anywhere stops the boost.
+    private int AccelerateFinger;
+
     public virtual void Start()
     {
         Accelerate = false;
@@ -22,9 +25,12 @@ public class AccelerationTouch : MonoBehaviour
             Touch touch = tempArray2[i];
             if (touch.phase == TouchPhase.Began)
                 if (guiTexture.HitTest(touch.position))
+                {
                     Accelerate = true;
+                    AccelerateFinger = touch.fingerId;
+                }
             if (touch.phase == TouchPhase.Ended)
-                if (guiTexture.HitTest(touch.position))
+                if (guiTexture.HitTest(touch.position) || touch.fingerId == AccelerateFinger)
                     Accelerate = false;
         }
     }

@@ -45,9 +45,10 @@ public class Controls : MonoBehaviour
 	/// <summary>
 	/// Counts taps on the right joystick container that begin while no roll is playing. A count of
 	/// 2 fires a roll if the left stick is pushed sideways. A count of 1 or more than 2 is cleared
-	/// after 0.3 seconds.
+	/// 0.3 seconds after the last tap.
 	/// </summary>
 	private int DoubleTap = 0;
+	private float DoubleTapTime = 0;
 	[System.NonSerialized] public static bool InvertY = false;
 	[System.NonSerialized] public static bool IsMogaController = false;
 	private InGameMogaControls InGameMogaControlsRef;
@@ -671,6 +672,7 @@ public class Controls : MonoBehaviour
                     if(GameObject.Find("RightJoyStickContainer").guiTexture.HitTest(touch.position) && !AirPlane.animation.isPlaying)
                     {
                         DoubleTap = DoubleTap + 1;
+                        DoubleTapTime = Time.time;
                         // A double tap with the left stick centred rolls nothing and leaves the
                         // count at 2. The count then needs another tap, making 3, before the reset
                         // clears it.
@@ -687,11 +689,8 @@ public class Controls : MonoBehaviour
                     }
             }
 
-            if (DoubleTap == 1 || DoubleTap > 2) //Oops! Time is Over or Triple Tap
+            if ((DoubleTap == 1 || DoubleTap > 2) && Time.time - DoubleTapTime >= 0.3f) //Oops! Time is Over or Triple Tap
             {
-                // The code after this wait (speed, stealth, eagle eye) runs 0.3 seconds later in
-                // this coroutine instance, while other frames' instances keep running too.
-                yield return new WaitForSeconds(0.3f);
 				DoubleTap = 0;
             }
         }
@@ -768,6 +767,7 @@ public class Controls : MonoBehaviour
             if (Time.timeScale < 1)
                 StartCoroutine(EagleEye());
         }
+        yield break;
 	}
     // END OF JOYSTICK MOVEMENTS.
 	

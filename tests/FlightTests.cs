@@ -176,6 +176,10 @@ public class FlightTests : GameTest
 		Assert.Equal(178, Controls.RegularSpeed, 0);
 		Engine.Run(4);
 		Assert.Equal(120, Controls.RegularSpeed, 3);
+		Tap("Acceleration", TouchPhase.Began);
+		Engine.Touches(TouchAt(5, 5, TouchPhase.Ended));   // slid off the button, then lifted
+		Engine.Frame();
+		Assert.False(AccelerationTouch.Accelerate);
 		Controls.IsAccelerometer = false;   // the right stick boosts by its push
 		Push(0, .5f, "RightJoystick");
 		Assert.Equal(130, Controls.RegularSpeed, 0);
@@ -201,6 +205,30 @@ public class FlightTests : GameTest
 		Assert.Equal(unlocked ? 1.8f : 1, Controls.RollingSpeed, 4);   // sideways 1.5 x Dexterity while rolling
 		Engine.Run(1.1f);
 		Assert.Equal(1, Controls.RollingSpeed);
+	}
+
+	[Fact]
+	public void OnTheSticksTwoTapsOnTheRightOneRollTowardTheLeftStickAndALoneTapLapsesAfterAThirdOfASecond()
+	{
+		SkillPoints.UnlockRolling = true;
+		Controls.IsAccelerometer = false;
+		Level();
+		bool held = false;
+		void Frames(float seconds)   // the left stick held right; a tap on the right stick first
+		{
+			for (int i = 0; i < Math.Round(seconds * 60); i++)
+			{
+				Touch left = TouchAt(150, 100, held ? TouchPhase.Moved : TouchPhase.Began);
+				Engine.Touches(i > 0 ? new[] { left } : new[] { left, TouchAt(Screen.width / 2 + 100, 100, TouchPhase.Began, 1) });
+				Engine.Frame();
+				held = true;
+			}
+		}
+		Frames(.35f);
+		Frames(.1f);   // a new first tap
+		Assert.False(GameObject.FindWithTag("AirPlane").animation.isPlaying);
+		Frames(.1f);
+		Assert.True(GameObject.FindWithTag("AirPlane").animation["RightRoll"].enabled);
 	}
 
 	[Fact]
