@@ -27,6 +27,8 @@ public class InGameMogaControls : MonoBehaviour
 	QuitButton QuitRef;
 	int LeftDoubleTap;
 	int RightDoubleTap;
+	float LeftDoubleTapTime;
+	float RightDoubleTapTime;
 
 	/// <summary>
 	/// Each lookup goes by object name or path. GameObject.Find returns null when nothing matches,
@@ -581,8 +583,7 @@ public class InGameMogaControls : MonoBehaviour
 		}
 
 	/// <summary>
-	/// Flight controls. The body contains yields, so this must run through StartCoroutine. Any code
-	/// after a yield runs 0.2 s later, not in the same frame.
+	/// Flight controls. The body is an iterator, so this must run through StartCoroutine.
 	/// </summary>
 	public virtual	IEnumerator Moga ()
 		{
@@ -688,7 +689,7 @@ public class InGameMogaControls : MonoBehaviour
 				}
 			}
 		
-		//NEXT PARTS INCLUDES AWAIT SEVERAL TIME SO NEEDS A YIELD//
+		//NEXT PARTS TIME THE DOUBLE TAPS//
 
 		if (SkillPoints.UnlockRolling==true)
 			{
@@ -713,11 +714,12 @@ public class InGameMogaControls : MonoBehaviour
 			else											Controls.RollingSpeed=1;
 		
 
-			// Two R1 presses count as a double tap and trigger a roll. A single press waits 0.2 s
-			// in the yield below and then resets the counter.
+			// Two R1 presses count as a double tap and trigger a roll. A single press lapses
+			// 0.2 s after it and resets the counter.
 			if (Moga_Input.GetKeyDown(MogaController.p1ButtonR1) && !AirPlane.animation.isPlaying)
 				{
 				RightDoubleTap++;
+				RightDoubleTapTime=Time.time;
 				if (RightDoubleTap>=2)
 					{
 					AirPlane.animation.Play("RightRoll");
@@ -725,17 +727,15 @@ public class InGameMogaControls : MonoBehaviour
 					}
 				}
 			
-			// This yield pauses the whole coroutine for 0.2 s. The left-tap check and the speed
-			// code below run only after that wait.
-			if (RightDoubleTap==1 || RightDoubleTap>2)
+			if ((RightDoubleTap==1 || RightDoubleTap>2) && Time.time - RightDoubleTapTime >= .2f)
 				{
-				yield return new WaitForSeconds(.2f);
 				RightDoubleTap=0;
 				}
 			
 			if (Moga_Input.GetKeyDown(MogaController.p1ButtonL1) && !AirPlane.animation.isPlaying)
 				{
 				LeftDoubleTap++;
+				LeftDoubleTapTime=Time.time;
 				if (LeftDoubleTap>=2)
 					{
 					AirPlane.animation.Play("LeftRoll");
@@ -743,9 +743,8 @@ public class InGameMogaControls : MonoBehaviour
 					}
 				}
 			
-			if (LeftDoubleTap==1 || LeftDoubleTap>2)
+			if ((LeftDoubleTap==1 || LeftDoubleTap>2) && Time.time - LeftDoubleTapTime >= .2f)
 				{
-				yield return new WaitForSeconds(.2f);
 				LeftDoubleTap=0;
 				}
 			}
@@ -800,9 +799,8 @@ public class InGameMogaControls : MonoBehaviour
 			
 		if (SkillPoints.UnlockStealth==true)
 			{
-			// The condition is an OR, so the skill is read unless both "Web" and "Touch" are
-			// visible.
-			if (GameObject.Find("Web").guiTexture.enabled==false || GameObject.Find("Touch").guiTexture.enabled==false)
+			// The skill is read only while neither "Web" nor "Touch" is visible.
+			if (GameObject.Find("Web").guiTexture.enabled==false && GameObject.Find("Touch").guiTexture.enabled==false)
 				{
 				// Holding B starts a new Stealth coroutine every frame while the Stealth icon is
 				// enabled.
@@ -825,7 +823,7 @@ public class InGameMogaControls : MonoBehaviour
 		
 		if (SkillPoints.UnlockEagleEye==true)
 			{
-			if (GameObject.Find("Web").guiTexture.enabled==false || GameObject.Find("Touch").guiTexture.enabled==false)
+			if (GameObject.Find("Web").guiTexture.enabled==false && GameObject.Find("Touch").guiTexture.enabled==false)
 				{
 				// Holding X slows time to 0.4. From then on, an EagleEye coroutine is started on
 				// every call while timeScale stays below 1.
@@ -845,6 +843,7 @@ public class InGameMogaControls : MonoBehaviour
 			
 		if (Moga_Input.GetKeyDown(MogaController.p1ButtonR3))
 			Debug.Log("R3");
+		yield break;
 		}
 
 	/// <summary>

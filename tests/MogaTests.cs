@@ -288,6 +288,11 @@ public class MogaTests : GameTest
 		fly(30);
 		Assert.True(tilt.rotation.z < -0.3f);
 		MogaPad.Release(R1);
+		foreach (int frames in new[] { 14, 3, 0 })   // a lone R1 lapses after 0.2 s, then two make a roll
+		{
+			MogaPad.Press(R1); fly(1); MogaPad.Release(R1); fly(frames);
+		}
+		Assert.True(rolls["RightRoll"].enabled);
 
 		MogaPad.Press(B);
 		fly(1);
