@@ -79,7 +79,7 @@ public class EnemyPhysics : MonoBehaviour {
 			
 			// if tank, start fire..
 			if (gameObject.name == "Tank(Clone)") {
-				Destroy(GameObject.Find("Canon/FireLine"));
+				Destroy(transform.Find("Canon/FireLine").gameObject);
 				
 				ParticleSystem ParticleOn5 = null;
 				ParticleOn5 = (ParticleSystem)transform.Find("Fire").GetComponent(typeof(ParticleSystem));
@@ -105,8 +105,8 @@ public class EnemyPhysics : MonoBehaviour {
 			
 			// if truck, start fire..
 			if (gameObject.name == "Truck(Clone)") {
-				Destroy(GameObject.Find("Turret/ShotFire"));
-				Destroy(GameObject.Find("Turret/FireLine"));
+				Destroy(transform.Find("Turret/ShotFire").gameObject);
+				Destroy(transform.Find("Turret/FireLine").gameObject);
 				
 				ParticleSystem ParticleOn7 = null;
 				ParticleOn7 = (ParticleSystem)transform.Find("Fire").GetComponent(typeof(ParticleSystem));

@@ -184,6 +184,18 @@ public class MissionTests : GameTest
 		Assert.True(truck.transform.Find("Fire").particleSystem.isPlaying && truck.transform.Find("ArmyTruckSFX").audio.mute);
 		Engine.Run(1);
 		Assert.Equal(6, truck.transform.position.z, 1);   // the push alone moves it now
+
+		GameObject tank = Vehicle("Tank", "Untagged", "TankSFX"), armed = Vehicle("Truck", "Untagged", "TruckSFX");
+		In(P("FireLine"), In(P("Canon"), tank));
+		GameObject turret = In(P("Turret"), armed); In(P("ShotFire"), turret); In(P("FireLine"), turret);
+		foreach (var (prefab, lines) in new[] { (tank, new[] { "Canon/FireLine" }), (armed, new[] { "Turret/ShotFire", "Turret/FireLine" }) })
+		{
+			GameObject[] two = { (GameObject)UnityEngine.Object.Instantiate(prefab), (GameObject)UnityEngine.Object.Instantiate(prefab) };
+			Engine.Frame();
+			two[1].GetComponent<EnemyPhysics>().OnTriggerEnter(plane);
+			Engine.Frame();
+			Assert.All(lines, l => Assert.True(two[0].transform.Find(l) != null && two[1].transform.Find(l) == null));   // the hit one's own lines go
+		}
 	}
 
 	[Fact]
