@@ -18,6 +18,7 @@ public class DamageBody : MonoBehaviour
 	private Transform ThePlayer;
 	private Transform WreckedAirPlane;
 	private Transform AirPlane;
+	private bool IsCrashing = false;
 
 	public virtual void  Awake (){
 		
@@ -71,10 +72,12 @@ public class DamageBody : MonoBehaviour
 	
 	/// <summary>
 	/// Crash sequence: explosions at 0.5, 0.6, 0.7, 1.0 and 1.2 s, then a 5 s hold, so level 5
-	/// loads about 6.2 s after the crash starts.
+	/// loads about 6.2 s after the crash starts. Later calls during the crash do nothing.
 	/// </summary>
 	public virtual IEnumerator  DestroyAirPlane (){	
 
+		if (IsCrashing) yield break;
+		IsCrashing = true;
 		ThePlayer.audio.Stop();
 		LeftWingImpact.audio.Play();
 		AirPlanePhysics();

@@ -285,6 +285,8 @@ public class MissionTests : GameTest
 		Engine.Run(1.5f);
 		Assert.True(player.rigidbody.isKinematic && Get<Renderer>("AirPlane").enabled);
 		body.OnTriggerEnter(Other("Buildings"));
+		Engine.Frame();
+		body.OnTriggerEnter(Other("Buildings"));   // another building touched while crashing
 		Assert.False(player.rigidbody.isKinematic || player.collider.enabled || Get<Collider>("LeftWing").isTrigger);
 		Assert.True(Get<ParticleSystem>("OverAllFire").isPlaying && Get<AudioSource>("LeftWingImpact").isPlaying);
 		Engine.Run(1.4f);
