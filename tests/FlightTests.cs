@@ -464,14 +464,16 @@ public class FlightTests : GameTest
 		GameObject icon = Obj("Icon", typeof(GUITexture), typeof(AirPlane)), box = Obj("Box", typeof(GUITexture), typeof(GuiTexturePosition));
 		icon.guiTexture.pixelInset = new Rect(480, 64, 32, 32);
 		box.guiTexture.pixelInset = new Rect(240, 320, 96, 64);
+		GameObject plain = Obj("Plain", typeof(GUIText), typeof(GuiTextPosition));   // font size left at its default
+		plain.guiText.pixelOffset = new Vector2(480, 320);
 		GameObject text = Obj("Text", typeof(GUIText), typeof(GuiTextPosition)), level = Obj("Level", typeof(GUIText), typeof(PlayerLevel)), title = Obj("Title", typeof(GUIText), typeof(PlayerTitle));
 		text.guiText.pixelOffset = level.guiText.pixelOffset = title.guiText.pixelOffset = new Vector2(480, 320);
 		text.guiText.fontSize = 48;
 		Engine.Frame();
 		Assert.Equal(new Rect(960, 128, 64, 64).ToString(), icon.guiTexture.pixelInset.ToString());
 		Assert.Equal(new Rect(480, 640, 192, 128).ToString(), box.guiTexture.pixelInset.ToString());
-		foreach (GameObject t in new[] { text, level, title }) Near(960, 640, 0, t.guiText.pixelOffset);
-		Assert.Equal((96, 32, 32), (text.guiText.fontSize, level.guiText.fontSize, title.guiText.fontSize));
+		foreach (GameObject t in new[] { plain, text, level, title }) Near(960, 640, 0, t.guiText.pixelOffset);
+		Assert.Equal((0, 96, 32, 32), (plain.guiText.fontSize, text.guiText.fontSize, level.guiText.fontSize, title.guiText.fontSize));
 		Assert.Equal(("7", "Second Lieutenant"), (level.guiText.text, title.guiText.text));
 
 		Assert.Equal(128, AirPlane.NextStop);
