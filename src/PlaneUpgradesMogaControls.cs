@@ -803,6 +803,7 @@ public virtual void BackButton (){
 			// Both arrows hidden with no dialog open is the state PlaneSelected leaves behind.
 			if (GameObject.Find("UpgradeConfirmation").guiTexture.enabled == false && GameObject.Find("InAppsBox").guiTexture.enabled == false && GameObject.Find("LeftArrow").guiTexture.enabled == false && GameObject.Find("RightArrow").guiTexture.enabled == false){
 				DimGui();
+				IsSelectingColor = false;
 				// Index 0 is the first plane and 8 is the last. Only the valid directions get an
 				// arrow: 0 shows right only, 1 to 7 show both, 8 shows left only. Any other index
 				// returns nowhere and falls through to the Back call below.

@@ -456,6 +456,9 @@ public class MogaTests : GameTest
 		Assert.False(On("RightArrow"));
 		Assert.Equal("Army", PlaneTexture.SelectedColor);
 		Assert.Equal(.5f, Alpha("Army"));
+		Tap(B); Tap(L);   // back to the planes: Left at the first one leaves the paint alone
+		Assert.Equal((0, "Army"), (InstPlayer.SelectedPlane, PlaneTexture.SelectedColor));
+		Tap(A);
 		Tap(L);
 		Assert.Equal("Black", PlaneTexture.SelectedColor);
 		Assert.Equal(.5f, Alpha("Black"));
