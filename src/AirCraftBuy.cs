@@ -149,6 +149,7 @@ public class AirCraftBuy : MonoBehaviour
 		GameObject.Find("TopSpeedBuy").guiTexture.enabled = false;
 		GameObject.Find("UpgradeAircraft").guiText.enabled = false;
 		GameObject.Find("UpgradeCost").guiText.enabled = false;
+		GameObject.Find("MoneyBuy").guiTexture.enabled = false;
 	}
 
 	public virtual IEnumerator BringTheMoney()

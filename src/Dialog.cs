@@ -286,7 +286,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 7:
                     ez.guiText.text = "You have to stop the transporter \nand destroy the blueprints.";
-                    IsGeneralSpeaking = false;
+                    IsGeneralSpeaking = true;
                     break;
                 case 8:
                     ez.guiText.text = "Count me in.";
@@ -368,7 +368,7 @@ public class Dialog : MonoBehaviour
                     break;
                 case 14:
                     ez.guiText.text = "I' m on it";
-                    IsGeneralSpeaking = true;
+                    IsGeneralSpeaking = false;
                     break;
                 // Stage 5 has fourteen lines, the longest briefing, so its load step is 15.
                 case 15:

@@ -1047,8 +1047,8 @@ public class TopSpeedBuy : MonoBehaviour {
     }
 
     /// <summary>
-    /// Hides the confirmation panel, its texts and the acceleration, handling and top-speed buy
-    /// buttons before a new attempt. Every named object must be active in the scene, since Find
+    /// Hides the confirmation panel, its texts and the acceleration, handling, top-speed and money
+    /// buy buttons before a new attempt. Every named object must be active in the scene, since Find
     /// returns null for a missing one and the access then throws.
     /// </summary>
     public virtual void RemoveConfirmationScreen() {
@@ -1061,6 +1061,7 @@ public class TopSpeedBuy : MonoBehaviour {
        GameObject.Find("TopSpeedBuy").guiTexture.enabled = false;
        GameObject.Find("UpgradeAircraft").guiText.enabled = false;
        GameObject.Find("UpgradeCost").guiText.enabled = false;
+       GameObject.Find("MoneyBuy").guiTexture.enabled = false;
     }
 
 }

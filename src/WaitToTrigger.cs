@@ -19,8 +19,8 @@ public class WaitToTrigger : MonoBehaviour
         if (RandomFall == 0 || RandomFall == 1)
             if (GameObject.Find("ElectricPole(Clone)"))
             {
-                // Below 150 it waits 3 s; 152 to 199 waits 1 s; 202 to 249 waits 0.5 s; above 251
-                // it drops at once.
+                // Below 150 it waits 3 s; 150 to under 200 waits 1 s; 200 to under 250 waits 0.5 s;
+                // from 250 it drops at once.
                 if (!(Controls.RegularSpeed >= 150))
                 {
                     yield return new WaitForSeconds(3f);
@@ -28,19 +28,19 @@ public class WaitToTrigger : MonoBehaviour
                 }
 
                 // The speed bands do not overlap, so at most one wait runs per spawn.
-                if (!(Controls.RegularSpeed <= 151) && !(Controls.RegularSpeed >= 200))
+                if (!(Controls.RegularSpeed < 150) && !(Controls.RegularSpeed >= 200))
                 {
                     yield return new WaitForSeconds(1f);
                     rigidbody.useGravity = true;
                 }
 
-                if (!(Controls.RegularSpeed <= 201) && !(Controls.RegularSpeed >= 250))
+                if (!(Controls.RegularSpeed < 200) && !(Controls.RegularSpeed >= 250))
                 {
                     yield return new WaitForSeconds(0.5f);
                     rigidbody.useGravity = true;
                 }
 
-                if (!(Controls.RegularSpeed <= 251))
+                if (!(Controls.RegularSpeed < 250))
                     rigidbody.useGravity = true;
             }
     }

@@ -7,6 +7,7 @@ public static int ExperiencePoints;
 public static int PlayerLevel = 1;
 public static string CurrentTitle = "Second Lieutenant";
 public static float XPBarWidth;
+private bool IsNewSkillPoint;
 
 /// <summary>
 /// The SkillPointsText label shows the unspent points held in SkillPoints.AvailableSkillPoints, not the running
@@ -48,6 +49,7 @@ GameObject.Find("Level").guiText.text = PlayerLevel.ToString();
 
 // Skill points are capped: the total is rebuilt from AvailableSkillPoints plus every spent category, and no new
 // point is given once it reaches 24.
+IsNewSkillPoint = SkillPoints.TotalSkillPoints < 24;
 if (SkillPoints.TotalSkillPoints < 24) {
 SkillPoints.AvailableSkillPoints++;
 SkillPoints.TotalSkillPoints = SkillPoints.AvailableSkillPoints + SkillPoints.PointsInBasic + SkillPoints.PointsInTechnical + SkillPoints.PointsInExpert + SkillPoints.PointsInElite;
@@ -72,14 +74,14 @@ XPBarWidth = guiTexture.pixelInset.width;
 }
 
 /// <summary>
-/// Plays the level-up effect, waits 2 s, shows the skill point effect only while under the cap,
-/// then plays the rank effect.
+/// Plays the level-up effect, waits 2 s, shows the skill point effect only when the level-up gave
+/// a point, then plays the rank effect.
 /// </summary>
 public virtual IEnumerator  DingAnimations (){
 GameObject.Find("LevelUp").animation.Play();
 GameObject.Find("LevelUpSFX").audio.Play();
 yield return new WaitForSeconds (2);
-if (SkillPoints.TotalSkillPoints < 24) {
+if (IsNewSkillPoint) {
 GameObject.Find("NewSkillPoint").animation.Play();
 GameObject.Find("LevelUpSFX").audio.Play();
 yield return new WaitForSeconds (2);
