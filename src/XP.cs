@@ -50,7 +50,7 @@ GameObject.Find("Level").guiText.text = PlayerLevel.ToString();
 // Skill points are capped: the total is rebuilt from AvailableSkillPoints plus every spent category, and no new
 // point is given once it reaches 24.
 IsNewSkillPoint = SkillPoints.TotalSkillPoints < 24;
-if (SkillPoints.TotalSkillPoints < 24) {
+if (IsNewSkillPoint) {
 SkillPoints.AvailableSkillPoints++;
 SkillPoints.TotalSkillPoints = SkillPoints.AvailableSkillPoints + SkillPoints.PointsInBasic + SkillPoints.PointsInTechnical + SkillPoints.PointsInExpert + SkillPoints.PointsInElite;
 GameObject.Find("SkillPointsText").guiText.text = SkillPoints.AvailableSkillPoints.ToString();
