@@ -105,10 +105,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 				// whole colour is written back. Assigning to guiTexture.color.a directly does not
 				// compile.
 				UnityEngine.Color dimColor = unselected[index].guiTexture.color;
-				float setDimAlpha;
-				(dimColor).a = ((float)(setDimAlpha = ((float)dimAlpha)));
-				UnityEngine.Color setDimColor;
-				(unselected[index].guiTexture).color = ((UnityEngine.Color)(setDimColor = ((UnityEngine.Color)dimColor)));
+				dimColor.a = dimAlpha;
+				unselected[index].guiTexture.color = dimColor;
 				index++;
 			}
 		}
@@ -116,14 +114,12 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 		// tests elsewhere hold as long as only this literal is written.
 		float alpha = 0.5f;
 		UnityEngine.Color color = (UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color);
-		float setAlpha;
-		(color).a = ((float)(setAlpha = ((float)alpha)));
-		UnityEngine.Color setColor;
-		(UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
-		(UnityEngine.GameObject.Find("Next").animation).Stop();
+		color.a = alpha;
+		UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color = color;
+		UnityEngine.GameObject.Find("Next").animation.Stop();
 		// Tile moves run only while InAppsBox is disabled. When the box is up, it is passed to
 		// Back before the home tile is selected.
-		if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled) == (true))){
+		if (((UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled) == (true))){
 			AndroidBackKeyRef.Back();
 		}
 		// From here on, presses move the highlight instead of resetting it. Update clears this
@@ -148,10 +144,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 			while ((index < count)){
 				float alpha = 0.25f;
 				UnityEngine.Color color = guiObjects[index].guiTexture.color;
-				float setAlpha;
-				(color).a = ((float)(setAlpha = ((float)alpha)));
-				UnityEngine.Color setColor;
-				(guiObjects[index].guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+				color.a = alpha;
+				guiObjects[index].guiTexture.color = color;
 				index++;
 			}
 		}
@@ -172,10 +166,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 			while ((index < count)){
 				float alpha = 0.25f;
 				UnityEngine.Color color = guiObjects[index].guiTexture.color;
-				float setAlpha;
-				(color).a = ((float)(setAlpha = ((float)alpha)));
-				UnityEngine.Color setColor;
-				(guiObjects[index].guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+				color.a = alpha;
+				guiObjects[index].guiTexture.color = color;
 				index++;
 			}
 		}
@@ -188,46 +180,32 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 	public virtual void  DimComfirmation (){
 		float accelerationAlpha = 0.25f;
 		UnityEngine.Color accelerationColor = (UnityEngine.GameObject.Find("AccelerationBuy").guiTexture.color);
-		float setAccelerationAlpha;
-		(accelerationColor).a = ((float)(setAccelerationAlpha = ((float)accelerationAlpha)));
-		UnityEngine.Color setAccelerationColor;
-		(UnityEngine.GameObject.Find("AccelerationBuy").guiTexture).color = ((UnityEngine.Color)(setAccelerationColor = ((UnityEngine.Color)accelerationColor)));
+		accelerationColor.a = accelerationAlpha;
+		UnityEngine.GameObject.Find("AccelerationBuy").guiTexture.color = accelerationColor;
 		float aircraftAlpha = 0.25f;
 		UnityEngine.Color aircraftColor = (UnityEngine.GameObject.Find("AirCraftBuy").guiTexture.color);
-		float setAircraftAlpha;
-		(aircraftColor).a = ((float)(setAircraftAlpha = ((float)aircraftAlpha)));
-		UnityEngine.Color setAircraftColor;
-		(UnityEngine.GameObject.Find("AirCraftBuy").guiTexture).color = ((UnityEngine.Color)(setAircraftColor = ((UnityEngine.Color)aircraftColor)));
+		aircraftColor.a = aircraftAlpha;
+		UnityEngine.GameObject.Find("AirCraftBuy").guiTexture.color = aircraftColor;
 		float topSpeedAlpha = 0.25f;
 		UnityEngine.Color topSpeedColor = (UnityEngine.GameObject.Find("TopSpeedBuy").guiTexture.color);
-		float setTopSpeedAlpha;
-		(topSpeedColor).a = ((float)(setTopSpeedAlpha = ((float)topSpeedAlpha)));
-		UnityEngine.Color setTopSpeedColor;
-		(UnityEngine.GameObject.Find("TopSpeedBuy").guiTexture).color = ((UnityEngine.Color)(setTopSpeedColor = ((UnityEngine.Color)topSpeedColor)));
+		topSpeedColor.a = topSpeedAlpha;
+		UnityEngine.GameObject.Find("TopSpeedBuy").guiTexture.color = topSpeedColor;
 		float secondAccelerationAlpha = 0.25f;
 		UnityEngine.Color secondAccelerationColor = (UnityEngine.GameObject.Find("AccelerationBuy").guiTexture.color);
-		float setSecondAccelerationAlpha;
-		(secondAccelerationColor).a = ((float)(setSecondAccelerationAlpha = ((float)secondAccelerationAlpha)));
-		UnityEngine.Color setSecondAccelerationColor;
-		(UnityEngine.GameObject.Find("AccelerationBuy").guiTexture).color = ((UnityEngine.Color)(setSecondAccelerationColor = ((UnityEngine.Color)secondAccelerationColor)));
+		secondAccelerationColor.a = secondAccelerationAlpha;
+		UnityEngine.GameObject.Find("AccelerationBuy").guiTexture.color = secondAccelerationColor;
 		float handlingAlpha = 0.25f;
 		UnityEngine.Color handlingColor = (UnityEngine.GameObject.Find("HandlingBuy").guiTexture.color);
-		float setHandlingAlpha;
-		(handlingColor).a = ((float)(setHandlingAlpha = ((float)handlingAlpha)));
-		UnityEngine.Color setHandlingColor;
-		(UnityEngine.GameObject.Find("HandlingBuy").guiTexture).color = ((UnityEngine.Color)(setHandlingColor = ((UnityEngine.Color)handlingColor)));
+		handlingColor.a = handlingAlpha;
+		UnityEngine.GameObject.Find("HandlingBuy").guiTexture.color = handlingColor;
 		float moneyAlpha = 0.25f;
 		UnityEngine.Color moneyColor = (UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color);
-		float setMoneyAlpha;
-		(moneyColor).a = ((float)(setMoneyAlpha = ((float)moneyAlpha)));
-		UnityEngine.Color setMoneyColor;
-		(UnityEngine.GameObject.Find("MoneyBuy").guiTexture).color = ((UnityEngine.Color)(setMoneyColor = ((UnityEngine.Color)moneyColor)));
+		moneyColor.a = moneyAlpha;
+		UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color = moneyColor;
 		float cancelAlpha = 0.25f;
 		UnityEngine.Color cancelColor = (UnityEngine.GameObject.Find("Cancel").guiTexture.color);
-		float setCancelAlpha;
-		(cancelColor).a = ((float)(setCancelAlpha = ((float)cancelAlpha)));
-		UnityEngine.Color setCancelColor;
-		(UnityEngine.GameObject.Find("Cancel").guiTexture).color = ((UnityEngine.Color)(setCancelColor = ((UnityEngine.Color)cancelColor)));
+		cancelColor.a = cancelAlpha;
+		UnityEngine.GameObject.Find("Cancel").guiTexture.color = cancelColor;
 	}
 	
 	/// <summary>
@@ -245,15 +223,13 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 		else {
 			// Tile moves need both the in-app box and the upgrade confirmation hidden. Each branch
 			// returns, so a press makes at most one step.
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled) != (true)) && ((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture)).enabled) != (true))){
+			if (((UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled) != (true)) && ((UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture.enabled) != (true))){
 				if (((UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color.a) == (0.5f))){
 					DimGui();
 					float alpha = 0.5f;
 					UnityEngine.Color color = (UnityEngine.GameObject.Find("RollingFrame").guiTexture.color);
-					float setAlpha;
-					(color).a = ((float)(setAlpha = ((float)alpha)));
-					UnityEngine.Color setColor;
-					(UnityEngine.GameObject.Find("RollingFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+					color.a = alpha;
+					UnityEngine.GameObject.Find("RollingFrame").guiTexture.color = color;
 					RollingRef.SelectRolling();
 					return;
 				}
@@ -262,10 +238,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 						DimGui();
 						float alpha = 0.5f;
 						UnityEngine.Color color = (UnityEngine.GameObject.Find("StealthFrame").guiTexture.color);
-						float setAlpha;
-						(color).a = ((float)(setAlpha = ((float)alpha)));
-						UnityEngine.Color setColor;
-						(UnityEngine.GameObject.Find("StealthFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+						color.a = alpha;
+						UnityEngine.GameObject.Find("StealthFrame").guiTexture.color = color;
 						StealthRef.SelectStealth();
 						return;
 					}
@@ -274,10 +248,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 							DimGui();
 							float alpha = 0.5f;
 							UnityEngine.Color color = (UnityEngine.GameObject.Find("EagleEyeFrame").guiTexture.color);
-							float setAlpha;
-							(color).a = ((float)(setAlpha = ((float)alpha)));
-							UnityEngine.Color setColor;
-							(UnityEngine.GameObject.Find("EagleEyeFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+							color.a = alpha;
+							UnityEngine.GameObject.Find("EagleEyeFrame").guiTexture.color = color;
 							EagleEyeRef.SelectEagleEye();
 							return;
 						}
@@ -286,10 +258,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 								DimGui();
 								float alpha = 0.5f;
 								UnityEngine.Color color = (UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color);
-								float setAlpha;
-								(color).a = ((float)(setAlpha = ((float)alpha)));
-								UnityEngine.Color setColor;
-								(UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+								color.a = alpha;
+								UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color = color;
 								HalfFlipRef.SelectHalfFlip();
 								return;
 							}
@@ -298,10 +268,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 									DimGui();
 									float alpha = 0.5f;
 									UnityEngine.Color color = (UnityEngine.GameObject.Find("DexterityFrame").guiTexture.color);
-									float setAlpha;
-									(color).a = ((float)(setAlpha = ((float)alpha)));
-									UnityEngine.Color setColor;
-									(UnityEngine.GameObject.Find("DexterityFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+									color.a = alpha;
+									UnityEngine.GameObject.Find("DexterityFrame").guiTexture.color = color;
 									DexterityRef.SelectDexterity();
 									return;
 								}
@@ -310,10 +278,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 										DimGui();
 										float alpha = 0.5f;
 										UnityEngine.Color color = (UnityEngine.GameObject.Find("StealthTimeFrame").guiTexture.color);
-										float setAlpha;
-										(color).a = ((float)(setAlpha = ((float)alpha)));
-										UnityEngine.Color setColor;
-										(UnityEngine.GameObject.Find("StealthTimeFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+										color.a = alpha;
+										UnityEngine.GameObject.Find("StealthTimeFrame").guiTexture.color = color;
 										StealthTimeRef.SelectStealthTime();
 										return;
 									}
@@ -322,10 +288,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 											DimGui();
 											float alpha = 0.5f;
 											UnityEngine.Color color = (UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture.color);
-											float setAlpha;
-											(color).a = ((float)(setAlpha = ((float)alpha)));
-											UnityEngine.Color setColor;
-											(UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+											color.a = alpha;
+											UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture.color = color;
 											EagleEyeTimeRef.SelectEagleEyeTime();
 											return;
 										}
@@ -334,10 +298,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 												DimGui();
 												float alpha = 0.5f;
 												UnityEngine.Color color = (UnityEngine.GameObject.Find("AgilityFrame").guiTexture.color);
-												float setAlpha;
-												(color).a = ((float)(setAlpha = ((float)alpha)));
-												UnityEngine.Color setColor;
-												(UnityEngine.GameObject.Find("AgilityFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+												color.a = alpha;
+												UnityEngine.GameObject.Find("AgilityFrame").guiTexture.color = color;
 												AgilityRef.SelectAgility();
 												return;
 											}
@@ -348,10 +310,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 													DimGui();
 													float alpha = 0.5f;
 													UnityEngine.Color color = (UnityEngine.GameObject.Find("Back").guiTexture.color);
-													float setAlpha;
-													(color).a = ((float)(setAlpha = ((float)alpha)));
-													UnityEngine.Color setColor;
-													(UnityEngine.GameObject.Find("Back").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+													color.a = alpha;
+													UnityEngine.GameObject.Find("Back").guiTexture.color = color;
 													return;
 												}
 											}
@@ -366,95 +326,77 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 			// The in-app offers form a 3×3 block, and Down cycles each column: 1M, 2SP, 20M10SP;
 			// 4M, 6SP, 30M15SP; 10M, 10SP, 50M24SP. These branches do not return, but the else
 			// chain still limits a press to one step.
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled) == (true))){
+			if (((UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled) == (true))){
 				if (((UnityEngine.GameObject.Find("1MDollars").guiTexture.color.a) == (0.5f))){
 					DimInApps();
 					float alpha = 0.5f;
 					UnityEngine.Color color = (UnityEngine.GameObject.Find("2SP").guiTexture.color);
-					float setAlpha;
-					(color).a = ((float)(setAlpha = ((float)alpha)));
-					UnityEngine.Color setColor;
-					(UnityEngine.GameObject.Find("2SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+					color.a = alpha;
+					UnityEngine.GameObject.Find("2SP").guiTexture.color = color;
 				}
 				else {
 					if (((UnityEngine.GameObject.Find("2SP").guiTexture.color.a) == (0.5f))){
 						DimInApps();
 						float alpha = 0.5f;
 						UnityEngine.Color color = (UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color);
-						float setAlpha;
-						(color).a = ((float)(setAlpha = ((float)alpha)));
-						UnityEngine.Color setColor;
-						(UnityEngine.GameObject.Find("20MDollars10SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+						color.a = alpha;
+						UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color = color;
 					}
 					else {
 						if (((UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color.a) == (0.5f))){
 							DimInApps();
 							float alpha = 0.5f;
 							UnityEngine.Color color = (UnityEngine.GameObject.Find("1MDollars").guiTexture.color);
-							float setAlpha;
-							(color).a = ((float)(setAlpha = ((float)alpha)));
-							UnityEngine.Color setColor;
-							(UnityEngine.GameObject.Find("1MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+							color.a = alpha;
+							UnityEngine.GameObject.Find("1MDollars").guiTexture.color = color;
 						}
 						else {
 							if (((UnityEngine.GameObject.Find("4MDollars").guiTexture.color.a) == (0.5f))){
 								DimInApps();
 								float alpha = 0.5f;
 								UnityEngine.Color color = (UnityEngine.GameObject.Find("6SP").guiTexture.color);
-								float setAlpha;
-								(color).a = ((float)(setAlpha = ((float)alpha)));
-								UnityEngine.Color setColor;
-								(UnityEngine.GameObject.Find("6SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+								color.a = alpha;
+								UnityEngine.GameObject.Find("6SP").guiTexture.color = color;
 							}
 							else {
 								if (((UnityEngine.GameObject.Find("6SP").guiTexture.color.a) == (0.5f))){
 									DimInApps();
 									float alpha = 0.5f;
 									UnityEngine.Color color = (UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color);
-									float setAlpha;
-									(color).a = ((float)(setAlpha = ((float)alpha)));
-									UnityEngine.Color setColor;
-									(UnityEngine.GameObject.Find("30MDollars15SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+									color.a = alpha;
+									UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color = color;
 								}
 								else {
 									if (((UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color.a) == (0.5f))){
 										DimInApps();
 										float alpha = 0.5f;
 										UnityEngine.Color color = (UnityEngine.GameObject.Find("4MDollars").guiTexture.color);
-										float setAlpha;
-										(color).a = ((float)(setAlpha = ((float)alpha)));
-										UnityEngine.Color setColor;
-										(UnityEngine.GameObject.Find("4MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+										color.a = alpha;
+										UnityEngine.GameObject.Find("4MDollars").guiTexture.color = color;
 									}
 									else {
 										if (((UnityEngine.GameObject.Find("10MDollars").guiTexture.color.a) == (0.5f))){
 											DimInApps();
 											float alpha = 0.5f;
 											UnityEngine.Color color = (UnityEngine.GameObject.Find("10SP").guiTexture.color);
-											float setAlpha;
-											(color).a = ((float)(setAlpha = ((float)alpha)));
-											UnityEngine.Color setColor;
-											(UnityEngine.GameObject.Find("10SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+											color.a = alpha;
+											UnityEngine.GameObject.Find("10SP").guiTexture.color = color;
 										}
 										else {
 											if (((UnityEngine.GameObject.Find("10SP").guiTexture.color.a) == (0.5f))){
 												DimInApps();
 												float alpha = 0.5f;
 												UnityEngine.Color color = (UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color);
-												float setAlpha;
-												(color).a = ((float)(setAlpha = ((float)alpha)));
-												UnityEngine.Color setColor;
-												(UnityEngine.GameObject.Find("50MDollars24SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+												color.a = alpha;
+												UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color = color;
 											}
 											else {
 												if (((UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color.a) == (0.5f))){
 													DimInApps();
 													float alpha = 0.5f;
 													UnityEngine.Color color = (UnityEngine.GameObject.Find("10MDollars").guiTexture.color);
-													float setAlpha;
-													(color).a = ((float)(setAlpha = ((float)alpha)));
-													UnityEngine.Color setColor;
-													(UnityEngine.GameObject.Find("10MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+													color.a = alpha;
+													UnityEngine.GameObject.Find("10MDollars").guiTexture.color = color;
 												}
 												else {
 													// From CloseCross, Down lands on 10M, the top of the
@@ -463,10 +405,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 														DimInApps();
 														float alpha = 0.5f;
 														UnityEngine.Color color = (UnityEngine.GameObject.Find("10MDollars").guiTexture.color);
-														float setAlpha;
-														(color).a = ((float)(setAlpha = ((float)alpha)));
-														UnityEngine.Color setColor;
-														(UnityEngine.GameObject.Find("10MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+														color.a = alpha;
+														UnityEngine.GameObject.Find("10MDollars").guiTexture.color = color;
 													}
 												}
 											}
@@ -491,15 +431,13 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 		}
 		else {
 			// Same guard as Down: tile moves need both overlays hidden.
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled) != (true)) && ((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture)).enabled) != (true))){
+			if (((UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled) != (true)) && ((UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture.enabled) != (true))){
 				if (((UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color.a) == (0.5f))){
 					DimGui();
 					float alpha = 0.5f;
 					UnityEngine.Color color = (UnityEngine.GameObject.Find("EagleEyeFrame").guiTexture.color);
-					float setAlpha;
-					(color).a = ((float)(setAlpha = ((float)alpha)));
-					UnityEngine.Color setColor;
-					(UnityEngine.GameObject.Find("EagleEyeFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+					color.a = alpha;
+					UnityEngine.GameObject.Find("EagleEyeFrame").guiTexture.color = color;
 					EagleEyeRef.SelectEagleEye();
 					return;
 				}
@@ -508,10 +446,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 						DimGui();
 						float alpha = 0.5f;
 						UnityEngine.Color color = (UnityEngine.GameObject.Find("StealthFrame").guiTexture.color);
-						float setAlpha;
-						(color).a = ((float)(setAlpha = ((float)alpha)));
-						UnityEngine.Color setColor;
-						(UnityEngine.GameObject.Find("StealthFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+						color.a = alpha;
+						UnityEngine.GameObject.Find("StealthFrame").guiTexture.color = color;
 						StealthRef.SelectStealth();
 						return;
 					}
@@ -520,10 +456,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 							DimGui();
 							float alpha = 0.5f;
 							UnityEngine.Color color = (UnityEngine.GameObject.Find("RollingFrame").guiTexture.color);
-							float setAlpha;
-							(color).a = ((float)(setAlpha = ((float)alpha)));
-							UnityEngine.Color setColor;
-							(UnityEngine.GameObject.Find("RollingFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+							color.a = alpha;
+							UnityEngine.GameObject.Find("RollingFrame").guiTexture.color = color;
 							RollingRef.SelectRolling();
 							return;
 						}
@@ -532,10 +466,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 								DimGui();
 								float alpha = 0.5f;
 								UnityEngine.Color color = (UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color);
-								float setAlpha;
-								(color).a = ((float)(setAlpha = ((float)alpha)));
-								UnityEngine.Color setColor;
-								(UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+								color.a = alpha;
+								UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color = color;
 								HalfFlipRef.SelectHalfFlip();
 								return;
 							}
@@ -544,10 +476,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 									DimGui();
 									float alpha = 0.5f;
 									UnityEngine.Color color = (UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture.color);
-									float setAlpha;
-									(color).a = ((float)(setAlpha = ((float)alpha)));
-									UnityEngine.Color setColor;
-									(UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+									color.a = alpha;
+									UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture.color = color;
 									EagleEyeTimeRef.SelectEagleEyeTime();
 									return;
 								}
@@ -556,10 +486,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 										DimGui();
 										float alpha = 0.5f;
 										UnityEngine.Color color = (UnityEngine.GameObject.Find("StealthTimeFrame").guiTexture.color);
-										float setAlpha;
-										(color).a = ((float)(setAlpha = ((float)alpha)));
-										UnityEngine.Color setColor;
-										(UnityEngine.GameObject.Find("StealthTimeFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+										color.a = alpha;
+										UnityEngine.GameObject.Find("StealthTimeFrame").guiTexture.color = color;
 										StealthTimeRef.SelectStealthTime();
 										return;
 									}
@@ -568,10 +496,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 											DimGui();
 											float alpha = 0.5f;
 											UnityEngine.Color color = (UnityEngine.GameObject.Find("DexterityFrame").guiTexture.color);
-											float setAlpha;
-											(color).a = ((float)(setAlpha = ((float)alpha)));
-											UnityEngine.Color setColor;
-											(UnityEngine.GameObject.Find("DexterityFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+											color.a = alpha;
+											UnityEngine.GameObject.Find("DexterityFrame").guiTexture.color = color;
 											DexterityRef.SelectDexterity();
 											return;
 										}
@@ -580,10 +506,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 												DimGui();
 												float alpha = 0.5f;
 												UnityEngine.Color color = (UnityEngine.GameObject.Find("AgilityFrame").guiTexture.color);
-												float setAlpha;
-												(color).a = ((float)(setAlpha = ((float)alpha)));
-												UnityEngine.Color setColor;
-												(UnityEngine.GameObject.Find("AgilityFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+												color.a = alpha;
+												UnityEngine.GameObject.Find("AgilityFrame").guiTexture.color = color;
 												AgilityRef.SelectAgility();
 												return;
 											}
@@ -592,10 +516,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 													DimGui();
 													float alpha = 0.5f;
 													UnityEngine.Color color = (UnityEngine.GameObject.Find("Store").guiTexture.color);
-													float setAlpha;
-													(color).a = ((float)(setAlpha = ((float)alpha)));
-													UnityEngine.Color setColor;
-													(UnityEngine.GameObject.Find("Store").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+													color.a = alpha;
+													UnityEngine.GameObject.Find("Store").guiTexture.color = color;
 													return;
 												}
 												else {
@@ -605,10 +527,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 														DimGui();
 														float alpha = 0.5f;
 														UnityEngine.Color color = (UnityEngine.GameObject.Find("Store").guiTexture.color);
-														float setAlpha;
-														(color).a = ((float)(setAlpha = ((float)alpha)));
-														UnityEngine.Color setColor;
-														(UnityEngine.GameObject.Find("Store").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+														color.a = alpha;
+														UnityEngine.GameObject.Find("Store").guiTexture.color = color;
 														return;
 													}
 												}
@@ -623,105 +543,85 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 			}
 			// Up reverses the first two in-app columns. In the third column, 10M goes up to
 			// CloseCross, and CloseCross goes to 50M24SP.
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled) == (true))){
+			if (((UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled) == (true))){
 				if (((UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color.a) == (0.5f))){
 					DimInApps();
 					float alpha = 0.5f;
 					UnityEngine.Color color = (UnityEngine.GameObject.Find("2SP").guiTexture.color);
-					float setAlpha;
-					(color).a = ((float)(setAlpha = ((float)alpha)));
-					UnityEngine.Color setColor;
-					(UnityEngine.GameObject.Find("2SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+					color.a = alpha;
+					UnityEngine.GameObject.Find("2SP").guiTexture.color = color;
 				}
 				else {
 					if (((UnityEngine.GameObject.Find("2SP").guiTexture.color.a) == (0.5f))){
 						DimInApps();
 						float alpha = 0.5f;
 						UnityEngine.Color color = (UnityEngine.GameObject.Find("1MDollars").guiTexture.color);
-						float setAlpha;
-						(color).a = ((float)(setAlpha = ((float)alpha)));
-						UnityEngine.Color setColor;
-						(UnityEngine.GameObject.Find("1MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+						color.a = alpha;
+						UnityEngine.GameObject.Find("1MDollars").guiTexture.color = color;
 					}
 					else {
 						if (((UnityEngine.GameObject.Find("1MDollars").guiTexture.color.a) == (0.5f))){
 							DimInApps();
 							float alpha = 0.5f;
 							UnityEngine.Color color = (UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color);
-							float setAlpha;
-							(color).a = ((float)(setAlpha = ((float)alpha)));
-							UnityEngine.Color setColor;
-							(UnityEngine.GameObject.Find("20MDollars10SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+							color.a = alpha;
+							UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color = color;
 						}
 						else {
 							if (((UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color.a) == (0.5f))){
 								DimInApps();
 								float alpha = 0.5f;
 								UnityEngine.Color color = (UnityEngine.GameObject.Find("6SP").guiTexture.color);
-								float setAlpha;
-								(color).a = ((float)(setAlpha = ((float)alpha)));
-								UnityEngine.Color setColor;
-								(UnityEngine.GameObject.Find("6SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+								color.a = alpha;
+								UnityEngine.GameObject.Find("6SP").guiTexture.color = color;
 							}
 							else {
 								if (((UnityEngine.GameObject.Find("6SP").guiTexture.color.a) == (0.5f))){
 									DimInApps();
 									float alpha = 0.5f;
 									UnityEngine.Color color = (UnityEngine.GameObject.Find("4MDollars").guiTexture.color);
-									float setAlpha;
-									(color).a = ((float)(setAlpha = ((float)alpha)));
-									UnityEngine.Color setColor;
-									(UnityEngine.GameObject.Find("4MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+									color.a = alpha;
+									UnityEngine.GameObject.Find("4MDollars").guiTexture.color = color;
 								}
 								else {
 									if (((UnityEngine.GameObject.Find("4MDollars").guiTexture.color.a) == (0.5f))){
 										DimInApps();
 										float alpha = 0.5f;
 										UnityEngine.Color color = (UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color);
-										float setAlpha;
-										(color).a = ((float)(setAlpha = ((float)alpha)));
-										UnityEngine.Color setColor;
-										(UnityEngine.GameObject.Find("30MDollars15SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+										color.a = alpha;
+										UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color = color;
 									}
 									else {
 										if (((UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color.a) == (0.5f))){
 											DimInApps();
 											float alpha = 0.5f;
 											UnityEngine.Color color = (UnityEngine.GameObject.Find("10SP").guiTexture.color);
-											float setAlpha;
-											(color).a = ((float)(setAlpha = ((float)alpha)));
-											UnityEngine.Color setColor;
-											(UnityEngine.GameObject.Find("10SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+											color.a = alpha;
+											UnityEngine.GameObject.Find("10SP").guiTexture.color = color;
 										}
 										else {
 											if (((UnityEngine.GameObject.Find("10SP").guiTexture.color.a) == (0.5f))){
 												DimInApps();
 												float alpha = 0.5f;
 												UnityEngine.Color color = (UnityEngine.GameObject.Find("10MDollars").guiTexture.color);
-												float setAlpha;
-												(color).a = ((float)(setAlpha = ((float)alpha)));
-												UnityEngine.Color setColor;
-												(UnityEngine.GameObject.Find("10MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+												color.a = alpha;
+												UnityEngine.GameObject.Find("10MDollars").guiTexture.color = color;
 											}
 											else {
 												if (((UnityEngine.GameObject.Find("10MDollars").guiTexture.color.a) == (0.5f))){
 													DimInApps();
 													float alpha = 0.5f;
 													UnityEngine.Color color = (UnityEngine.GameObject.Find("CloseCross").guiTexture.color);
-													float setAlpha;
-													(color).a = ((float)(setAlpha = ((float)alpha)));
-													UnityEngine.Color setColor;
-													(UnityEngine.GameObject.Find("CloseCross").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+													color.a = alpha;
+													UnityEngine.GameObject.Find("CloseCross").guiTexture.color = color;
 												}
 												else {
 													if (((UnityEngine.GameObject.Find("CloseCross").guiTexture.color.a) == (0.5f))){
 														DimInApps();
 														float alpha = 0.5f;
 														UnityEngine.Color color = (UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color);
-														float setAlpha;
-														(color).a = ((float)(setAlpha = ((float)alpha)));
-														UnityEngine.Color setColor;
-														(UnityEngine.GameObject.Find("50MDollars24SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+														color.a = alpha;
+														UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color = color;
 													}
 												}
 											}
@@ -748,24 +648,20 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 		else {
 			// This branch does not return. The next guard excludes an open confirmation, so after
 			// it only the in-app block can still act, and only if the box is also up.
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture)).enabled) == (true))){
+			if (((UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture.enabled) == (true))){
 				DimComfirmation();
 				float alpha = 0.5f;
 				UnityEngine.Color color = (UnityEngine.GameObject.Find("Cancel").guiTexture.color);
-				float setAlpha;
-				(color).a = ((float)(setAlpha = ((float)alpha)));
-				UnityEngine.Color setColor;
-				(UnityEngine.GameObject.Find("Cancel").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+				color.a = alpha;
+				UnityEngine.GameObject.Find("Cancel").guiTexture.color = color;
 			}
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled) != (true)) && ((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture)).enabled) != (true))){
+			if (((UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled) != (true)) && ((UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture.enabled) != (true))){
 				if (((UnityEngine.GameObject.Find("AgilityFrame").guiTexture.color.a) == (0.5f))){
 					DimGui();
 					float alpha = 0.5f;
 					UnityEngine.Color color = (UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color);
-					float setAlpha;
-					(color).a = ((float)(setAlpha = ((float)alpha)));
-					UnityEngine.Color setColor;
-					(UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+					color.a = alpha;
+					UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color = color;
 					HalfFlipRef.SelectHalfFlip();
 					return;
 				}
@@ -774,10 +670,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 						DimGui();
 						float alpha = 0.5f;
 						UnityEngine.Color color = (UnityEngine.GameObject.Find("RollingFrame").guiTexture.color);
-						float setAlpha;
-						(color).a = ((float)(setAlpha = ((float)alpha)));
-						UnityEngine.Color setColor;
-						(UnityEngine.GameObject.Find("RollingFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+						color.a = alpha;
+						UnityEngine.GameObject.Find("RollingFrame").guiTexture.color = color;
 						RollingRef.SelectRolling();
 						return;
 					}
@@ -786,10 +680,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 							DimGui();
 							float alpha = 0.5f;
 							UnityEngine.Color color = (UnityEngine.GameObject.Find("StealthFrame").guiTexture.color);
-							float setAlpha;
-							(color).a = ((float)(setAlpha = ((float)alpha)));
-							UnityEngine.Color setColor;
-							(UnityEngine.GameObject.Find("StealthFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+							color.a = alpha;
+							UnityEngine.GameObject.Find("StealthFrame").guiTexture.color = color;
 							StealthRef.SelectStealth();
 							return;
 						}
@@ -798,10 +690,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 								DimGui();
 								float alpha = 0.5f;
 								UnityEngine.Color color = (UnityEngine.GameObject.Find("EagleEyeFrame").guiTexture.color);
-								float setAlpha;
-								(color).a = ((float)(setAlpha = ((float)alpha)));
-								UnityEngine.Color setColor;
-								(UnityEngine.GameObject.Find("EagleEyeFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+								color.a = alpha;
+								UnityEngine.GameObject.Find("EagleEyeFrame").guiTexture.color = color;
 								EagleEyeRef.SelectEagleEye();
 								return;
 							}
@@ -810,10 +700,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 									DimGui();
 									float alpha = 0.5f;
 									UnityEngine.Color color = (UnityEngine.GameObject.Find("AgilityFrame").guiTexture.color);
-									float setAlpha;
-									(color).a = ((float)(setAlpha = ((float)alpha)));
-									UnityEngine.Color setColor;
-									(UnityEngine.GameObject.Find("AgilityFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+									color.a = alpha;
+									UnityEngine.GameObject.Find("AgilityFrame").guiTexture.color = color;
 									AgilityRef.SelectAgility();
 									return;
 								}
@@ -822,10 +710,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 										DimGui();
 										float alpha = 0.5f;
 										UnityEngine.Color color = (UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture.color);
-										float setAlpha;
-										(color).a = ((float)(setAlpha = ((float)alpha)));
-										UnityEngine.Color setColor;
-										(UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+										color.a = alpha;
+										UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture.color = color;
 										EagleEyeTimeRef.SelectEagleEyeTime();
 										return;
 									}
@@ -834,10 +720,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 											DimGui();
 											float alpha = 0.5f;
 											UnityEngine.Color color = (UnityEngine.GameObject.Find("Back").guiTexture.color);
-											float setAlpha;
-											(color).a = ((float)(setAlpha = ((float)alpha)));
-											UnityEngine.Color setColor;
-											(UnityEngine.GameObject.Find("Back").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+											color.a = alpha;
+											UnityEngine.GameObject.Find("Back").guiTexture.color = color;
 											return;
 										}
 									}
@@ -849,105 +733,85 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 			}
 			// Left cycles each in-app row: 10M, 4M, 1M, then 10M, and the same for the SP row and
 			// the combination row. CloseCross goes to 10M.
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled) == (true))){
+			if (((UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled) == (true))){
 				if (((UnityEngine.GameObject.Find("10MDollars").guiTexture.color.a) == (0.5f))){
 					DimInApps();
 					float alpha = 0.5f;
 					UnityEngine.Color color = (UnityEngine.GameObject.Find("4MDollars").guiTexture.color);
-					float setAlpha;
-					(color).a = ((float)(setAlpha = ((float)alpha)));
-					UnityEngine.Color setColor;
-					(UnityEngine.GameObject.Find("4MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+					color.a = alpha;
+					UnityEngine.GameObject.Find("4MDollars").guiTexture.color = color;
 				}
 				else {
 					if (((UnityEngine.GameObject.Find("4MDollars").guiTexture.color.a) == (0.5f))){
 						DimInApps();
 						float alpha = 0.5f;
 						UnityEngine.Color color = (UnityEngine.GameObject.Find("1MDollars").guiTexture.color);
-						float setAlpha;
-						(color).a = ((float)(setAlpha = ((float)alpha)));
-						UnityEngine.Color setColor;
-						(UnityEngine.GameObject.Find("1MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+						color.a = alpha;
+						UnityEngine.GameObject.Find("1MDollars").guiTexture.color = color;
 					}
 					else {
 						if (((UnityEngine.GameObject.Find("1MDollars").guiTexture.color.a) == (0.5f))){
 							DimInApps();
 							float alpha = 0.5f;
 							UnityEngine.Color color = (UnityEngine.GameObject.Find("10MDollars").guiTexture.color);
-							float setAlpha;
-							(color).a = ((float)(setAlpha = ((float)alpha)));
-							UnityEngine.Color setColor;
-							(UnityEngine.GameObject.Find("10MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+							color.a = alpha;
+							UnityEngine.GameObject.Find("10MDollars").guiTexture.color = color;
 						}
 						else {
 							if (((UnityEngine.GameObject.Find("10SP").guiTexture.color.a) == (0.5f))){
 								DimInApps();
 								float alpha = 0.5f;
 								UnityEngine.Color color = (UnityEngine.GameObject.Find("6SP").guiTexture.color);
-								float setAlpha;
-								(color).a = ((float)(setAlpha = ((float)alpha)));
-								UnityEngine.Color setColor;
-								(UnityEngine.GameObject.Find("6SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+								color.a = alpha;
+								UnityEngine.GameObject.Find("6SP").guiTexture.color = color;
 							}
 							else {
 								if (((UnityEngine.GameObject.Find("6SP").guiTexture.color.a) == (0.5f))){
 									DimInApps();
 									float alpha = 0.5f;
 									UnityEngine.Color color = (UnityEngine.GameObject.Find("2SP").guiTexture.color);
-									float setAlpha;
-									(color).a = ((float)(setAlpha = ((float)alpha)));
-									UnityEngine.Color setColor;
-									(UnityEngine.GameObject.Find("2SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+									color.a = alpha;
+									UnityEngine.GameObject.Find("2SP").guiTexture.color = color;
 								}
 								else {
 									if (((UnityEngine.GameObject.Find("2SP").guiTexture.color.a) == (0.5f))){
 										DimInApps();
 										float alpha = 0.5f;
 										UnityEngine.Color color = (UnityEngine.GameObject.Find("10SP").guiTexture.color);
-										float setAlpha;
-										(color).a = ((float)(setAlpha = ((float)alpha)));
-										UnityEngine.Color setColor;
-										(UnityEngine.GameObject.Find("10SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+										color.a = alpha;
+										UnityEngine.GameObject.Find("10SP").guiTexture.color = color;
 									}
 									else {
 										if (((UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color.a) == (0.5f))){
 											DimInApps();
 											float alpha = 0.5f;
 											UnityEngine.Color color = (UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color);
-											float setAlpha;
-											(color).a = ((float)(setAlpha = ((float)alpha)));
-											UnityEngine.Color setColor;
-											(UnityEngine.GameObject.Find("30MDollars15SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+											color.a = alpha;
+											UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color = color;
 										}
 										else {
 											if (((UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color.a) == (0.5f))){
 												DimInApps();
 												float alpha = 0.5f;
 												UnityEngine.Color color = (UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color);
-												float setAlpha;
-												(color).a = ((float)(setAlpha = ((float)alpha)));
-												UnityEngine.Color setColor;
-												(UnityEngine.GameObject.Find("20MDollars10SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+												color.a = alpha;
+												UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color = color;
 											}
 											else {
 												if (((UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color.a) == (0.5f))){
 													DimInApps();
 													float alpha = 0.5f;
 													UnityEngine.Color color = (UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color);
-													float setAlpha;
-													(color).a = ((float)(setAlpha = ((float)alpha)));
-													UnityEngine.Color setColor;
-													(UnityEngine.GameObject.Find("50MDollars24SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+													color.a = alpha;
+													UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color = color;
 												}
 												else {
 													if (((UnityEngine.GameObject.Find("CloseCross").guiTexture.color.a) == (0.5f))){
 														DimInApps();
 														float alpha = 0.5f;
 														UnityEngine.Color color = (UnityEngine.GameObject.Find("10MDollars").guiTexture.color);
-														float setAlpha;
-														(color).a = ((float)(setAlpha = ((float)alpha)));
-														UnityEngine.Color setColor;
-														(UnityEngine.GameObject.Find("10MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+														color.a = alpha;
+														UnityEngine.GameObject.Find("10MDollars").guiTexture.color = color;
 													}
 												}
 											}
@@ -978,26 +842,22 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 		else {
 			// Only Cancel moves. If MoneyBuy already holds the highlight, or neither button does,
 			// Right changes nothing in the dialog.
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture)).enabled) == (true))){
+			if (((UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture.enabled) == (true))){
 				if (((UnityEngine.GameObject.Find("Cancel").guiTexture.color.a) == (0.5f))){
 					DimComfirmation();
 					float alpha = 0.5f;
 					UnityEngine.Color color = (UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color);
-					float setAlpha;
-					(color).a = ((float)(setAlpha = ((float)alpha)));
-					UnityEngine.Color setColor;
-					(UnityEngine.GameObject.Find("MoneyBuy").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+					color.a = alpha;
+					UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color = color;
 				}
 			}
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled) != (true)) && ((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture)).enabled) != (true))){
+			if (((UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled) != (true)) && ((UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture.enabled) != (true))){
 				if (((UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color.a) == (0.5f))){
 					DimGui();
 					float alpha = 0.5f;
 					UnityEngine.Color color = (UnityEngine.GameObject.Find("AgilityFrame").guiTexture.color);
-					float setAlpha;
-					(color).a = ((float)(setAlpha = ((float)alpha)));
-					UnityEngine.Color setColor;
-					(UnityEngine.GameObject.Find("AgilityFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+					color.a = alpha;
+					UnityEngine.GameObject.Find("AgilityFrame").guiTexture.color = color;
 					AgilityRef.SelectAgility();
 					return;
 				}
@@ -1006,10 +866,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 						DimGui();
 						float alpha = 0.5f;
 						UnityEngine.Color color = (UnityEngine.GameObject.Find("DexterityFrame").guiTexture.color);
-						float setAlpha;
-						(color).a = ((float)(setAlpha = ((float)alpha)));
-						UnityEngine.Color setColor;
-						(UnityEngine.GameObject.Find("DexterityFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+						color.a = alpha;
+						UnityEngine.GameObject.Find("DexterityFrame").guiTexture.color = color;
 						DexterityRef.SelectDexterity();
 						return;
 					}
@@ -1018,10 +876,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 							DimGui();
 							float alpha = 0.5f;
 							UnityEngine.Color color = (UnityEngine.GameObject.Find("StealthTimeFrame").guiTexture.color);
-							float setAlpha;
-							(color).a = ((float)(setAlpha = ((float)alpha)));
-							UnityEngine.Color setColor;
-							(UnityEngine.GameObject.Find("StealthTimeFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+							color.a = alpha;
+							UnityEngine.GameObject.Find("StealthTimeFrame").guiTexture.color = color;
 							StealthTimeRef.SelectStealthTime();
 							return;
 						}
@@ -1030,10 +886,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 								DimGui();
 								float alpha = 0.5f;
 								UnityEngine.Color color = (UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture.color);
-								float setAlpha;
-								(color).a = ((float)(setAlpha = ((float)alpha)));
-								UnityEngine.Color setColor;
-								(UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+								color.a = alpha;
+								UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture.color = color;
 								EagleEyeTimeRef.SelectEagleEyeTime();
 								return;
 							}
@@ -1049,16 +903,14 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 										stealthTimeContours = found;
 										int count = stealthTimeContours.Length;
 										while ((index < count)){
-											((UnityEngine.Behaviour)stealthTimeContours[index].guiTexture).enabled = false;
+											stealthTimeContours[index].guiTexture.enabled = false;
 											index++;
 										}
 									}
 									float alpha = 0.5f;
 									UnityEngine.Color color = (UnityEngine.GameObject.Find("Back").guiTexture.color);
-									float setAlpha;
-									(color).a = ((float)(setAlpha = ((float)alpha)));
-									UnityEngine.Color setColor;
-									(UnityEngine.GameObject.Find("Back").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+									color.a = alpha;
+									UnityEngine.GameObject.Find("Back").guiTexture.color = color;
 									return;
 								}
 								else {
@@ -1070,16 +922,14 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 											eagleEyeTimeContours = found;
 											int count = eagleEyeTimeContours.Length;
 											while ((index < count)){
-												((UnityEngine.Behaviour)eagleEyeTimeContours[index].guiTexture).enabled = false;
+												eagleEyeTimeContours[index].guiTexture.enabled = false;
 												index++;
 											}
 										}
 										float alpha = 0.5f;
 										UnityEngine.Color color = (UnityEngine.GameObject.Find("Back").guiTexture.color);
-										float setAlpha;
-										(color).a = ((float)(setAlpha = ((float)alpha)));
-										UnityEngine.Color setColor;
-										(UnityEngine.GameObject.Find("Back").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+										color.a = alpha;
+										UnityEngine.GameObject.Find("Back").guiTexture.color = color;
 										return;
 									}
 									else {
@@ -1087,10 +937,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 											DimGui();
 											float alpha = 0.5f;
 											UnityEngine.Color color = (UnityEngine.GameObject.Find("Next").guiTexture.color);
-											float setAlpha;
-											(color).a = ((float)(setAlpha = ((float)alpha)));
-											UnityEngine.Color setColor;
-											(UnityEngine.GameObject.Find("Next").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+											color.a = alpha;
+											UnityEngine.GameObject.Find("Next").guiTexture.color = color;
 											return;
 										}
 										else {
@@ -1104,16 +952,14 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 													agilityContours = found;
 													int count = agilityContours.Length;
 													while ((index < count)){
-														((UnityEngine.Behaviour)agilityContours[index].guiTexture).enabled = false;
+														agilityContours[index].guiTexture.enabled = false;
 														index++;
 													}
 												}
 												float alpha = 0.5f;
 												UnityEngine.Color color = (UnityEngine.GameObject.Find("Store").guiTexture.color);
-												float setAlpha;
-												(color).a = ((float)(setAlpha = ((float)alpha)));
-												UnityEngine.Color setColor;
-												(UnityEngine.GameObject.Find("Store").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+												color.a = alpha;
+												UnityEngine.GameObject.Find("Store").guiTexture.color = color;
 												return;
 											}
 											else {
@@ -1125,16 +971,14 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 														dexterityContours = found;
 														int count = dexterityContours.Length;
 														while ((index < count)){
-															((UnityEngine.Behaviour)dexterityContours[index].guiTexture).enabled = false;
+															dexterityContours[index].guiTexture.enabled = false;
 															index++;
 														}
 													}
 													float alpha = 0.5f;
 													UnityEngine.Color color = (UnityEngine.GameObject.Find("Store").guiTexture.color);
-													float setAlpha;
-													(color).a = ((float)(setAlpha = ((float)alpha)));
-													UnityEngine.Color setColor;
-													(UnityEngine.GameObject.Find("Store").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+													color.a = alpha;
+													UnityEngine.GameObject.Find("Store").guiTexture.color = color;
 													return;
 												}
 											}
@@ -1148,105 +992,85 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 			}
 			// Right cycles each in-app row. Top row: 1M, 4M, 10M, CloseCross, then 1M. SP row:
 			// 2SP, 6SP, 10SP. Combination row: 20M10SP, 30M15SP, 50M24SP.
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled) == (true))){
+			if (((UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled) == (true))){
 				if (((UnityEngine.GameObject.Find("1MDollars").guiTexture.color.a) == (0.5f))){
 					DimInApps();
 					float alpha = 0.5f;
 					UnityEngine.Color color = (UnityEngine.GameObject.Find("4MDollars").guiTexture.color);
-					float setAlpha;
-					(color).a = ((float)(setAlpha = ((float)alpha)));
-					UnityEngine.Color setColor;
-					(UnityEngine.GameObject.Find("4MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+					color.a = alpha;
+					UnityEngine.GameObject.Find("4MDollars").guiTexture.color = color;
 				}
 				else {
 					if (((UnityEngine.GameObject.Find("4MDollars").guiTexture.color.a) == (0.5f))){
 						DimInApps();
 						float alpha = 0.5f;
 						UnityEngine.Color color = (UnityEngine.GameObject.Find("10MDollars").guiTexture.color);
-						float setAlpha;
-						(color).a = ((float)(setAlpha = ((float)alpha)));
-						UnityEngine.Color setColor;
-						(UnityEngine.GameObject.Find("10MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+						color.a = alpha;
+						UnityEngine.GameObject.Find("10MDollars").guiTexture.color = color;
 					}
 					else {
 						if (((UnityEngine.GameObject.Find("10MDollars").guiTexture.color.a) == (0.5f))){
 							DimInApps();
 							float alpha = 0.5f;
 							UnityEngine.Color color = (UnityEngine.GameObject.Find("CloseCross").guiTexture.color);
-							float setAlpha;
-							(color).a = ((float)(setAlpha = ((float)alpha)));
-							UnityEngine.Color setColor;
-							(UnityEngine.GameObject.Find("CloseCross").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+							color.a = alpha;
+							UnityEngine.GameObject.Find("CloseCross").guiTexture.color = color;
 						}
 						else {
 							if (((UnityEngine.GameObject.Find("CloseCross").guiTexture.color.a) == (0.5f))){
 								DimInApps();
 								float alpha = 0.5f;
 								UnityEngine.Color color = (UnityEngine.GameObject.Find("1MDollars").guiTexture.color);
-								float setAlpha;
-								(color).a = ((float)(setAlpha = ((float)alpha)));
-								UnityEngine.Color setColor;
-								(UnityEngine.GameObject.Find("1MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+								color.a = alpha;
+								UnityEngine.GameObject.Find("1MDollars").guiTexture.color = color;
 							}
 							else {
 								if (((UnityEngine.GameObject.Find("2SP").guiTexture.color.a) == (0.5f))){
 									DimInApps();
 									float alpha = 0.5f;
 									UnityEngine.Color color = (UnityEngine.GameObject.Find("6SP").guiTexture.color);
-									float setAlpha;
-									(color).a = ((float)(setAlpha = ((float)alpha)));
-									UnityEngine.Color setColor;
-									(UnityEngine.GameObject.Find("6SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+									color.a = alpha;
+									UnityEngine.GameObject.Find("6SP").guiTexture.color = color;
 								}
 								else {
 									if (((UnityEngine.GameObject.Find("6SP").guiTexture.color.a) == (0.5f))){
 										DimInApps();
 										float alpha = 0.5f;
 										UnityEngine.Color color = (UnityEngine.GameObject.Find("10SP").guiTexture.color);
-										float setAlpha;
-										(color).a = ((float)(setAlpha = ((float)alpha)));
-										UnityEngine.Color setColor;
-										(UnityEngine.GameObject.Find("10SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+										color.a = alpha;
+										UnityEngine.GameObject.Find("10SP").guiTexture.color = color;
 									}
 									else {
 										if (((UnityEngine.GameObject.Find("10SP").guiTexture.color.a) == (0.5f))){
 											DimInApps();
 											float alpha = 0.5f;
 											UnityEngine.Color color = (UnityEngine.GameObject.Find("2SP").guiTexture.color);
-											float setAlpha;
-											(color).a = ((float)(setAlpha = ((float)alpha)));
-											UnityEngine.Color setColor;
-											(UnityEngine.GameObject.Find("2SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+											color.a = alpha;
+											UnityEngine.GameObject.Find("2SP").guiTexture.color = color;
 										}
 										else {
 											if (((UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color.a) == (0.5f))){
 												DimInApps();
 												float alpha = 0.5f;
 												UnityEngine.Color color = (UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color);
-												float setAlpha;
-												(color).a = ((float)(setAlpha = ((float)alpha)));
-												UnityEngine.Color setColor;
-												(UnityEngine.GameObject.Find("30MDollars15SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+												color.a = alpha;
+												UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color = color;
 											}
 											else {
 												if (((UnityEngine.GameObject.Find("30MDollars15SP").guiTexture.color.a) == (0.5f))){
 													DimInApps();
 													float alpha = 0.5f;
 													UnityEngine.Color color = (UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color);
-													float setAlpha;
-													(color).a = ((float)(setAlpha = ((float)alpha)));
-													UnityEngine.Color setColor;
-													(UnityEngine.GameObject.Find("50MDollars24SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+													color.a = alpha;
+													UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color = color;
 												}
 												else {
 													if (((UnityEngine.GameObject.Find("50MDollars24SP").guiTexture.color.a) == (0.5f))){
 														DimInApps();
 														float alpha = 0.5f;
 														UnityEngine.Color color = (UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color);
-														float setAlpha;
-														(color).a = ((float)(setAlpha = ((float)alpha)));
-														UnityEngine.Color setColor;
-														(UnityEngine.GameObject.Find("20MDollars10SP").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+														color.a = alpha;
+														UnityEngine.GameObject.Find("20MDollars10SP").guiTexture.color = color;
 													}
 												}
 											}
@@ -1272,7 +1096,7 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 		else {
 			// If the confirmation is open but neither Cancel nor MoneyBuy reads 0.5, control falls
 			// through to the tile checks below.
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture)).enabled) == (true))){
+			if (((UnityEngine.GameObject.Find("UpgradeConfirmation").guiTexture.enabled) == (true))){
 				if (((UnityEngine.GameObject.Find("Cancel").guiTexture.color.a) == (0.5f))){
 					CancelRef.RemoveConfirmationScreen();
 					return;
@@ -1286,15 +1110,13 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 						DimInApps();
 						float alpha = 0.5f;
 						UnityEngine.Color color = (UnityEngine.GameObject.Find("1MDollars").guiTexture.color);
-						float setAlpha;
-						(color).a = ((float)(setAlpha = ((float)alpha)));
-						UnityEngine.Color setColor;
-						(UnityEngine.GameObject.Find("1MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+						color.a = alpha;
+						UnityEngine.GameObject.Find("1MDollars").guiTexture.color = color;
 						return;
 					}
 				}
 			}
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled) != (true))){
+			if (((UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled) != (true))){
 				if (((UnityEngine.GameObject.Find("HalfFlipFrame").guiTexture.color.a) == (0.5f))){
 					// StartCoroutine runs AllocatePoint up to its first yield before returning.
 					// The MoneyBuy check below therefore sees only what AllocatePoint changed by
@@ -1302,112 +1124,96 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 					StartCoroutine(HalfFlipRef.AllocatePoint());
 					// An enabled MoneyBuy is taken as a sign the confirmation came up. Its buttons
 					// are dimmed, and MoneyBuy is raised as the default choice.
-					if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("MoneyBuy").guiTexture)).enabled) == (true))){
+					if (((UnityEngine.GameObject.Find("MoneyBuy").guiTexture.enabled) == (true))){
 						DimComfirmation();
 						float alpha = 0.5f;
 						UnityEngine.Color color = (UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color);
-						float setAlpha;
-						(color).a = ((float)(setAlpha = ((float)alpha)));
-						UnityEngine.Color setColor;
-						(UnityEngine.GameObject.Find("MoneyBuy").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+						color.a = alpha;
+						UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color = color;
 					}
 					return;
 				}
 				else {
 					if (((UnityEngine.GameObject.Find("RollingFrame").guiTexture.color.a) == (0.5f))){
 						StartCoroutine(RollingRef.AllocatePoint());
-						if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("MoneyBuy").guiTexture)).enabled) == (true))){
+						if (((UnityEngine.GameObject.Find("MoneyBuy").guiTexture.enabled) == (true))){
 							DimComfirmation();
 							float alpha = 0.5f;
 							UnityEngine.Color color = (UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color);
-							float setAlpha;
-							(color).a = ((float)(setAlpha = ((float)alpha)));
-							UnityEngine.Color setColor;
-							(UnityEngine.GameObject.Find("MoneyBuy").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+							color.a = alpha;
+							UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color = color;
 						}
 						return;
 					}
 					else {
 						if (((UnityEngine.GameObject.Find("StealthFrame").guiTexture.color.a) == (0.5f))){
 							StartCoroutine(StealthRef.AllocatePoint());
-							if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("MoneyBuy").guiTexture)).enabled) == (true))){
+							if (((UnityEngine.GameObject.Find("MoneyBuy").guiTexture.enabled) == (true))){
 								DimComfirmation();
 								float alpha = 0.5f;
 								UnityEngine.Color color = (UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color);
-								float setAlpha;
-								(color).a = ((float)(setAlpha = ((float)alpha)));
-								UnityEngine.Color setColor;
-								(UnityEngine.GameObject.Find("MoneyBuy").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+								color.a = alpha;
+								UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color = color;
 							}
 							return;
 						}
 						else {
 							if (((UnityEngine.GameObject.Find("EagleEyeFrame").guiTexture.color.a) == (0.5f))){
 								StartCoroutine(EagleEyeRef.AllocatePoint());
-								if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("MoneyBuy").guiTexture)).enabled) == (true))){
+								if (((UnityEngine.GameObject.Find("MoneyBuy").guiTexture.enabled) == (true))){
 									DimComfirmation();
 									float alpha = 0.5f;
 									UnityEngine.Color color = (UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color);
-									float setAlpha;
-									(color).a = ((float)(setAlpha = ((float)alpha)));
-									UnityEngine.Color setColor;
-									(UnityEngine.GameObject.Find("MoneyBuy").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+									color.a = alpha;
+									UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color = color;
 								}
 								return;
 							}
 							else {
 								if (((UnityEngine.GameObject.Find("AgilityFrame").guiTexture.color.a) == (0.5f))){
 									StartCoroutine(AgilityRef.AllocatePoint());
-									if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("MoneyBuy").guiTexture)).enabled) == (true))){
+									if (((UnityEngine.GameObject.Find("MoneyBuy").guiTexture.enabled) == (true))){
 										DimComfirmation();
 										float alpha = 0.5f;
 										UnityEngine.Color color = (UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color);
-										float setAlpha;
-										(color).a = ((float)(setAlpha = ((float)alpha)));
-										UnityEngine.Color setColor;
-										(UnityEngine.GameObject.Find("MoneyBuy").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+										color.a = alpha;
+										UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color = color;
 									}
 									return;
 								}
 								else {
 									if (((UnityEngine.GameObject.Find("DexterityFrame").guiTexture.color.a) == (0.5f))){
 										StartCoroutine(DexterityRef.AllocatePoint());
-										if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("MoneyBuy").guiTexture)).enabled) == (true))){
+										if (((UnityEngine.GameObject.Find("MoneyBuy").guiTexture.enabled) == (true))){
 											DimComfirmation();
 											float alpha = 0.5f;
 											UnityEngine.Color color = (UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color);
-											float setAlpha;
-											(color).a = ((float)(setAlpha = ((float)alpha)));
-											UnityEngine.Color setColor;
-											(UnityEngine.GameObject.Find("MoneyBuy").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+											color.a = alpha;
+											UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color = color;
 										}
 										return;
 									}
 									else {
 										if (((UnityEngine.GameObject.Find("StealthTimeFrame").guiTexture.color.a) == (0.5f))){
 											StartCoroutine(StealthTimeRef.AllocatePoint());
-											if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("MoneyBuy").guiTexture)).enabled) == (true))){
+											if (((UnityEngine.GameObject.Find("MoneyBuy").guiTexture.enabled) == (true))){
 												DimComfirmation();
 												float alpha = 0.5f;
 												UnityEngine.Color color = (UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color);
-												float setAlpha;
-												(color).a = ((float)(setAlpha = ((float)alpha)));
-												UnityEngine.Color setColor;
-												(UnityEngine.GameObject.Find("MoneyBuy").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+												color.a = alpha;
+												UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color = color;
 											}
 											return;
 										}
 										else {
 											if (((UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture.color.a) == (0.5f))){
 												StartCoroutine(EagleEyeTimeRef.AllocatePoint());
-												if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("MoneyBuy").guiTexture)).enabled) == (true))){
+												if (((UnityEngine.GameObject.Find("MoneyBuy").guiTexture.enabled) == (true))){
 													DimComfirmation();
 													float alpha = 0.5f;
 													UnityEngine.Color color = (UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color);
-													float setAlpha;
-													(color).a = ((float)(setAlpha = ((float)alpha)));
-													UnityEngine.Color setColor;
-													(UnityEngine.GameObject.Find("MoneyBuy").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+													color.a = alpha;
+													UnityEngine.GameObject.Find("MoneyBuy").guiTexture.color = color;
 												}
 												return;
 											}
@@ -1432,10 +1238,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 															DimInApps();
 															float alpha = 0.5f;
 															UnityEngine.Color color = (UnityEngine.GameObject.Find("1MDollars").guiTexture.color);
-															float setAlpha;
-															(color).a = ((float)(setAlpha = ((float)alpha)));
-															UnityEngine.Color setColor;
-															(UnityEngine.GameObject.Find("1MDollars").guiTexture).color = ((UnityEngine.Color)(setColor = ((UnityEngine.Color)color)));
+															color.a = alpha;
+															UnityEngine.GameObject.Find("1MDollars").guiTexture.color = color;
 															return;
 														}
 													}
@@ -1452,7 +1256,7 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 			// These are separate ifs, not an else chain, so every offer at 0.5 is acted on.
 			// DimInApps before each raise keeps that to one. The SP packs start as coroutines; the
 			// money and combination packs are plain calls.
-			if (((((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled) == (true))){
+			if (((UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled) == (true))){
 				if (((UnityEngine.GameObject.Find("1MDollars").guiTexture.color.a) == (0.5f))){
 					OneMDollarsRef.BuyOneMillion();
 				}
@@ -1545,8 +1349,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 		// D-pad presses are read only when the controller reports itself as a Pro. On other
 		// controllers the left stick is the only way to move. A D-pad press and a stick push can
 		// both move in the same frame.
-		bool son = MogaController.isControllerMogaPro();
-		if ((son) == (true)){
+		bool isMogaPro = MogaController.isControllerMogaPro();
+		if ((isMogaPro) == (true)){
 			if (Moga_Input.GetKeyDown(MogaController.p1ButtonDPadUp)){
 				ScrollMenuUp();
 				UnityEngine.Debug.Log("DPadUp");
