@@ -28,7 +28,7 @@ public class Dialog : MonoBehaviour
 
     private GameObject General;
     private GameObject Pilot;
-    private GameObject ez;
+    private GameObject DialogText;
 
     /// <summary>
     /// Drives the tint at the end of Story. It is only assigned inside the matching case, so on a
@@ -37,15 +37,15 @@ public class Dialog : MonoBehaviour
     private bool IsGeneralSpeaking;
 
     /// <summary>
-    /// The lookups happen in Awake because Start calls Story straight away, and Story needs ez,
-    /// General and Pilot. GameObject.Find only returns active objects, so the "General", "Pilot"
-    /// and "Dialog" objects must be active when the scene loads.
+    /// The lookups happen in Awake because Start calls Story straight away, and Story needs
+    /// DialogText, General and Pilot. GameObject.Find only returns active objects, so the
+    /// "General", "Pilot" and "Dialog" objects must be active when the scene loads.
     /// </summary>
     public virtual void Awake()
     {
         General = GameObject.Find("General");
         Pilot = GameObject.Find("Pilot");
-        ez = GameObject.Find("Dialog");
+        DialogText = GameObject.Find("Dialog");
     }
 
     // Use this for initialization
@@ -95,51 +95,51 @@ public class Dialog : MonoBehaviour
                 case 1:
                     // The "\n" breaks are hand-placed, because GUIText draws the string as given
                     // and does not wrap it to the screen.
-                    ez.guiText.text = "My name is Duncan Steel, General \nof the air force, you will be joining \nmy squadron.";
+                    DialogText.guiText.text = "My name is Duncan Steel, General \nof the air force, you will be joining \nmy squadron.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "I heard a lot about you at the academy. \nYour reputation precedes you.";
+                    DialogText.guiText.text = "I heard a lot about you at the academy. \nYour reputation precedes you.";
                     IsGeneralSpeaking = false;
                     break;
                 case 3:
-                    ez.guiText.text = "The Raven squadron is composed \nof the best pilots in the world, it was \nassembled to counter a terrorist \ngroup called P.a.i.n.";
+                    DialogText.guiText.text = "The Raven squadron is composed \nof the best pilots in the world, it was \nassembled to counter a terrorist \ngroup called P.a.i.n.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "...P.a.i.n";
+                    DialogText.guiText.text = "...P.a.i.n";
                     IsGeneralSpeaking = false;
                     break;
                 case 5:
-                    ez.guiText.text = "All pilots in the squadron must have the \nability to fly within the city walls without \ndamaging the aircrafts.";
+                    DialogText.guiText.text = "All pilots in the squadron must have the \nability to fly within the city walls without \ndamaging the aircrafts.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "You will have to be fast, precise, \nand undetectable.";
+                    DialogText.guiText.text = "You will have to be fast, precise, \nand undetectable.";
                     IsGeneralSpeaking = true;
                     break;
                 case 7:
-                    ez.guiText.text = "...from...WITHIN...the city walls? ";
+                    DialogText.guiText.text = "...from...WITHIN...the city walls? ";
                     IsGeneralSpeaking = false;
                     break;
                 case 8:
-                    ez.guiText.text = "Affirmative.";
+                    DialogText.guiText.text = "Affirmative.";
                     IsGeneralSpeaking = true;
                     break;
                 case 9:
-                    ez.guiText.text = "Your first assignment is simple, the \nenemy is blocking our troops up north.";
+                    DialogText.guiText.text = "Your first assignment is simple, the \nenemy is blocking our troops up north.";
                     IsGeneralSpeaking = true;
                     break;
                 case 10:
-                    ez.guiText.text = "You must clear the path so they \ncan proceed with their mission.";
+                    DialogText.guiText.text = "You must clear the path so they \ncan proceed with their mission.";
                     IsGeneralSpeaking = true;
                     break;
                 case 11:
-                    ez.guiText.text = "On my way...";
+                    DialogText.guiText.text = "On my way...";
                     IsGeneralSpeaking = false;
                     break;
                 case 12:
-                    ez.guiText.text = "Good luck soldier.";
+                    DialogText.guiText.text = "Good luck soldier.";
                     IsGeneralSpeaking = true;
                     break;
                 // Final step of stage 1. The order matters: the indicator has to be visible before
@@ -166,39 +166,39 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Excellent work Lieutenant.";
+                    DialogText.guiText.text = "Excellent work Lieutenant.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "Thank you, General.";
+                    DialogText.guiText.text = "Thank you, General.";
                     IsGeneralSpeaking = false;
                     break;
                 case 3:
-                    ez.guiText.text = "You' ll be earning money and \nexperience throughout your missions.";
+                    DialogText.guiText.text = "You' ll be earning money and \nexperience throughout your missions.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "The amount of money earned directly \ndepends on the condition of the \naircraft after the missions.";
+                    DialogText.guiText.text = "The amount of money earned directly \ndepends on the condition of the \naircraft after the missions.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "I saw a couple of fire hydrants along the \nway, i could probably use them if \ni catch fire.";
+                    DialogText.guiText.text = "I saw a couple of fire hydrants along the \nway, i could probably use them if \ni catch fire.";
                     IsGeneralSpeaking = false;
                     break;
                 case 6:
-                    ez.guiText.text = "Learning how to perform a Half Flip \nwould also come in handy to \navoid obstacles.";
+                    DialogText.guiText.text = "Learning how to perform a Half Flip \nwould also come in handy to \navoid obstacles.";
                     IsGeneralSpeaking = true;
                     break;
                 case 7:
-                    ez.guiText.text = "For your next assignment, you must \ndestroy a convoy bringing fuel \nsupplies to the enemy.";
+                    DialogText.guiText.text = "For your next assignment, you must \ndestroy a convoy bringing fuel \nsupplies to the enemy.";
                     IsGeneralSpeaking = true;
                     break;
                 case 8:
-                    ez.guiText.text = "We MUST cut their ressources.";
+                    DialogText.guiText.text = "We MUST cut their ressources.";
                     IsGeneralSpeaking = true;
                     break;
                 case 9:
-                    ez.guiText.text = "I' ll be heading out.";
+                    DialogText.guiText.text = "I' ll be heading out.";
                     IsGeneralSpeaking = false;
                     break;
                 case 10:
@@ -215,35 +215,35 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Sir, what is...this P.a.i.n organization...";
+                    DialogText.guiText.text = "Sir, what is...this P.a.i.n organization...";
                     IsGeneralSpeaking = false;
                     break;
                 case 2:
-                    ez.guiText.text = "P.a.i.n was created by a mad \nscientist twelve years ago.";
+                    DialogText.guiText.text = "P.a.i.n was created by a mad \nscientist twelve years ago.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "Their two main activities are Nuclear \nphysics and Hydraulic Mechanics.";
+                    DialogText.guiText.text = "Their two main activities are Nuclear \nphysics and Hydraulic Mechanics.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "Our counter intelligence agency reported \na gathering of all their leaders.";
+                    DialogText.guiText.text = "Our counter intelligence agency reported \na gathering of all their leaders.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "Your next mission will be to disrupt \nthe chain of command.";
+                    DialogText.guiText.text = "Your next mission will be to disrupt \nthe chain of command.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "...and create chaos among the troops.";
+                    DialogText.guiText.text = "...and create chaos among the troops.";
                     IsGeneralSpeaking = false;
                     break;
                 case 7:
-                    ez.guiText.text = "We can't be missing this opportunity.";
+                    DialogText.guiText.text = "We can't be missing this opportunity.";
                     IsGeneralSpeaking = true;
                     break;
                 case 8:
-                    ez.guiText.text = "Roger that, heading out.";
+                    DialogText.guiText.text = "Roger that, heading out.";
                     IsGeneralSpeaking = false;
                     break;
                 // Stage 3 closes on step 9, loads scene 7, and stores 7 as the retry level.
@@ -261,43 +261,43 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Our intel gathered vital information \nconcerning P.a.i.n.";
+                    DialogText.guiText.text = "Our intel gathered vital information \nconcerning P.a.i.n.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "The organization has been very active \nover the past few weeks, \nregrouping nuclear physicist. ";
+                    DialogText.guiText.text = "The organization has been very active \nover the past few weeks, \nregrouping nuclear physicist. ";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "They' re up to something, a transporter \nis delivering blueprints to them \nas we speak.";
+                    DialogText.guiText.text = "They' re up to something, a transporter \nis delivering blueprints to them \nas we speak.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "What kind of blueprints?";
+                    DialogText.guiText.text = "What kind of blueprints?";
                     IsGeneralSpeaking = false;
                     break;
                 case 5:
-                    ez.guiText.text = "We still don't know yet.";
+                    DialogText.guiText.text = "We still don't know yet.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "Probably a new weapon system, or \nsome kind of technology, this \ncould be dangerous.";
+                    DialogText.guiText.text = "Probably a new weapon system, or \nsome kind of technology, this \ncould be dangerous.";
                     IsGeneralSpeaking = false;
                     break;
                 case 7:
-                    ez.guiText.text = "You have to stop the transporter \nand destroy the blueprints.";
+                    DialogText.guiText.text = "You have to stop the transporter \nand destroy the blueprints.";
                     IsGeneralSpeaking = true;
                     break;
                 case 8:
-                    ez.guiText.text = "Count me in.";
+                    DialogText.guiText.text = "Count me in.";
                     IsGeneralSpeaking = false;
                     break;
                 case 9:
-                    ez.guiText.text = "This is a night time operation, \nvisibility will be reduce.";
+                    DialogText.guiText.text = "This is a night time operation, \nvisibility will be reduce.";
                     IsGeneralSpeaking = true;
                     break;
                 case 10:
-                    ez.guiText.text = "Be careful.";
+                    DialogText.guiText.text = "Be careful.";
                     IsGeneralSpeaking = true;
                     break;
                 // Stage 4 closes on step 11 with scene 8.
@@ -315,59 +315,59 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Sir...";
+                    DialogText.guiText.text = "Sir...";
                     IsGeneralSpeaking = false;
                     break;
                 case 2:
-                    ez.guiText.text = "What is it?";
+                    DialogText.guiText.text = "What is it?";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "There was a rumor back then \nat the academy...";
+                    DialogText.guiText.text = "There was a rumor back then \nat the academy...";
                     IsGeneralSpeaking = false;
                     break;
                 case 4:
-                    ez.guiText.text = ".....";
+                    DialogText.guiText.text = ".....";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "On one of your missions, all \nof your squadron was...";
+                    DialogText.guiText.text = "On one of your missions, all \nof your squadron was...";
                     IsGeneralSpeaking = false;
                     break;
                 case 6:
-                    ez.guiText.text = "was...eliminated.";
+                    DialogText.guiText.text = "was...eliminated.";
                     IsGeneralSpeaking = false;
                     break;
                 case 7:
-                    ez.guiText.text = "They say you were left alone \nagainst 18 men.";
+                    DialogText.guiText.text = "They say you were left alone \nagainst 18 men.";
                     IsGeneralSpeaking = false;
                     break;
                 case 8:
-                    ez.guiText.text = "What happened back there?";
+                    DialogText.guiText.text = "What happened back there?";
                     IsGeneralSpeaking = false;
                     break;
                 case 9:
-                    ez.guiText.text = "I took them down one at a time.";
+                    DialogText.guiText.text = "I took them down one at a time.";
                     IsGeneralSpeaking = true;
                     break;
                 case 10:
-                    ez.guiText.text = "That's what happened.";
+                    DialogText.guiText.text = "That's what happened.";
                     IsGeneralSpeaking = true;
                     break;
                 case 11:
-                    ez.guiText.text = "18...one..by one...";
+                    DialogText.guiText.text = "18...one..by one...";
                     IsGeneralSpeaking = false;
                     break;
                 case 12:
-                    ez.guiText.text = "Enough chit chat, \nwe have work to do.";
+                    DialogText.guiText.text = "Enough chit chat, \nwe have work to do.";
                     IsGeneralSpeaking = true;
                     break;
                 case 13:
-                    ez.guiText.text = "The orders are to destroy a convoy \ntransporting weapons to \nthe organization.";
+                    DialogText.guiText.text = "The orders are to destroy a convoy \ntransporting weapons to \nthe organization.";
                     IsGeneralSpeaking = true;
                     break;
                 case 14:
-                    ez.guiText.text = "I' m on it";
+                    DialogText.guiText.text = "I' m on it";
                     IsGeneralSpeaking = false;
                     break;
                 // Stage 5 has fourteen lines, the longest briefing, so its load step is 15.
@@ -385,47 +385,47 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "The last report came in a \nfew hours ago.";
+                    DialogText.guiText.text = "The last report came in a \nfew hours ago.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "Our infiltrator managed to steal \na couple of blueprints on \nhis last mission.";
+                    DialogText.guiText.text = "Our infiltrator managed to steal \na couple of blueprints on \nhis last mission.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "It would seem they are trying to build a \nnew technologicaly advanced \nweapon system.";
+                    DialogText.guiText.text = "It would seem they are trying to build a \nnew technologicaly advanced \nweapon system.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "Once build, his abilities will be practicaly \nendless, it will be able to move on earth, \nair or water, and is also heavily armed.";
+                    DialogText.guiText.text = "Once build, his abilities will be practicaly \nendless, it will be able to move on earth, \nair or water, and is also heavily armed.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "It looks like a giant mechanical.. ";
+                    DialogText.guiText.text = "It looks like a giant mechanical.. ";
                     IsGeneralSpeaking = false;
                     break;
                 case 6:
-                    ez.guiText.text = "Robot...";
+                    DialogText.guiText.text = "Robot...";
                     IsGeneralSpeaking = false;
                     break;
                 case 7:
-                    ez.guiText.text = "Not any kind of robot, this machine \nwill have enough fire power to \ndestroy the whole army.";
+                    DialogText.guiText.text = "Not any kind of robot, this machine \nwill have enough fire power to \ndestroy the whole army.";
                     IsGeneralSpeaking = true;
                     break;
                 case 8:
-                    ez.guiText.text = "It must never see the light of day.";
+                    DialogText.guiText.text = "It must never see the light of day.";
                     IsGeneralSpeaking = true;
                     break;
                 case 9:
-                    ez.guiText.text = "They are transporting parts to build \nthe left arm not far from here.";
+                    DialogText.guiText.text = "They are transporting parts to build \nthe left arm not far from here.";
                     IsGeneralSpeaking = true;
                     break;
                 case 10:
-                    ez.guiText.text = "You must prevent this from happening, \nis that clear.";
+                    DialogText.guiText.text = "You must prevent this from happening, \nis that clear.";
                     IsGeneralSpeaking = true;
                     break;
                 case 11:
-                    ez.guiText.text = "Loud and clear.";
+                    DialogText.guiText.text = "Loud and clear.";
                     IsGeneralSpeaking = false;
                     break;
                 case 12:
@@ -442,23 +442,23 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Headquaters was under attack, the \ninvaders managed to get away with \nclassified information. ";
+                    DialogText.guiText.text = "Headquaters was under attack, the \ninvaders managed to get away with \nclassified information. ";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "How far away did they get?";
+                    DialogText.guiText.text = "How far away did they get?";
                     IsGeneralSpeaking = false;
                     break;
                 case 3:
-                    ez.guiText.text = "They took off 1:43 min ago.";
+                    DialogText.guiText.text = "They took off 1:43 min ago.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "I should be able to catch up \nin less then 10 min.";
+                    DialogText.guiText.text = "I should be able to catch up \nin less then 10 min.";
                     IsGeneralSpeaking = false;
                     break;
                 case 5:
-                    ez.guiText.text = "We are counting on you.";
+                    DialogText.guiText.text = "We are counting on you.";
                     IsGeneralSpeaking = true;
                     break;
                 // Stage 7 is short: five lines, then the load on step 6.
@@ -476,19 +476,19 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "The infiltration team confirmed the \npresence of a high rank officer moving north.";
+                    DialogText.guiText.text = "The infiltration team confirmed the \npresence of a high rank officer moving north.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "He's traveling inside a truck \nescorted by two tanks.";
+                    DialogText.guiText.text = "He's traveling inside a truck \nescorted by two tanks.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "Take him down.";
+                    DialogText.guiText.text = "Take him down.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "I got this.";
+                    DialogText.guiText.text = "I got this.";
                     IsGeneralSpeaking = false;
                     break;
                 // Stage 8 loads on step 5. Stage 27 reuses most of these lines and has the same
@@ -507,35 +507,35 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "A convoy is transporting a small group \nof engineers and is heavily armed.";
+                    DialogText.guiText.text = "A convoy is transporting a small group \nof engineers and is heavily armed.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "We believe they are on their way to \nbuild the propulsion system for MG-204X.";
+                    DialogText.guiText.text = "We believe they are on their way to \nbuild the propulsion system for MG-204X.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "MG-204X...?";
+                    DialogText.guiText.text = "MG-204X...?";
                     IsGeneralSpeaking = false;
                     break;
                 case 4:
-                    ez.guiText.text = "That's how we will refer to it \nfrom now on.";
+                    DialogText.guiText.text = "That's how we will refer to it \nfrom now on.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "We have reasons to believe the \nreactor is already built.";
+                    DialogText.guiText.text = "We have reasons to believe the \nreactor is already built.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "We can't let them progress any further.";
+                    DialogText.guiText.text = "We can't let them progress any further.";
                     IsGeneralSpeaking = true;
                     break;
                 case 7:
-                    ez.guiText.text = "You must stop them before they \nreach their destination.";
+                    DialogText.guiText.text = "You must stop them before they \nreach their destination.";
                     IsGeneralSpeaking = true;
                     break;
                 case 8:
-                    ez.guiText.text = "They will never know what hit them.";
+                    DialogText.guiText.text = "They will never know what hit them.";
                     IsGeneralSpeaking = false;
                     break;
                 case 9:
@@ -552,35 +552,35 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "You have become a fine pilot, \nplay time is over.";
+                    DialogText.guiText.text = "You have become a fine pilot, \nplay time is over.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "The terrorists have been seen on \nroof tops and down on the streets, \nthey will try to shot you down.";
+                    DialogText.guiText.text = "The terrorists have been seen on \nroof tops and down on the streets, \nthey will try to shot you down.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "That's a whole new story.";
+                    DialogText.guiText.text = "That's a whole new story.";
                     IsGeneralSpeaking = false;
                     break;
                 case 4:
-                    ez.guiText.text = "Nothing you can't handle.";
+                    DialogText.guiText.text = "Nothing you can't handle.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "A simple barrel roll will help you \ndodge sideways faster, \nuse it wisely.";
+                    DialogText.guiText.text = "A simple barrel roll will help you \ndodge sideways faster, \nuse it wisely.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "I' m going to send you on a test \nmission where not many enemies \nhave been spotted.";
+                    DialogText.guiText.text = "I' m going to send you on a test \nmission where not many enemies \nhave been spotted.";
                     IsGeneralSpeaking = true;
                     break;
                 case 7:
-                    ez.guiText.text = "Destroy your target and \nget back to the base.";
+                    DialogText.guiText.text = "Destroy your target and \nget back to the base.";
                     IsGeneralSpeaking = true;
                     break;
                 case 8:
-                    ez.guiText.text = "Understood.";
+                    DialogText.guiText.text = "Understood.";
                     IsGeneralSpeaking = false;
                     break;
                 // Stage 10 loads scene 8 on step 9.
@@ -598,35 +598,35 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Well done.";
+                    DialogText.guiText.text = "Well done.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "It's going to take more than \nthat to take me down.";
+                    DialogText.guiText.text = "It's going to take more than \nthat to take me down.";
                     IsGeneralSpeaking = false;
                     break;
                 case 3:
-                    ez.guiText.text = "Don't get cocky, this \nis not a game.";
+                    DialogText.guiText.text = "Don't get cocky, this \nis not a game.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "The enemy is on the offensive, it's \ngoing to get harder from now on.";
+                    DialogText.guiText.text = "The enemy is on the offensive, it's \ngoing to get harder from now on.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "On your next mission you will have \nto take out a truck transporting \ncircuit boards for MG-204X.";
+                    DialogText.guiText.text = "On your next mission you will have \nto take out a truck transporting \ncircuit boards for MG-204X.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "They started building the \nAI already?";
+                    DialogText.guiText.text = "They started building the \nAI already?";
                     IsGeneralSpeaking = false;
                     break;
                 case 7:
-                    ez.guiText.text = "Yes, and it's capabilities are very \nimpressive, it must be destroyed.";
+                    DialogText.guiText.text = "Yes, and it's capabilities are very \nimpressive, it must be destroyed.";
                     IsGeneralSpeaking = true;
                     break;
                 case 8:
-                    ez.guiText.text = "I will take care of it.";
+                    DialogText.guiText.text = "I will take care of it.";
                     IsGeneralSpeaking = false;
                     break;
                 case 9:
@@ -643,23 +643,23 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "We have been investigating a secret \nmilitary base not far from here.";
+                    DialogText.guiText.text = "We have been investigating a secret \nmilitary base not far from here.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "We believe it's a factory designed \nto assemble MG-204X.";
+                    DialogText.guiText.text = "We believe it's a factory designed \nto assemble MG-204X.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "I know where it is, i have \nseen it on my way here.";
+                    DialogText.guiText.text = "I know where it is, i have \nseen it on my way here.";
                     IsGeneralSpeaking = false;
                     break;
                 case 4:
-                    ez.guiText.text = "Good, you know what to do.";
+                    DialogText.guiText.text = "Good, you know what to do.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "I' m on it.";
+                    DialogText.guiText.text = "I' m on it.";
                     IsGeneralSpeaking = false;
                     break;
                 case 6:
@@ -676,19 +676,19 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Our military factory has been bridge, \nthey got away with our latest \nweapon prototype.";
+                    DialogText.guiText.text = "Our military factory has been bridge, \nthey got away with our latest \nweapon prototype.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "Your new task is to persue \nand destroy them.";
+                    DialogText.guiText.text = "Your new task is to persue \nand destroy them.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "I won't let them get away.";
+                    DialogText.guiText.text = "I won't let them get away.";
                     IsGeneralSpeaking = false;
                     break;
                 case 4:
-                    ez.guiText.text = "We are counting on you.";
+                    DialogText.guiText.text = "We are counting on you.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
@@ -705,31 +705,31 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Our troops are assaulting a facility \nassociated to P.A.I.N, and \nrequest assistance.";
+                    DialogText.guiText.text = "Our troops are assaulting a facility \nassociated to P.A.I.N, and \nrequest assistance.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "We need to besiege this facility, \nonce in our possession, we will be \nable to slowdown their production.";
+                    DialogText.guiText.text = "We need to besiege this facility, \nonce in our possession, we will be \nable to slowdown their production.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "Get near enough to do some damage, \nmake sure you don't hit the facility.";
+                    DialogText.guiText.text = "Get near enough to do some damage, \nmake sure you don't hit the facility.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "What kind of facility is it?";
+                    DialogText.guiText.text = "What kind of facility is it?";
                     IsGeneralSpeaking = false;
                     break;
                 case 5:
-                    ez.guiText.text = "It is an aeronautic facility involved with \nthe design, and manufacturing of \nair flight-capable machines.";
+                    DialogText.guiText.text = "It is an aeronautic facility involved with \nthe design, and manufacturing of \nair flight-capable machines.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "This thing must never be \nallowed to fly.";
+                    DialogText.guiText.text = "This thing must never be \nallowed to fly.";
                     IsGeneralSpeaking = true;
                     break;
                 case 7:
-                    ez.guiText.text = "Understood.";
+                    DialogText.guiText.text = "Understood.";
                     IsGeneralSpeaking = false;
                     break;
                 case 8:
@@ -746,31 +746,31 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "General, i saw an enemy convoy \non my way here.";
+                    DialogText.guiText.text = "General, i saw an enemy convoy \non my way here.";
                     IsGeneralSpeaking = false;
                     break;
                 case 2:
-                    ez.guiText.text = "That convoy is transporting a \nnuclear warhead.";
+                    DialogText.guiText.text = "That convoy is transporting a \nnuclear warhead.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "It's being escorted by heavily armed \nvehicles, you must destroy them.";
+                    DialogText.guiText.text = "It's being escorted by heavily armed \nvehicles, you must destroy them.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "Also make sure you don't arm the \nwarhead, a second team will \nbring it back here.";
+                    DialogText.guiText.text = "Also make sure you don't arm the \nwarhead, a second team will \nbring it back here.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "You will have to be very precise.";
+                    DialogText.guiText.text = "You will have to be very precise.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "Better get going.";
+                    DialogText.guiText.text = "Better get going.";
                     IsGeneralSpeaking = false;
                     break;
                 case 7:
-                    ez.guiText.text = "Make it back in one piece.";
+                    DialogText.guiText.text = "Make it back in one piece.";
                     IsGeneralSpeaking = true;
                     break;
                 case 8:
@@ -787,27 +787,27 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "We have spotted another warhead \nbeing transported to the east.";
+                    DialogText.guiText.text = "We have spotted another warhead \nbeing transported to the east.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "We can't allow MG-204X to be \nequipped with nuclear weapons.";
+                    DialogText.guiText.text = "We can't allow MG-204X to be \nequipped with nuclear weapons.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "Don't tell me they want to destroy \nthe world, this is madness.";
+                    DialogText.guiText.text = "Don't tell me they want to destroy \nthe world, this is madness.";
                     IsGeneralSpeaking = false;
                     break;
                 case 4:
-                    ez.guiText.text = "Not surprising coming from a \nmad scientist.";
+                    DialogText.guiText.text = "Not surprising coming from a \nmad scientist.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "Your mission is to destroy their escorts \nwithout arming the warhead.";
+                    DialogText.guiText.text = "Your mission is to destroy their escorts \nwithout arming the warhead.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "Let's do this.";
+                    DialogText.guiText.text = "Let's do this.";
                     IsGeneralSpeaking = false;
                     break;
                 case 7:
@@ -824,31 +824,31 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Apparently the enemy is \nreinforcing their ranks.";
+                    DialogText.guiText.text = "Apparently the enemy is \nreinforcing their ranks.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "Our last attack must really have hurt, \nthere are now tanks and armed \nvehicles on your path.";
+                    DialogText.guiText.text = "Our last attack must really have hurt, \nthere are now tanks and armed \nvehicles on your path.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "This is as hard as it gets, \ni' m ready for it.";
+                    DialogText.guiText.text = "This is as hard as it gets, \ni' m ready for it.";
                     IsGeneralSpeaking = false;
                     break;
                 case 4:
-                    ez.guiText.text = "Good, that's what i wanted to hear.";
+                    DialogText.guiText.text = "Good, that's what i wanted to hear.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "I transferred your target's \ncoordinates, let's see how it goes.";
+                    DialogText.guiText.text = "I transferred your target's \ncoordinates, let's see how it goes.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "I hope you're all watching.";
+                    DialogText.guiText.text = "I hope you're all watching.";
                     IsGeneralSpeaking = false;
                     break;
                 case 7:
-                    ez.guiText.text = "Show me what you got, son.";
+                    DialogText.guiText.text = "Show me what you got, son.";
                     IsGeneralSpeaking = true;
                     break;
                 case 8:
@@ -865,31 +865,31 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Mission accomplished, sir.";
+                    DialogText.guiText.text = "Mission accomplished, sir.";
                     IsGeneralSpeaking = false;
                     break;
                 case 2:
-                    ez.guiText.text = "Excellent work.";
+                    DialogText.guiText.text = "Excellent work.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "Based on our last report, MG-204X \nis completed at 65%.";
+                    DialogText.guiText.text = "Based on our last report, MG-204X \nis completed at 65%.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "They 're taking the lead, \nwe must strike them down.";
+                    DialogText.guiText.text = "They 're taking the lead, \nwe must strike them down.";
                     IsGeneralSpeaking = false;
                     break;
                 case 5:
-                    ez.guiText.text = "They' re moving additional parts from \none base to another as we speak.";
+                    DialogText.guiText.text = "They' re moving additional parts from \none base to another as we speak.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "We will take this opportunity to \nprevent any further improvement.";
+                    DialogText.guiText.text = "We will take this opportunity to \nprevent any further improvement.";
                     IsGeneralSpeaking = true;
                     break;
                 case 7:
-                    ez.guiText.text = "I' m taking off.";
+                    DialogText.guiText.text = "I' m taking off.";
                     IsGeneralSpeaking = false;
                     break;
                 case 8:
@@ -906,33 +906,33 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "The enemy stopped all activity \nsince our last strike.";
+                    DialogText.guiText.text = "The enemy stopped all activity \nsince our last strike.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "They must be planning something.";
+                    DialogText.guiText.text = "They must be planning something.";
                     IsGeneralSpeaking = false;
                     break;
                 // Steps 3 to 8 of stage 19 are identical to steps 3 to 8 of stage 18, including
                 // the speakers and the scene loaded.
                 case 3:
-                    ez.guiText.text = "Based on our last report, MG-204X \nis completed at 65%.";
+                    DialogText.guiText.text = "Based on our last report, MG-204X \nis completed at 65%.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "They 're taking the lead, \nwe must strike them down.";
+                    DialogText.guiText.text = "They 're taking the lead, \nwe must strike them down.";
                     IsGeneralSpeaking = false;
                     break;
                 case 5:
-                    ez.guiText.text = "They' re moving additional parts from \none base to another as we speak.";
+                    DialogText.guiText.text = "They' re moving additional parts from \none base to another as we speak.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "We will take this opportunity to \nprevent any further improvement.";
+                    DialogText.guiText.text = "We will take this opportunity to \nprevent any further improvement.";
                     IsGeneralSpeaking = true;
                     break;
                 case 7:
-                    ez.guiText.text = "I' m taking off.";
+                    DialogText.guiText.text = "I' m taking off.";
                     IsGeneralSpeaking = false;
                     break;
                 case 8:
@@ -949,23 +949,23 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "An urgent matter just came in.";
+                    DialogText.guiText.text = "An urgent matter just came in.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "During the last operation, the enemy \ncaptured some of our own.";
+                    DialogText.guiText.text = "During the last operation, the enemy \ncaptured some of our own.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "There's no place for negociations.";
+                    DialogText.guiText.text = "There's no place for negociations.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "Your mission, free the P.o.w. \nand nuke the enemy.";
+                    DialogText.guiText.text = "Your mission, free the P.o.w. \nand nuke the enemy.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "I' m on it.";
+                    DialogText.guiText.text = "I' m on it.";
                     IsGeneralSpeaking = false;
                     break;
                 // Stage 20 loads scene 8 on step 6.
@@ -983,23 +983,23 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Mission accomplish, General.";
+                    DialogText.guiText.text = "Mission accomplish, General.";
                     IsGeneralSpeaking = false;
                     break;
                 case 2:
-                    ez.guiText.text = "Well done...";
+                    DialogText.guiText.text = "Well done...";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "Your next objective is to destroy \nthe enemy's food supply.";
+                    DialogText.guiText.text = "Your next objective is to destroy \nthe enemy's food supply.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "It has been located, and transmitted \nto your global positioning system.";
+                    DialogText.guiText.text = "It has been located, and transmitted \nto your global positioning system.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "I got this.";
+                    DialogText.guiText.text = "I got this.";
                     IsGeneralSpeaking = false;
                     break;
                 case 6:
@@ -1016,19 +1016,19 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "We have detected troops heading \nour way on the radar.";
+                    DialogText.guiText.text = "We have detected troops heading \nour way on the radar.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "They are planning a vicious attack.";
+                    DialogText.guiText.text = "They are planning a vicious attack.";
                     IsGeneralSpeaking = false;
                     break;
                 case 3:
-                    ez.guiText.text = "Don't let them get anywhere near.";
+                    DialogText.guiText.text = "Don't let them get anywhere near.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "Understood.";
+                    DialogText.guiText.text = "Understood.";
                     IsGeneralSpeaking = false;
                     break;
                 case 5:
@@ -1045,27 +1045,27 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "We received a distress signal \nfrom an officer on the battleground.";
+                    DialogText.guiText.text = "We received a distress signal \nfrom an officer on the battleground.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "They are requesting an air strike \nat these coordinates.";
+                    DialogText.guiText.text = "They are requesting an air strike \nat these coordinates.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "Get over there and give them a hand.";
+                    DialogText.guiText.text = "Get over there and give them a hand.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "That won't be a problem.";
+                    DialogText.guiText.text = "That won't be a problem.";
                     IsGeneralSpeaking = false;
                     break;
                 case 5:
-                    ez.guiText.text = "Make it quick, they won't be able \nto hold much longer.";
+                    DialogText.guiText.text = "Make it quick, they won't be able \nto hold much longer.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
-                    ez.guiText.text = "On my way.";
+                    DialogText.guiText.text = "On my way.";
                     IsGeneralSpeaking = false;
                     break;
                 case 7:
@@ -1082,23 +1082,23 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "This is a special mission.";
+                    DialogText.guiText.text = "This is a special mission.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "You must deliver these top secret \ndocuments to colonel Miller.";
+                    DialogText.guiText.text = "You must deliver these top secret \ndocuments to colonel Miller.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "On your way there, you will also \nnuke these coordinates.";
+                    DialogText.guiText.text = "On your way there, you will also \nnuke these coordinates.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "I will make this quick.";
+                    DialogText.guiText.text = "I will make this quick.";
                     IsGeneralSpeaking = false;
                     break;
                 case 5:
-                    ez.guiText.text = "Get going.";
+                    DialogText.guiText.text = "Get going.";
                     IsGeneralSpeaking = true;
                     break;
                 case 6:
@@ -1115,23 +1115,23 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Headquaters is under attack.";
+                    DialogText.guiText.text = "Headquaters is under attack.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "A group of terrorist is moving \ntowards them.";
+                    DialogText.guiText.text = "A group of terrorist is moving \ntowards them.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "Fly your way near the base, and \nlend them a hand.";
+                    DialogText.guiText.text = "Fly your way near the base, and \nlend them a hand.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "Reduce them to ashes.";
+                    DialogText.guiText.text = "Reduce them to ashes.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "Loud and clear.";
+                    DialogText.guiText.text = "Loud and clear.";
                     IsGeneralSpeaking = false;
                     break;
                 // Stage 25 loads scene 8 on step 6.
@@ -1149,23 +1149,23 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "We identified a spy among \nour troops.";
+                    DialogText.guiText.text = "We identified a spy among \nour troops.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "A cargo just took off with classified \ninformation, he is going to deliver \nthe documents to the enemy.";
+                    DialogText.guiText.text = "A cargo just took off with classified \ninformation, he is going to deliver \nthe documents to the enemy.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "I will take him down before he \nreaches his destination.";
+                    DialogText.guiText.text = "I will take him down before he \nreaches his destination.";
                     IsGeneralSpeaking = false;
                     break;
                 case 4:
-                    ez.guiText.text = "Track him down, take him down.";
+                    DialogText.guiText.text = "Track him down, take him down.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "Got it.";
+                    DialogText.guiText.text = "Got it.";
                     IsGeneralSpeaking = false;
                     break;
                 case 6:
@@ -1182,19 +1182,19 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Our counter intelligence confirmed the \npresence of a high rank officer moving east.";
+                    DialogText.guiText.text = "Our counter intelligence confirmed the \npresence of a high rank officer moving east.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "He's traveling inside a truck \nescorted by two tanks.";
+                    DialogText.guiText.text = "He's traveling inside a truck \nescorted by two tanks.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "Take him down.";
+                    DialogText.guiText.text = "Take him down.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "I got this.";
+                    DialogText.guiText.text = "I got this.";
                     IsGeneralSpeaking = false;
                     break;
                 case 5:
@@ -1211,27 +1211,27 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Excellent work.";
+                    DialogText.guiText.text = "Excellent work.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "Thank you, sir.";
+                    DialogText.guiText.text = "Thank you, sir.";
                     IsGeneralSpeaking = false;
                     break;
                 case 3:
-                    ez.guiText.text = "On your next mission, you \nwill have to protect a shipment.";
+                    DialogText.guiText.text = "On your next mission, you \nwill have to protect a shipment.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "You must secure the area, don't \nlet the enemy get anywhere near.";
+                    DialogText.guiText.text = "You must secure the area, don't \nlet the enemy get anywhere near.";
                     IsGeneralSpeaking = true;
                     break;
                 case 5:
-                    ez.guiText.text = "I'll clear them a path.";
+                    DialogText.guiText.text = "I'll clear them a path.";
                     IsGeneralSpeaking = false;
                     break;
                 case 6:
-                    ez.guiText.text = "Good luck.";
+                    DialogText.guiText.text = "Good luck.";
                     IsGeneralSpeaking = true;
                     break;
                 case 7:
@@ -1248,19 +1248,19 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "Our troops are having some \ndifficulties it would seem.";
+                    DialogText.guiText.text = "Our troops are having some \ndifficulties it would seem.";
                     IsGeneralSpeaking = false;
                     break;
                 case 2:
-                    ez.guiText.text = "Yes, the enemy is blocking \nthe road up north.";
+                    DialogText.guiText.text = "Yes, the enemy is blocking \nthe road up north.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "Our troops cannot proceed any further, \nthey' re requesting your assistance.";
+                    DialogText.guiText.text = "Our troops cannot proceed any further, \nthey' re requesting your assistance.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "I see them on my radar, \ni'm on my way.";
+                    DialogText.guiText.text = "I see them on my radar, \ni'm on my way.";
                     IsGeneralSpeaking = false;
                     break;
                 case 5:
@@ -1277,19 +1277,19 @@ public class Dialog : MonoBehaviour
             switch (Text)
             {
                 case 1:
-                    ez.guiText.text = "One of our infiltrators got caught, \nhe escaped on a motorcycle.";
+                    DialogText.guiText.text = "One of our infiltrators got caught, \nhe escaped on a motorcycle.";
                     IsGeneralSpeaking = true;
                     break;
                 case 2:
-                    ez.guiText.text = "He' s being persued and \nmust not get captured.";
+                    DialogText.guiText.text = "He' s being persued and \nmust not get captured.";
                     IsGeneralSpeaking = true;
                     break;
                 case 3:
-                    ez.guiText.text = "Get over there and back him up.";
+                    DialogText.guiText.text = "Get over there and back him up.";
                     IsGeneralSpeaking = true;
                     break;
                 case 4:
-                    ez.guiText.text = "They won't see it coming.";
+                    DialogText.guiText.text = "They won't see it coming.";
                     IsGeneralSpeaking = false;
                     break;
                 // Stage 30 is the highest stage handled. Any larger CurrentStage shows no text.
