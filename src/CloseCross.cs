@@ -14,12 +14,12 @@ public class CloseCross : UnityEngine.MonoBehaviour
     {
         UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");
         int i = 0;
-        for (; i < ((System.Array)(InApps)).Length; i++)
+        for (; i < InApps.Length; i++)
         {
-            ((UnityEngine.Behaviour)((InApps[i]).guiTexture)).enabled = false;
+            InApps[i].guiTexture.enabled = false;
         }
 
-        ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled = false;
+        UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled = false;
     }
 
     public virtual void Main()

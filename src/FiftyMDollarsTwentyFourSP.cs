@@ -20,12 +20,12 @@ public class FiftyMDollarsTwentyFourSP : UnityEngine.MonoBehaviour
 
         UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");
         int i = 0;
-        for (; i < ((System.Array)(InApps)).Length; i++)
+        for (; i < InApps.Length; i++)
         {
-            ((UnityEngine.Behaviour)((InApps[i]).guiTexture)).enabled = false;
+            InApps[i].guiTexture.enabled = false;
         }
 
-        ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled = false;
+        UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled = false;
         UnityEngine.GameObject.Find("PurchaseSuccessful").animation.Play();
     }
 

@@ -15,21 +15,21 @@ public class NoAds : UnityEngine.MonoBehaviour
     public virtual void ThankYou()
     {
         Splash.IsAdvertisingRemoved = true;
-        ((UnityEngine.Behaviour)(((UnityEngine.Component)(this)).guiTexture)).enabled = false;
+        guiTexture.enabled = false;
         if (UnityEngine.Application.loadedLevel == 3)
         {
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Avatar").guiTexture)).enabled = true;
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("AvatarFree").guiTexture)).enabled = false;
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Hangar").guiText)).enabled = true;
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Title").guiText)).enabled = true;
+            UnityEngine.GameObject.Find("Avatar").guiTexture.enabled = true;
+            UnityEngine.GameObject.Find("AvatarFree").guiTexture.enabled = false;
+            UnityEngine.GameObject.Find("Hangar").guiText.enabled = true;
+            UnityEngine.GameObject.Find("Title").guiText.enabled = true;
         }
 
         if (UnityEngine.Application.loadedLevel == 4)
         {
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Avatar").guiTexture)).enabled = true;
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("AvatarFree").guiTexture)).enabled = false;
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Pilot").guiText)).enabled = true;
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Title").guiText)).enabled = true;
+            UnityEngine.GameObject.Find("Avatar").guiTexture.enabled = true;
+            UnityEngine.GameObject.Find("AvatarFree").guiTexture.enabled = false;
+            UnityEngine.GameObject.Find("Pilot").guiText.enabled = true;
+            UnityEngine.GameObject.Find("Title").guiText.enabled = true;
         }
 
         UnityEngine.GameObject.Find("PurchaseSuccessful").animation.Play();

@@ -9,7 +9,7 @@ public class Store : UnityEngine.MonoBehaviour
     {
         if ((!Splash.IsWebPlayer && !Splash.IsThirdParty))
         {
-            ((UnityEngine.Behaviour)(((UnityEngine.Component)(this)).guiTexture)).enabled = true;
+            guiTexture.enabled = true;
         }
     }
 
@@ -22,12 +22,12 @@ public class Store : UnityEngine.MonoBehaviour
     {
         UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");
         int i = 0;
-        for (; i < ((System.Array)(InApps)).Length; i++)
+        for (; i < InApps.Length; i++)
         {
-            ((UnityEngine.Behaviour)((InApps[i]).guiTexture)).enabled = true;
+            InApps[i].guiTexture.enabled = true;
         }
 
-        ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled = true;
+        UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled = true;
         AdMobAndroid.destroyBanner();
         AdmobPrefab.IsBannerCreated = false;
     }

@@ -19,12 +19,12 @@ public class TenSP : UnityEngine.MonoBehaviour
 
         UnityEngine.GameObject[] InApps = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");
         int i = 0;
-        for (; i < ((System.Array)(InApps)).Length; i++)
+        for (; i < InApps.Length; i++)
         {
-            ((UnityEngine.Behaviour)((InApps[i]).guiTexture)).enabled = false;
+            InApps[i].guiTexture.enabled = false;
         }
 
-        ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("InAppsBox").guiTexture)).enabled = false;
+        UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled = false;
         UnityEngine.GameObject.Find("PurchaseSuccessful").animation.Play();
     }
 
@@ -66,11 +66,11 @@ public class TenSP : UnityEngine.MonoBehaviour
         else
         {
             UnityEngine.GameObject.Find("Box/BoxText").guiText.text = "Cant get more skill points.";
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Box").guiTexture)).enabled = true;
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Box/BoxText").guiText)).enabled = true;
+            UnityEngine.GameObject.Find("Box").guiTexture.enabled = true;
+            UnityEngine.GameObject.Find("Box/BoxText").guiText.enabled = true;
             yield return new UnityEngine.WaitForSeconds(1.5f);
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Box").guiTexture)).enabled = false;
-            ((UnityEngine.Behaviour)(UnityEngine.GameObject.Find("Box/BoxText").guiText)).enabled = false;
+            UnityEngine.GameObject.Find("Box").guiTexture.enabled = false;
+            UnityEngine.GameObject.Find("Box/BoxText").guiText.enabled = false;
         }
     }
 
