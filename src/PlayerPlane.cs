@@ -253,19 +253,18 @@ public class DamageLeftWing : MonoBehaviour
 	public virtual IEnumerator  OnTriggerEnter ( Collider other   ){
 
 		
-		bool _true = true;
 		
 		// Buildings count as hits regardless of stealth or the hydrant repair.
 		if (other.gameObject.tag == "Buildings")
 		{
-			if (LeftHitTwice == _true && !AlreadyHit)
+			if (LeftHitTwice && !AlreadyHit)
 			   StartCoroutine(DamageBodyRef.DestroyAirPlane());
 			
 			if (!LeftHitTwice && !AlreadyHit)
 			{
 				StartCoroutine(LeftWingHit());
 				AlreadyHit = true;
-				yield return new WaitForSeconds((float)1);
+				yield return new WaitForSeconds(1f);
 				AlreadyHit = false;
 			}
 		}
@@ -275,7 +274,7 @@ public class DamageLeftWing : MonoBehaviour
 		
 		if (other.gameObject.tag == "Obstacles" && !Controls.IsStealth && !FireHydrant.HydrantFixPlane)
 		{	
-			if (LeftHitTwice == _true && !AlreadyHit)
+			if (LeftHitTwice && !AlreadyHit)
 			{
 				
 				StartCoroutine(DamageBodyRef.DestroyAirPlane());
@@ -286,7 +285,7 @@ public class DamageLeftWing : MonoBehaviour
 			{
 				StartCoroutine(LeftWingHit());
 				AlreadyHit = true;
-				yield return new WaitForSeconds((float)1);
+				yield return new WaitForSeconds(1f);
 				AlreadyHit = false;
 			}
 		}
@@ -297,7 +296,7 @@ public class DamageLeftWing : MonoBehaviour
 		
 		if (other.gameObject.tag == "Vehicle" && !Controls.IsStealth && !FireHydrant.HydrantFixPlane)
 		{
-			if (LeftHitTwice == _true && !AlreadyHit)
+			if (LeftHitTwice && !AlreadyHit)
 			{
 				
 				StartCoroutine(DamageBodyRef.DestroyAirPlane());
@@ -308,7 +307,7 @@ public class DamageLeftWing : MonoBehaviour
 			{
 				StartCoroutine(LeftWingHit());
 				AlreadyHit = true;
-				yield return new WaitForSeconds((float)1);
+				yield return new WaitForSeconds(1f);
 				AlreadyHit = false;
 			}
 		}
@@ -322,7 +321,7 @@ public class DamageLeftWing : MonoBehaviour
 		
 		if (other.gameObject.tag == "FireLine" && !Controls.IsStealth && !FireHydrant.HydrantFixPlane)
 		{
-			if (LeftHitTwice == _true && !AlreadyHit)
+			if (LeftHitTwice && !AlreadyHit)
 			{
 				
 				EnemyPhysics.TriggerPhysics = false;
@@ -334,7 +333,7 @@ public class DamageLeftWing : MonoBehaviour
 			{
 				StartCoroutine(LeftWingHit());
 				AlreadyHit = true;
-				yield return new WaitForSeconds((float)1);
+				yield return new WaitForSeconds(1f);
 				AlreadyHit = false;
 			}
 		}
@@ -410,18 +409,17 @@ public class DamageRightWing : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator  OnTriggerEnter ( Collider other   ){
 		
-		bool _true = true;
 
 		if (other.gameObject.tag == "Buildings")
 		{
-			if (RightHitTwice == _true && !AlreadyHit)
+			if (RightHitTwice && !AlreadyHit)
 			  StartCoroutine(DamageBodyRef.DestroyAirPlane());
 			
 			if (!RightHitTwice && !AlreadyHit)
 			{
 				StartCoroutine(RightWingHit());
 				AlreadyHit = true;
-				yield return new WaitForSeconds((float)1);
+				yield return new WaitForSeconds(1f);
 				AlreadyHit = false;
 			}
 		}
@@ -429,7 +427,7 @@ public class DamageRightWing : MonoBehaviour
 		
 		if (other.gameObject.tag == "Obstacles" && !Controls.IsStealth && !FireHydrant.HydrantFixPlane)
 		{
-			if (RightHitTwice == _true && !AlreadyHit)
+			if (RightHitTwice && !AlreadyHit)
 			{
 				
 				StartCoroutine(DamageBodyRef.DestroyAirPlane());
@@ -440,7 +438,7 @@ public class DamageRightWing : MonoBehaviour
 			{
 				StartCoroutine(RightWingHit());
 				AlreadyHit = true;
-				yield return new WaitForSeconds((float)1);
+				yield return new WaitForSeconds(1f);
 				AlreadyHit = false;
 			}
 		}
@@ -449,7 +447,7 @@ public class DamageRightWing : MonoBehaviour
 		
 		if (other.gameObject.tag == "Vehicle" && !Controls.IsStealth && !FireHydrant.HydrantFixPlane)
 		{
-			if (RightHitTwice == _true && !AlreadyHit)
+			if (RightHitTwice && !AlreadyHit)
 			{
 				
 				StartCoroutine(DamageBodyRef.DestroyAirPlane());
@@ -460,7 +458,7 @@ public class DamageRightWing : MonoBehaviour
 			{
 				StartCoroutine(RightWingHit());
 				AlreadyHit = true;
-				yield return new WaitForSeconds((float)1);
+				yield return new WaitForSeconds(1f);
 				AlreadyHit = false;
 			}
 		}
@@ -470,7 +468,7 @@ public class DamageRightWing : MonoBehaviour
 		
 		if (other.gameObject.tag == "FireLine" && !Controls.IsStealth && !FireHydrant.HydrantFixPlane)
 		{
-			if (RightHitTwice == _true && !AlreadyHit)
+			if (RightHitTwice && !AlreadyHit)
 			{
 				
 				EnemyPhysics.TriggerPhysics = false;
@@ -482,7 +480,7 @@ public class DamageRightWing : MonoBehaviour
 			{
 				StartCoroutine(RightWingHit());
 				AlreadyHit = true;
-				yield return new WaitForSeconds((float)1);
+				yield return new WaitForSeconds(1f);
 				AlreadyHit = false;
 			}
 		}
