@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -41,31 +40,12 @@ public class EndExplosion : MonoBehaviour
 			if (this.FirstExplosion > 30)
 			{
 				// Moves this object to a random point with x in ±10, y in ±1 and z in ±40.
-				Vector3 vector = UnityEngine.Random.insideUnitSphere;
-				float x = vector.x * 10f;
+				Vector3 random = UnityEngine.Random.insideUnitSphere;
 				Vector3 position = base.transform.position;
-				Vector3 vector2 = position;
-				float num = x;
-				position.x = num;
-				vector2.x = num;
-				Vector3 vector3 = position;
-				base.transform.position = vector3;
-				float y = vector.y;
-				Vector3 position2 = base.transform.position;
-				Vector3 vector4 = position2;
-				float num2 = y;
-				position2.y = num2;
-				vector4.y = num2;
-				Vector3 vector5 = position2;
-				base.transform.position = vector5;
-				float z = vector.z * 40f;
-				Vector3 position3 = base.transform.position;
-				Vector3 vector6 = position3;
-				float num3 = z;
-				position3.z = num3;
-				vector6.z = num3;
-				Vector3 vector7 = position3;
-				base.transform.position = vector7;
+				position.x = random.x * 10f;
+				position.y = random.y;
+				position.z = random.z * 40f;
+				base.transform.position = position;
 				// The blast spawns at "Exposions", not at this object, so the random move shows
 				// only if "Exposions" is this object or one of its children.
 				UnityEngine.Object.Instantiate(this.InstFirstExplosion, GameObject.Find("Exposions").transform.position, GameObject.Find("Exposions").transform.rotation);
@@ -73,31 +53,12 @@ public class EndExplosion : MonoBehaviour
 			}
 			if (this.SecondExplosion > 27)
 			{
-				Vector3 vector8 = UnityEngine.Random.insideUnitSphere;
-				float x2 = vector8.x * 10f;
-				Vector3 position4 = base.transform.position;
-				Vector3 vector9 = position4;
-				float num4 = x2;
-				position4.x = num4;
-				vector9.x = num4;
-				Vector3 vector10 = position4;
-				base.transform.position = vector10;
-				float y2 = vector8.y;
-				Vector3 position5 = base.transform.position;
-				Vector3 vector11 = position5;
-				float num5 = y2;
-				position5.y = num5;
-				vector11.y = num5;
-				Vector3 vector12 = position5;
-				base.transform.position = vector12;
-				float z2 = vector8.z * 40f;
-				Vector3 position6 = base.transform.position;
-				Vector3 vector13 = position6;
-				float num6 = z2;
-				position6.z = num6;
-				vector13.z = num6;
-				Vector3 vector14 = position6;
-				base.transform.position = vector14;
+				Vector3 random = UnityEngine.Random.insideUnitSphere;
+				Vector3 position = base.transform.position;
+				position.x = random.x * 10f;
+				position.y = random.y;
+				position.z = random.z * 40f;
+				base.transform.position = position;
 				UnityEngine.Object.Instantiate(this.InstSecondExplosion, GameObject.Find("Exposions").transform.position, GameObject.Find("Exposions").transform.rotation);
 				this.SecondExplosion = 0;
 			}
@@ -111,8 +72,7 @@ public class EndExplosion : MonoBehaviour
 
 	public virtual IEnumerator TheOneAndOnlyNuke()
 	{
-		bool b = true;
-		if (EndExplosion.NukeOnlyOnce == b)
+		if (EndExplosion.NukeOnlyOnce == true)
 		{
 			EndExplosion.NukeOnlyOnce = false;
 			// The nuke appears 2 seconds of scaled time after it is armed, and then the cargo

@@ -9,8 +9,7 @@ public class EndingCamera : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool b = true;
-		if (GameObject.Find("EndingCamera").camera.enabled == b)
+		if (GameObject.Find("EndingCamera").camera.enabled == true)
 		{
 			base.transform.Translate(Vector3.back * Time.deltaTime * 2f);
 		}

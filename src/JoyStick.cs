@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -51,14 +50,9 @@ public class JoyStick : MonoBehaviour
 			GameObject.Find("RightJoyStickContainer").guiTexture.enabled = false;
 			GameObject.Find("Acceleration").guiTexture.enabled = false;
 			// Only x is written back; the y and z of "Moves" are kept.
-			float num = 0.85f;
 			Vector3 position = GameObject.Find("Moves").transform.position;
-			Vector3 vector = position;
-			float num2 = num;
-			position.x = num2;
-			vector.x = num2;
-			Vector3 vector2 = position;
-			GameObject.Find("Moves").transform.position = vector2;
+			position.x = 0.85f;
+			GameObject.Find("Moves").transform.position = position;
 		}
 		else
 		{
@@ -71,14 +65,9 @@ public class JoyStick : MonoBehaviour
 				GameObject.Find("Acceleration").guiTexture.enabled = false;
 				// With the sticks visible "Moves" moves to x 0.5; in tilt mode it goes back to
 				// 0.85.
-				float num = 0.5f;
 				Vector3 position = GameObject.Find("Moves").transform.position;
-				Vector3 vector = position;
-				float num3 = num;
-				position.x = num3;
-				vector.x = num3;
-				Vector3 vector2 = position;
-				GameObject.Find("Moves").transform.position = vector2;
+				position.x = 0.5f;
+				GameObject.Find("Moves").transform.position = position;
 			}
 			else
 			{
@@ -87,14 +76,9 @@ public class JoyStick : MonoBehaviour
 				GameObject.Find("LeftJoyStickContainer").guiTexture.enabled = false;
 				GameObject.Find("RightJoyStickContainer").guiTexture.enabled = false;
 				GameObject.Find("Acceleration").guiTexture.enabled = true;
-				float num = 0.85f;
 				Vector3 position = GameObject.Find("Moves").transform.position;
-				Vector3 vector = position;
-				float num4 = num;
-				position.x = num4;
-				vector.x = num4;
-				Vector3 vector2 = position;
-				GameObject.Find("Moves").transform.position = vector2;
+				position.x = 0.85f;
+				GameObject.Find("Moves").transform.position = position;
 			}
 		}
 	}

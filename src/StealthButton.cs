@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -9,18 +8,17 @@ public class StealthButton : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool b = true;
 		// Needs an object named "Control" that carries a Controls component; Stealth is started
 		// through it.
 		this.ControlsRef = (Controls)GameObject.Find("Control").GetComponent(typeof(Controls));
 		// The button stays hidden unless stealth is unlocked. On the web player the "Q" key hint
 		// shows as well.
-		if (SkillPoints.UnlockStealth == b)
+		if (SkillPoints.UnlockStealth == true)
 		{
 			base.guiTexture.enabled = true;
-			if (Splash.IsWebPlayer == b)
+			if (Splash.IsWebPlayer == true)
 			{
-				GameObject.Find("Q").guiText.enabled = b;
+				GameObject.Find("Q").guiText.enabled = true;
 			}
 		}
 	}
@@ -43,17 +41,12 @@ public class StealthButton : MonoBehaviour
 				int length;
 				for (length = GameObject.FindGameObjectsWithTag("StealthElectric").Length; i < length; i++)
 				{
-					GameObject gameObject = GameObject.FindGameObjectsWithTag("StealthElectric")[i];
+					GameObject electric = GameObject.FindGameObjectsWithTag("StealthElectric")[i];
 					// Each tap moves the electric texture up by 0.02 UV. Material access gives
 					// each renderer its own material instance.
-					float y = gameObject.renderer.material.mainTextureOffset.y + 0.02f;
-					Vector2 mainTextureOffset = gameObject.renderer.material.mainTextureOffset;
-					Vector2 vector = mainTextureOffset;
-					float num2 = y;
-					mainTextureOffset.y = num2;
-					vector.y = num2;
-					Vector2 vector2 = mainTextureOffset;
-					gameObject.renderer.material.mainTextureOffset = vector2;
+					Vector2 mainTextureOffset = electric.renderer.material.mainTextureOffset;
+					mainTextureOffset.y += 0.02f;
+					electric.renderer.material.mainTextureOffset = mainTextureOffset;
 				}
 			}
 		}
@@ -61,35 +54,29 @@ public class StealthButton : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool b = true;
 		int i = 0;
 		Touch[] touches = Input.touches;
 		int length;
 		for (length = touches.Length; i < length; i++)
 		{
 			Touch touch = touches[i];
-			GameObject gameObject;
-			if (touch.phase == TouchPhase.Ended && base.guiTexture.HitTest(touch.position) && !Splash.IsWebPlayer && !Controls.Intro && !Controls.Ending && PauseButton.IsPauseMenu != b && SkillPoints.UnlockStealth == b)
+			GameObject electric;
+			if (touch.phase == TouchPhase.Ended && base.guiTexture.HitTest(touch.position) && !Splash.IsWebPlayer && !Controls.Intro && !Controls.Ending && PauseButton.IsPauseMenu != true && SkillPoints.UnlockStealth == true)
 			{
-				if (GameObject.Find("Stealth").guiTexture.enabled == b)
+				if (GameObject.Find("Stealth").guiTexture.enabled == true)
 				{
 					this.StartCoroutine_Auto(this.ControlsRef.Stealth());
 				}
-				if (Controls.IsStealth == b)
+				if (Controls.IsStealth == true)
 				{
-					int num = 0;
+					int j = 0;
 					int length2;
-					for (length2 = GameObject.FindGameObjectsWithTag("StealthElectric").Length; num < length2; num++)
+					for (length2 = GameObject.FindGameObjectsWithTag("StealthElectric").Length; j < length2; j++)
 					{
-						gameObject = GameObject.FindGameObjectsWithTag("StealthElectric")[num];
-						float y = gameObject.renderer.material.mainTextureOffset.y + 0.02f;
-						Vector2 mainTextureOffset = gameObject.renderer.material.mainTextureOffset;
-						Vector2 vector = mainTextureOffset;
-						float num3 = y;
-						mainTextureOffset.y = num3;
-						vector.y = num3;
-						Vector2 vector2 = mainTextureOffset;
-						gameObject.renderer.material.mainTextureOffset = vector2;
+						electric = GameObject.FindGameObjectsWithTag("StealthElectric")[j];
+						Vector2 mainTextureOffset = electric.renderer.material.mainTextureOffset;
+						mainTextureOffset.y += 0.02f;
+						electric.renderer.material.mainTextureOffset = mainTextureOffset;
 					}
 				}
 			}
