@@ -17,12 +17,8 @@ public class AccelerationTouch : MonoBehaviour
 
     public virtual void Update()
     {
-        int i = 0;
-        Touch[] tempArray2 = Input.touches;
-        int tempArray2_Length = tempArray2.Length;
-        for (; i < tempArray2_Length; i++)
+        foreach (Touch touch in Input.touches)
         {
-            Touch touch = tempArray2[i];
             if (touch.phase == TouchPhase.Began)
                 if (guiTexture.HitTest(touch.position))
                 {

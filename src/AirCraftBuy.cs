@@ -154,10 +154,9 @@ public class AirCraftBuy : MonoBehaviour
 
 	public virtual IEnumerator BringTheMoney()
 	{
-		var flag = true;
 		// Web-player and third-party builds get a short notice. Other builds get an offer to buy
 		// money instead.
-		if (Splash.IsWebPlayer == flag || Splash.IsThirdParty == flag)
+		if (Splash.IsWebPlayer || Splash.IsThirdParty)
 		{
 			GameObject.Find("AccessDenied").audio.Play();
 			GameObject.Find("BoxText").guiText.text = "Not enough money.";

@@ -150,7 +150,6 @@ public class DefaultMogaControls : MonoBehaviour {
 	}
 	
 	public virtual void  Update (){
-		var A = true;
 		{
   			// Any new touch hands control back to touch, so the next gamepad press only restores
   			// the dimmed start state and does not move the highlight.
@@ -216,8 +215,8 @@ public class DefaultMogaControls : MonoBehaviour {
 		}	
 		
 		bool IsPro = MogaController.isControllerMogaPro();
-		// The D-pad is read only when isControllerMogaPro reports true; A is always true.
-		if(IsPro == A)
+		// The D-pad is read only when isControllerMogaPro reports true.
+		if(IsPro)
 		{	
 		// D-PAD UPs
 			if(Moga_Input.GetKeyDown(MogaController.p1ButtonDPadUp))
@@ -252,7 +251,7 @@ public class DefaultMogaControls : MonoBehaviour {
 		/*********************************/
 
 		// LEFT JOYSTICK LEFT
-		if (!(Moga_Input.GetAxis(MogaController.p1AxisHorizontal) >= -0.5f) && (OnlyOnce == A))
+		if (!(Moga_Input.GetAxis(MogaController.p1AxisHorizontal) >= -0.5f) && OnlyOnce)
 		{
 			OnlyOnce = false;
 			ScrollMenuLeft();
@@ -261,7 +260,7 @@ public class DefaultMogaControls : MonoBehaviour {
 			
 		
 		// LEFT JOYSTICK RIGHT
-		if (!(Moga_Input.GetAxis(MogaController.p1AxisHorizontal) <=  0.5f) && (OnlyOnce == A))
+		if (!(Moga_Input.GetAxis(MogaController.p1AxisHorizontal) <=  0.5f) && OnlyOnce)
 		{
 			OnlyOnce = false;
 			ScrollMenuRight();
@@ -270,7 +269,7 @@ public class DefaultMogaControls : MonoBehaviour {
 		
 		
 		// LEFT JOYSTICK UP
-		if(!(Moga_Input.GetAxis(MogaController.p1AxisVertical) >=  -0.5f) && (OnlyOnce == A))
+		if(!(Moga_Input.GetAxis(MogaController.p1AxisVertical) >=  -0.5f) && OnlyOnce)
 		{
 			OnlyOnce = false;
 			ScrollMenuUp();
@@ -279,7 +278,7 @@ public class DefaultMogaControls : MonoBehaviour {
 		
 		
 		// LEFT JOYSTICK DOWN
-		if(!(Moga_Input.GetAxis(MogaController.p1AxisVertical) <=  0.5f) && (OnlyOnce == A))
+		if(!(Moga_Input.GetAxis(MogaController.p1AxisVertical) <=  0.5f) && OnlyOnce)
 		{	
 			OnlyOnce = false;
 			ScrollMenuDown();

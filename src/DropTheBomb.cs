@@ -29,22 +29,17 @@ public class DropTheBomb : MonoBehaviour
         MissionFailed = GameObject.Find("MissionFailed");
         TitleHit = GameObject.Find("TitleHit");
         // Randomizes the prompt's parent within x -0.2 to 0.3 and y -0.45 to 0.
-        var x = UnityEngine.Random.Range(-0.2F, +0.3F);
         var position = transform.parent.transform.position;
-        position.x = x;
+        position.x = UnityEngine.Random.Range(-0.2F, +0.3F);
+        position.y = UnityEngine.Random.Range(-0.45F, +0.0F);
         transform.parent.transform.position = position;
-        var y = UnityEngine.Random.Range(-0.45F, +0.0F);
-        var position_2 = transform.parent.transform.position;
-        position_2.y = y;
-        transform.parent.transform.position = position_2;
     }
 
     public virtual void Update()
     {
-        var isCameraReady = true;
         // Alpha 0.5 marks the prompt as armed once the ending camera is on and the outer circle is
         // hidden.
-        if (EndingCamera.camera.enabled == isCameraReady)
+        if (EndingCamera.camera.enabled)
             if (!OuterCircle.guiTexture.enabled)
             {
                 var col = guiTexture.color;
@@ -55,7 +50,7 @@ public class DropTheBomb : MonoBehaviour
             }
 
         if (Input.GetKeyDown(KeyCode.X))
-            if (guiTexture.color.a == 0.5F && OnlyOnce == isCameraReady)
+            if (guiTexture.color.a == 0.5F && OnlyOnce)
             {
                 StartCoroutine_Auto(MissionCompleted());
                 OnlyOnce = false;
@@ -68,15 +63,11 @@ public class DropTheBomb : MonoBehaviour
                 Letter.guiText.enabled = false;
             }
 
-        int i = 0;
-        Touch[] tempArray4 = Input.touches;
-        int tempArray4_Length = tempArray4.Length;
-        for (; i < tempArray4_Length; i++)
+        foreach (Touch touch in Input.touches)
         {
-            Touch touch = tempArray4[i];
             if (touch.phase == TouchPhase.Ended)
                 if (guiTexture.HitTest(touch.position))
-                    if (guiTexture.color.a == 0.5F && OnlyOnce == isCameraReady)
+                    if (guiTexture.color.a == 0.5F && OnlyOnce)
                     {
                         StartCoroutine_Auto(MissionCompleted());
                         OnlyOnce = false;
@@ -97,7 +88,7 @@ public class DropTheBomb : MonoBehaviour
             StartCoroutine_Auto(ButtonDisplayTime());
 
         // Armed but hidden without a hit means the window was missed.
-        if (guiTexture.color.a == 0.5F && !guiTexture.enabled && OnlyOnce == isCameraReady)
+        if (guiTexture.color.a == 0.5F && !guiTexture.enabled && OnlyOnce)
         {
             StartCoroutine_Auto(MissionFail());
             OnlyOnce = false;
@@ -155,38 +146,32 @@ public class DropTheBomb : MonoBehaviour
     /// </summary>
     public virtual void XPGained()
     {
-        bool tr = true;
         // Exactly one of the four wing cases matches, so XP is added once.
-        if (NextButton.isStageCompleted == tr)
+        if (NextButton.isStageCompleted)
         {
             if (!DamageRightWing.RightHitTwice && !DamageLeftWing.LeftHitTwice)
             {
-                var xp31 = UnityEngine.Random.Range(180468, 200468);
-                XP.ExperiencePoints += xp31;
+                XP.ExperiencePoints += UnityEngine.Random.Range(180468, 200468);
             }
 
-            if (DamageRightWing.RightHitTwice == tr && !DamageLeftWing.LeftHitTwice)
+            if (DamageRightWing.RightHitTwice && !DamageLeftWing.LeftHitTwice)
             {
-                var xp31 = UnityEngine.Random.Range(130468, 154680);
-                XP.ExperiencePoints += xp31;
+                XP.ExperiencePoints += UnityEngine.Random.Range(130468, 154680);
             }
 
-            if (!DamageRightWing.RightHitTwice && DamageLeftWing.LeftHitTwice == tr)
+            if (!DamageRightWing.RightHitTwice && DamageLeftWing.LeftHitTwice)
             {
-                var xp31 = UnityEngine.Random.Range(130468, 154680);
-                XP.ExperiencePoints += xp31;
+                XP.ExperiencePoints += UnityEngine.Random.Range(130468, 154680);
             }
 
-            if (DamageRightWing.RightHitTwice == tr && DamageLeftWing.LeftHitTwice == tr)
+            if (DamageRightWing.RightHitTwice && DamageLeftWing.LeftHitTwice)
             {
-                var xp31 = UnityEngine.Random.Range(80468, 104680);
-                XP.ExperiencePoints += xp31;
+                XP.ExperiencePoints += UnityEngine.Random.Range(80468, 104680);
             }
         }
         else
         {
-            var xp31 = UnityEngine.Random.Range(130468, 154680);
-            XP.ExperiencePoints += xp31;
+            XP.ExperiencePoints += UnityEngine.Random.Range(130468, 154680);
         }
     }
 
@@ -196,37 +181,31 @@ public class DropTheBomb : MonoBehaviour
     /// </summary>
     public virtual void MoneyEarned()
     {
-        bool tr = true;
-        if (NextButton.isStageCompleted == tr)
+        if (NextButton.isStageCompleted)
         {
             if (!DamageRightWing.RightHitTwice && !DamageLeftWing.LeftHitTwice)
             {
-                var ern = UnityEngine.Random.Range(100000, 130000);
-                Earnings.MissionEarnings += ern;
+                Earnings.MissionEarnings += UnityEngine.Random.Range(100000, 130000);
             }
 
-            if (DamageRightWing.RightHitTwice == tr && !DamageLeftWing.LeftHitTwice)
+            if (DamageRightWing.RightHitTwice && !DamageLeftWing.LeftHitTwice)
             {
-                var ern = UnityEngine.Random.Range(70000, 80000);
-                Earnings.MissionEarnings += ern;
+                Earnings.MissionEarnings += UnityEngine.Random.Range(70000, 80000);
             }
 
-            if (!DamageRightWing.RightHitTwice && DamageLeftWing.LeftHitTwice == tr)
+            if (!DamageRightWing.RightHitTwice && DamageLeftWing.LeftHitTwice)
             {
-                var ern = UnityEngine.Random.Range(70000, 80000);
-                Earnings.MissionEarnings += ern;
+                Earnings.MissionEarnings += UnityEngine.Random.Range(70000, 80000);
             }
 
-            if (DamageRightWing.RightHitTwice == tr && DamageLeftWing.LeftHitTwice == tr)
+            if (DamageRightWing.RightHitTwice && DamageLeftWing.LeftHitTwice)
             {
-                var ern = UnityEngine.Random.Range(50000, 60000);
-                Earnings.MissionEarnings += ern;
+                Earnings.MissionEarnings += UnityEngine.Random.Range(50000, 60000);
             }
         }
         else
         {
-            var ern = UnityEngine.Random.Range(70000, 80000);
-            Earnings.MissionEarnings += ern;
+            Earnings.MissionEarnings += UnityEngine.Random.Range(70000, 80000);
         }
     }
 

@@ -12,13 +12,12 @@ public class EagleEyeButton : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        bool tr = true;
         ControlsRef = (Controls)(GameObject.Find("Control").GetComponent(typeof(Controls)));
         ThePlayer = GameObject.FindWithTag("ThePlayer");
-        if (SkillPoints.UnlockEagleEye == tr)
+        if (SkillPoints.UnlockEagleEye)
         {
             guiTexture.enabled = true;
-            if (Splash.IsWebPlayer == tr)
+            if (Splash.IsWebPlayer)
                 GameObject.Find("E").guiText.enabled = true;
         }
     }
@@ -27,17 +26,16 @@ public class EagleEyeButton : MonoBehaviour
     /// </summary>
     public virtual void OnMouseUp()
     {
-        bool tr = true;
-        if (Splash.IsWebPlayer == tr)
+        if (Splash.IsWebPlayer)
 
             if (!Controls.Intro)
                 if (!Controls.Ending)
-                    if (PauseButton.IsPauseMenu != tr)
-                        if (SkillPoints.UnlockEagleEye == tr)
+                    if (!PauseButton.IsPauseMenu)
+                        if (SkillPoints.UnlockEagleEye)
                         {
                             // Slow motion starts only while the "EagleEye" texture is enabled. The
                             // coroutine runs at any time scale below 1.
-                            if (GameObject.Find("EagleEye").guiTexture.enabled == tr)
+                            if (GameObject.Find("EagleEye").guiTexture.enabled)
                                 Time.timeScale = 0.4F;
 
                             if (!(Time.timeScale >= 1))
@@ -50,15 +48,10 @@ public class EagleEyeButton : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        var tr = true;
         if (Time.timeScale == 0.4F)
         {
-            int i = 0;
-            GameObject[] tempArray2 = GameObject.FindGameObjectsWithTag("2DSoundFX");
-            int tempArray2_Length = tempArray2.Length;
-            for (; i < tempArray2_Length; i++)
+            foreach (GameObject go in GameObject.FindGameObjectsWithTag("2DSoundFX"))
             {
-                GameObject go = tempArray2[i];
                 go.audio.pitch = 0.6F;
             }
 
@@ -70,24 +63,16 @@ public class EagleEyeButton : MonoBehaviour
         if (!(Time.timeScale <= 0.4F))
             if (!(Time.timeScale >= 1))
             {
-                int i = 0;
-                GameObject[] tempArray2 = GameObject.FindGameObjectsWithTag("2DSoundFX");
-                int tempArray2_Length = tempArray2.Length;
-                for (; i < tempArray2_Length; i++)
+                foreach (GameObject go in GameObject.FindGameObjectsWithTag("2DSoundFX"))
                 {
-                    GameObject go = tempArray2[i];
                     go.audio.pitch = Mathf.MoveTowards(go.audio.pitch, 1.0F, Time.deltaTime * 0.5F);
                 }
 
                 ThePlayer.audio.pitch = Mathf.MoveTowards(ThePlayer.audio.pitch, 1.0F, Time.deltaTime * 0.5F);
             }
 
-        int i2 = 0;
-        Touch[] tempArray2_2 = Input.touches;
-        int tempArray2_Length_2 = tempArray2_2.Length;
-        for (; i2 < tempArray2_Length_2; i2++)
+        foreach (Touch touch in Input.touches)
         {
-            Touch touch = tempArray2_2[i2];
 
             // Touch path for non-web builds, with the same gates as OnMouseUp.
             if (touch.phase == TouchPhase.Ended)
@@ -96,10 +81,10 @@ public class EagleEyeButton : MonoBehaviour
 
                         if (!Controls.Intro)
                             if (!Controls.Ending)
-                                if (PauseButton.IsPauseMenu != tr)
-                                    if (SkillPoints.UnlockEagleEye == tr)
+                                if (!PauseButton.IsPauseMenu)
+                                    if (SkillPoints.UnlockEagleEye)
                                     {
-                                        if (GameObject.Find("EagleEye").guiTexture.enabled == tr)
+                                        if (GameObject.Find("EagleEye").guiTexture.enabled)
                                             Time.timeScale = 0.4F;
 
                                         if (!(Time.timeScale >= 1))

@@ -25,15 +25,15 @@ public class NextButton : MonoBehaviour
         if (!Splash.IsWebPlayer)
         {
             int i = 0;
-            Touch[] tUch_0pLayersHandler = Input.touches;
-            int tUch_0pLayersHandlerLength = tUch_0pLayersHandler.Length;
-            while (i < tUch_0pLayersHandlerLength)
+            Touch[] touches = Input.touches;
+            int touchCount = touches.Length;
+            while (i < touchCount)
             {
                 // Fires on touch release only, matching OnMouseUp, and once per ended touch that
                 // hits the button.
-                if (tUch_0pLayersHandler[i].phase == TouchPhase.Ended)
+                if (touches[i].phase == TouchPhase.Ended)
                 {
-                    if (this.guiTexture.HitTest(tUch_0pLayersHandler[i].position))
+                    if (this.guiTexture.HitTest(touches[i].position))
                     {
                         this.Next();
                     }

@@ -1002,9 +1002,7 @@ public class TopSpeedBuy : MonoBehaviour {
     /// disables it, for example RemoveConfirmationScreen on the next buy click.
     /// </summary>
     public virtual IEnumerator BringTheMoney() {
-       bool expected = true;
-       // expected is true, so this holds when either flag is set.
-       if(Splash.IsWebPlayer == expected || Splash.IsThirdParty == expected) {
+       if(Splash.IsWebPlayer || Splash.IsThirdParty) {
           GameObject.Find("AccessDenied").audio.Play();
           GameObject.Find("BoxText").guiText.text = "Not enough money.";
           GameObject.Find("Box").guiTexture.enabled = true;
