@@ -329,14 +329,12 @@ public class Controls : MonoBehaviour
 			if(InstPlayer.SelectedPlane == 2 || InstPlayer.SelectedPlane == 3 || InstPlayer.SelectedPlane == 4 || InstPlayer.SelectedPlane == 6 || InstPlayer.SelectedPlane == 8)
 				ThePlayer.audio.pitch = Mathf.MoveTowards(ThePlayer.audio.pitch, 1.4f, Time.deltaTime * 0.1f);
 			
-			int i = 0;
-			GameObject[] ai = GameObject.FindGameObjectsWithTag("Reactor");
-			for (int len = ai.Length; i < len; i++)
+			foreach (GameObject reactor in GameObject.FindGameObjectsWithTag("Reactor"))
 			{
 				var z = -1.1f;
 				// Longer exhaust while boosting. The Reactor emitters get z velocity -1.1, and -1
 				// when idle.
-				var tempV = ai[i].particleEmitter.localVelocity; tempV.z = z; ai[i].particleEmitter.localVelocity = tempV;
+				var tempV = reactor.particleEmitter.localVelocity; tempV.z = z; reactor.particleEmitter.localVelocity = tempV;
 			}
 		}
 		else if(!Input.GetKey("space"))
@@ -350,12 +348,10 @@ public class Controls : MonoBehaviour
 			if(InstPlayer.SelectedPlane == 2 || InstPlayer.SelectedPlane == 3 || InstPlayer.SelectedPlane == 4 || InstPlayer.SelectedPlane == 6 || InstPlayer.SelectedPlane == 8)
 				ThePlayer.audio.pitch = Mathf.MoveTowards(ThePlayer.audio.pitch, 1, Time.deltaTime * 0.1f);
 			
-			int i = 0;
-			GameObject[] ai = GameObject.FindGameObjectsWithTag("Reactor");
-			for (int len = ai.Length; i < len; i++)
+			foreach (GameObject reactor in GameObject.FindGameObjectsWithTag("Reactor"))
 			{
 				var z = -1;
-				var tempV = ai[i].particleEmitter.localVelocity; tempV.z = z; ai[i].particleEmitter.localVelocity = tempV;
+				var tempV = reactor.particleEmitter.localVelocity; tempV.z = z; reactor.particleEmitter.localVelocity = tempV;
 			}
 		}
 
@@ -368,14 +364,12 @@ public class Controls : MonoBehaviour
                 StartCoroutine(Stealth());
             if (IsStealth == true)
             {
-                int i = 0;
-                GameObject[] ai = GameObject.FindGameObjectsWithTag("StealthElectric");
-                for (int len = ai.Length; i < len; i++)
+                foreach (GameObject electric in GameObject.FindGameObjectsWithTag("StealthElectric"))
                 {
                     // Scrolls the electric texture by 0.02 per frame, so the speed depends on
                     // frame rate.
-                    var z = ai[i].renderer.material.mainTextureOffset.y + 0.02f;
-                    var tempV = ai[i].renderer.material.mainTextureOffset; tempV.y = z; ai[i].renderer.material.mainTextureOffset = tempV;
+                    var z = electric.renderer.material.mainTextureOffset.y + 0.02f;
+                    var tempV = electric.renderer.material.mainTextureOffset; tempV.y = z; electric.renderer.material.mainTextureOffset = tempV;
                 }
             }
         }
@@ -528,12 +522,10 @@ public class Controls : MonoBehaviour
 			if(InstPlayer.SelectedPlane == 2 || InstPlayer.SelectedPlane == 3 || InstPlayer.SelectedPlane == 4 || InstPlayer.SelectedPlane == 6 || InstPlayer.SelectedPlane == 8)
 				ThePlayer.audio.pitch = Mathf.MoveTowards(ThePlayer.audio.pitch, 1.4f, Time.deltaTime * 0.1f);
 			
-			int i = 0;
-			GameObject[] ai = GameObject.FindGameObjectsWithTag("Reactor");
-			for (int len = ai.Length; i < len; i++)
+			foreach (GameObject reactor in GameObject.FindGameObjectsWithTag("Reactor"))
 			{
 				var z = -1.1f;
-				var tempV = ai[i].particleEmitter.localVelocity; tempV.z = z; ai[i].particleEmitter.localVelocity = tempV;
+				var tempV = reactor.particleEmitter.localVelocity; tempV.z = z; reactor.particleEmitter.localVelocity = tempV;
 			}
 		}
 		else
@@ -547,12 +539,10 @@ public class Controls : MonoBehaviour
 			if(InstPlayer.SelectedPlane == 2 || InstPlayer.SelectedPlane == 3 || InstPlayer.SelectedPlane == 4 || InstPlayer.SelectedPlane == 6 || InstPlayer.SelectedPlane == 8)
 				ThePlayer.audio.pitch = Mathf.MoveTowards(ThePlayer.audio.pitch, 1, Time.deltaTime * 0.1f);
 			
-			int i = 0;
-			GameObject[] ai = GameObject.FindGameObjectsWithTag("Reactor");
-			for (int len = ai.Length; i < len; i++)
+			foreach (GameObject reactor in GameObject.FindGameObjectsWithTag("Reactor"))
 			{
 				var z = -1;
-				var tempV = ai[i].particleEmitter.localVelocity; tempV.z = z; ai[i].particleEmitter.localVelocity = tempV;
+				var tempV = reactor.particleEmitter.localVelocity; tempV.z = z; reactor.particleEmitter.localVelocity = tempV;
 			}
 		}
 
@@ -569,12 +559,10 @@ public class Controls : MonoBehaviour
                 StartCoroutine(Stealth());
             if (IsStealth == true)
             {
-                int i = 0;
-                GameObject[] ai = GameObject.FindGameObjectsWithTag("StealthElectric");
-                for (int len = ai.Length; i < len; i++)
+                foreach (GameObject electric in GameObject.FindGameObjectsWithTag("StealthElectric"))
                 {
-                    var z = ai[i].renderer.material.mainTextureOffset.y + 0.02f;
-                    var tempV = ai[i].renderer.material.mainTextureOffset; tempV.y = z; ai[i].renderer.material.mainTextureOffset = tempV;
+                    var z = electric.renderer.material.mainTextureOffset.y + 0.02f;
+                    var tempV = electric.renderer.material.mainTextureOffset; tempV.y = z; electric.renderer.material.mainTextureOffset = tempV;
                 }
             }
         }
@@ -715,12 +703,10 @@ public class Controls : MonoBehaviour
 			if(InstPlayer.SelectedPlane == 2 || InstPlayer.SelectedPlane == 3 || InstPlayer.SelectedPlane == 4 || InstPlayer.SelectedPlane == 6 || InstPlayer.SelectedPlane == 8)
 				ThePlayer.audio.pitch = Mathf.MoveTowards(ThePlayer.audio.pitch, 1.4f, Time.deltaTime * 0.1f);
 			
-			int i = 0;
-			GameObject[] ai = GameObject.FindGameObjectsWithTag("Reactor");
-			for (int len = ai.Length; i < len; i++)
+			foreach (GameObject reactor in GameObject.FindGameObjectsWithTag("Reactor"))
 			{
 				var z = -1.1f;
-				var tempV = ai[i].particleEmitter.localVelocity; tempV.z = z; ai[i].particleEmitter.localVelocity = tempV;
+				var tempV = reactor.particleEmitter.localVelocity; tempV.z = z; reactor.particleEmitter.localVelocity = tempV;
 			}
 		}
 		else
@@ -734,12 +720,10 @@ public class Controls : MonoBehaviour
 			if(InstPlayer.SelectedPlane == 2 || InstPlayer.SelectedPlane == 3 || InstPlayer.SelectedPlane == 4 || InstPlayer.SelectedPlane == 6 || InstPlayer.SelectedPlane == 8)
 				ThePlayer.audio.pitch = Mathf.MoveTowards(ThePlayer.audio.pitch, 1, Time.deltaTime * 0.1f);
 			
-			int i = 0;
-			GameObject[] ai = GameObject.FindGameObjectsWithTag("Reactor");
-			for (int len = ai.Length; i < len; i++)
+			foreach (GameObject reactor in GameObject.FindGameObjectsWithTag("Reactor"))
 			{
 				var z = -1;
-				var tempV = ai[i].particleEmitter.localVelocity; tempV.z = z; ai[i].particleEmitter.localVelocity = tempV;
+				var tempV = reactor.particleEmitter.localVelocity; tempV.z = z; reactor.particleEmitter.localVelocity = tempV;
 			}
 		}
 
@@ -750,12 +734,10 @@ public class Controls : MonoBehaviour
                 StartCoroutine(Stealth());
             if (IsStealth == true)
             {
-                int i = 0;
-                GameObject[] ai = GameObject.FindGameObjectsWithTag("StealthElectric");
-                for (int len = ai.Length; i < len; i++)
+                foreach (GameObject electric in GameObject.FindGameObjectsWithTag("StealthElectric"))
                 {
-                    var z = ai[i].renderer.material.mainTextureOffset.y + 0.02f;
-                    var tempV = ai[i].renderer.material.mainTextureOffset; tempV.y = z; ai[i].renderer.material.mainTextureOffset = tempV;
+                    var z = electric.renderer.material.mainTextureOffset.y + 0.02f;
+                    var tempV = electric.renderer.material.mainTextureOffset; tempV.y = z; electric.renderer.material.mainTextureOffset = tempV;
                 }
             }
         }
@@ -850,10 +832,8 @@ public class Controls : MonoBehaviour
 		GameObject.Find("Stealth").guiTexture.enabled = false;
 		GameObject.Find("Q").guiText.enabled = false;
 		IsStealth = true;
-        int i = 0;
-        GameObject[] ai = GameObject.FindGameObjectsWithTag("StealthElectric");
-        for (int len = ai.Length; i < len; i++)
-		    ai[i].renderer.enabled = true;
+        foreach (GameObject electric in GameObject.FindGameObjectsWithTag("StealthElectric"))
+		    electric.renderer.enabled = true;
 		// Effects turn on first, and the material switches 0.2 seconds later. StealthMat must hold
 		// at least two entries.
 		yield return new WaitForSeconds(0.2f);
@@ -864,10 +844,8 @@ public class Controls : MonoBehaviour
 		// Lasts 5 seconds per StealthTime unit. The GUI texture and hint stay hidden after it
 		// ends, so re-enabling them is left to other code.
 		yield return new WaitForSeconds(5f * SkillPoints.StealthTime);
-        int i2 = 0;
-        GameObject[] ai2 = GameObject.FindGameObjectsWithTag("StealthElectric");
-        for (int len2 = ai2.Length; i2 < len2; i2++)
-		    ai2[i2].renderer.enabled = false;
+        foreach (GameObject electric in GameObject.FindGameObjectsWithTag("StealthElectric"))
+		    electric.renderer.enabled = false;
 		AirPlane.renderer.material = StealthMat[0];
 		PlaneTextureRef.PlaneColor();
 		IsStealth = false;

@@ -34,16 +34,16 @@ public class MoneyBuy : MonoBehaviour
 		// together.
 		RemoveConfirmationScreen();
 		
-		GameObject[] st;
+		GameObject[] InApps;
 		int i=0;
 		
-		st= GameObject.FindGameObjectsWithTag ("InApps");
+		InApps= GameObject.FindGameObjectsWithTag ("InApps");
 		
-		foreach (var element in st)
+		foreach (var element in InApps)
 		{
-			// Indexes st by its own counter rather than using element; both walk the same tagged
+			// Indexes InApps by its own counter rather than using element; both walk the same tagged
 			// objects in order.
-			st[i].guiTexture.enabled=true;
+			InApps[i].guiTexture.enabled=true;
 			i++;
 		}
 		
