@@ -34,8 +34,8 @@ public class QuitButton : MonoBehaviour
 		// starts.
 		for (length = GameObject.FindGameObjectsWithTag("2DSoundFX").Length; i < length; i++)
 		{
-			GameObject gameObject = GameObject.FindGameObjectsWithTag("2DSoundFX")[i];
-			gameObject.audio.pitch = 1f;
+			GameObject soundFX = GameObject.FindGameObjectsWithTag("2DSoundFX")[i];
+			soundFX.audio.pitch = 1f;
 		}
 		Handheld.StartActivityIndicator();
 		Application.LoadLevel(1);

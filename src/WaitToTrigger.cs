@@ -11,10 +11,8 @@ public class WaitToTrigger : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Start()
     {
-        int RandomFall;
-        RandomFall = default( int );
         // The integer Range excludes its maximum, so the roll is 0, 1 or 2.
-        RandomFall = UnityEngine.Random.Range(0, 3);
+        int RandomFall = UnityEngine.Random.Range(0, 3);
 
         if (RandomFall == 0 || RandomFall == 1)
             if (GameObject.Find("ElectricPole(Clone)"))
