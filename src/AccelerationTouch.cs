@@ -30,8 +30,4 @@ public class AccelerationTouch : MonoBehaviour
                     Accelerate = false;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

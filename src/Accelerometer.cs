@@ -84,8 +84,4 @@ public class Accelerometer : MonoBehaviour
             GameObject.Find("Moves").transform.position = vec;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -6,10 +6,6 @@ using System.Collections.Generic;
 [Serializable]
 public class AirCraftBuy : MonoBehaviour
 {
-	public AirCraftBuy()
-	{
-	}
-
 	/// <summary>
 	/// Unity calls this when the collider or GUI element on this object is clicked.
 	/// </summary>
@@ -183,9 +179,5 @@ public class AirCraftBuy : MonoBehaviour
 			GameObject.Find("Cancel").guiTexture.enabled = true;
 			GameObject.Find("DimBackGround").guiTexture.enabled = true;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

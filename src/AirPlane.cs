@@ -41,8 +41,4 @@ public class AirPlane : MonoBehaviour
                 guiTexture.pixelInset = vec;
             }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -75,8 +75,4 @@ public class Angle : MonoBehaviour
                 guiText.text = "36°";
             }
     }
-
-    public virtual void Main()
-    {
-    }
 }

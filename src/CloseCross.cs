@@ -1,10 +1,6 @@
 using System;
 public class CloseCross : UnityEngine.MonoBehaviour
 {
-    public CloseCross()
-    {
-    }
-
     public virtual void OnMouseDown()
     {
         CloseStore();
@@ -20,9 +16,5 @@ public class CloseCross : UnityEngine.MonoBehaviour
         }
 
         UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled = false;
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -863,9 +863,5 @@ public class Controls : MonoBehaviour
 		// many instances Update keeps starting.
 		Time.timeScale = Mathf.MoveTowards(Time.timeScale, 1, Time.deltaTime * 0.5f);
 	}
-
-	public virtual void  Main ()
-	{
-	}
 	#endregion
 }

@@ -16,7 +16,6 @@ public class PlayerLevel : MonoBehaviour
 		// This is integer division, so 1920/60 gives a font size of 32 and widths under 60 give 0.
 		guiText.fontSize = (Screen.width/60);
 	}
-	public virtual void Main(){}
 }
 [System.Serializable]
 public class PlayerTitle : MonoBehaviour
@@ -30,7 +29,6 @@ public class PlayerTitle : MonoBehaviour
 		guiText.pixelOffset = new Vector2(Screen.width/CurrentSize, Screen.height/CurrentSize2);
 		guiText.fontSize = (Screen.width/60);
 	}
-	public virtual void Main(){}
 }
 
 [System.Serializable]
@@ -133,7 +131,6 @@ public class Target : MonoBehaviour
 	        float TargetRandomYPosition4 = 0.595f; SetTargetY(TargetRandomYPosition4);
 	    }
 	}
-	public virtual void Main(){}
 }
 
 [System.Serializable]
@@ -172,5 +169,4 @@ public class AirCraftsName : MonoBehaviour
 	  if(GameObject.Find("A10(Clone)") != null)
 		guiText.text = "A10a - Thunderbolt";
 	}
-	public virtual void Main(){}
 }

@@ -8,10 +8,6 @@ using UnityEngine;
 [Serializable]
 public class Dialog : MonoBehaviour
 {
-    public Dialog()
-    {
-    }
-
     /// <summary>
     /// 1-based index of the line being shown in the current stage. Start sets it to 1 and each tap
     /// adds one, so it only ever grows while this scene is open.

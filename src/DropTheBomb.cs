@@ -208,8 +208,4 @@ public class DropTheBomb : MonoBehaviour
             Earnings.MissionEarnings += UnityEngine.Random.Range(70000, 80000);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -92,8 +92,4 @@ public class EagleEyeButton : MonoBehaviour
                                     }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -1,10 +1,6 @@
 using System;
 public class FiftyMDollarsTwentyFourSP : UnityEngine.MonoBehaviour
 {
-    public FiftyMDollarsTwentyFourSP()
-    {
-    }
-
     public virtual void ThankYou()
     {
         Earnings.TotalEarnings += 50000000;
@@ -61,9 +57,5 @@ public class FiftyMDollarsTwentyFourSP : UnityEngine.MonoBehaviour
                 AmazonIAP.initiatePurchaseRequest("50_million_24_sp1");
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

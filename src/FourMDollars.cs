@@ -1,10 +1,6 @@
 using System;
 public class FourMDollars : UnityEngine.MonoBehaviour
 {
-    public FourMDollars()
-    {
-    }
-
     public virtual void ThankYou()
     {
         Earnings.TotalEarnings += 4000000;
@@ -51,9 +47,5 @@ public class FourMDollars : UnityEngine.MonoBehaviour
                 AmazonIAP.initiatePurchaseRequest("four_million_dollars1");
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

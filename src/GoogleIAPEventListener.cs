@@ -21,10 +21,6 @@ public class GoogleIAPEventListener : UnityEngine.MonoBehaviour
 
     private NoAds NoAdsRef;
 
-    public GoogleIAPEventListener()
-    {
-    }
-
     public virtual void Awake()
     {
         bool T = true;
@@ -300,9 +296,5 @@ public class GoogleIAPEventListener : UnityEngine.MonoBehaviour
     public virtual void consumePurchaseFailedEvent(string error)
     {
         UnityEngine.Debug.Log("consumePurchaseFailedEvent: " + error);
-    }
-
-    public virtual void Main()
-    {
     }
 }

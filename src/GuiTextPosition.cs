@@ -14,8 +14,4 @@ public class GuiTextPosition : MonoBehaviour
         guiText.pixelOffset = new Vector2(Screen.width / x, Screen.height / y);
         guiText.fontSize = (int)(Screen.width / guiTextFontSize);
     }
-
-    public virtual void Main()
-    {
-    }
 }

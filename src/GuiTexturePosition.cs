@@ -16,8 +16,4 @@ public class GuiTexturePosition : MonoBehaviour
         float height = 640 / guiTexture.pixelInset.height;
         guiTexture.pixelInset = new Rect(Screen.width / x, Screen.height / y, Screen.width / width, Screen.height / height);
     }
-
-    public virtual void Main()
-    {
-    }
 }

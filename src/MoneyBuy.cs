@@ -49,6 +49,4 @@ public class MoneyBuy : MonoBehaviour
 		
 		GameObject.Find("InAppsBox").guiTexture.enabled=true;
 	}
-	
-	public virtual void Main(){}
 }

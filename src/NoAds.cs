@@ -1,9 +1,5 @@
 public class NoAds : UnityEngine.MonoBehaviour
 {
-    public NoAds()
-    {
-    }
-
     public virtual void Start()
     {
         if ((!Splash.IsAdvertisingRemoved && !Splash.IsFullVersion) && !Splash.IsThirdParty)
@@ -48,9 +44,5 @@ public class NoAds : UnityEngine.MonoBehaviour
         {
             AmazonIAP.initiatePurchaseRequest("remove_ads1");
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -1,10 +1,6 @@
 using System;
 public class OneMDollars : UnityEngine.MonoBehaviour
 {
-    public OneMDollars()
-    {
-    }
-
     public virtual void ThankYou()
     {
         Earnings.TotalEarnings += 1000000;
@@ -51,9 +47,5 @@ public class OneMDollars : UnityEngine.MonoBehaviour
                 AmazonIAP.initiatePurchaseRequest("one_million_dollars1");
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

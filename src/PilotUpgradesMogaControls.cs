@@ -9,8 +9,6 @@ using System;
 [Serializable]
 public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 {
-	public PilotUpgradesMogaControls () {}
-
 	/// <summary>
 	/// Left-stick latch. It is cleared when a stick move fires and set again only once both axes
 	/// are back inside ±0.4, so one push gives one step.
@@ -1415,8 +1413,5 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 		if (Moga_Input.GetKeyDown(MogaController.p1ButtonR3)){
 			UnityEngine.Debug.Log("R3");
 		}
-	}
-	
-	public virtual void  Main (){
 	}
 }

@@ -199,12 +199,6 @@ public class DamageBody : MonoBehaviour
 		Earnings.MissionEarnings += cashInt;
 	}
 	
-	public virtual void Main (){
-		
-		
-		
-	}
-	
 }
 
 [System.Serializable]
@@ -359,13 +353,6 @@ public class DamageLeftWing : MonoBehaviour
 		print("Once");
 	}
 	
-	
-	public virtual void Main (){
-		
-		
-		
-	}
-	
 }
 
 [System.Serializable]
@@ -506,13 +493,6 @@ public class DamageRightWing : MonoBehaviour
 		print("Once");
 	}
 	
-	
-	public virtual void Main (){
-		
-		
-		
-	}
-	
 }
 
 
@@ -596,13 +576,6 @@ public class InstPlayer : MonoBehaviour
 		
 	}
 	
-	
-	public virtual void Main (){
-		
-		
-		
-	}
-	
 }
 
 
@@ -678,13 +651,6 @@ public class PlaneTexture : MonoBehaviour
 			
 			
 		}
-		
-	}
-	
-	
-	public virtual void Main (){
-		
-		
 		
 	}
 	

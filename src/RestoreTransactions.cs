@@ -1,10 +1,3 @@
 public class RestoreTransactions : UnityEngine.MonoBehaviour
 {
-    public RestoreTransactions()
-    {
-    }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -127,8 +127,6 @@ public class SaveGame : MonoBehaviour
 	/// <summary>
 	/// Has an empty body and does nothing.
 	/// </summary>
-	public virtual void Main (  )
-{}
 
 	
 }

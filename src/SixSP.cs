@@ -1,10 +1,6 @@
 using System;
 public class SixSP : UnityEngine.MonoBehaviour
 {
-    public SixSP()
-    {
-    }
-
     public virtual void ThankYou()
     {
         if (SkillPoints.TotalSkillPoints <= 18)
@@ -72,9 +68,5 @@ public class SixSP : UnityEngine.MonoBehaviour
             UnityEngine.GameObject.Find("Box").guiTexture.enabled = false;
             UnityEngine.GameObject.Find("Box/BoxText").guiText.enabled = false;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

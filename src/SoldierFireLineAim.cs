@@ -38,8 +38,4 @@ public class SoldierFireLineAim : MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

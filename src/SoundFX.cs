@@ -53,8 +53,4 @@ public class SoundFX : MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

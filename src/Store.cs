@@ -1,10 +1,6 @@
 using System;
 public class Store : UnityEngine.MonoBehaviour
 {
-    public Store()
-    {
-    }
-
     public virtual void Start()
     {
         if ((!Splash.IsWebPlayer && !Splash.IsThirdParty))
@@ -30,9 +26,5 @@ public class Store : UnityEngine.MonoBehaviour
         UnityEngine.GameObject.Find("InAppsBox").guiTexture.enabled = true;
         AdMobAndroid.destroyBanner();
         AdmobPrefab.IsBannerCreated = false;
-    }
-
-    public virtual void Main()
-    {
     }
 }

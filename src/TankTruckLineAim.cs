@@ -32,8 +32,4 @@ public class TankTruckLineAim : MonoBehaviour
                 renderer.material.mainTextureOffset = vec2;
             }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -1,10 +1,6 @@
 using System;
 public class TenMDollars : UnityEngine.MonoBehaviour
 {
-    public TenMDollars()
-    {
-    }
-
     public virtual void ThankYou()
     {
         Earnings.TotalEarnings += 10000000;
@@ -51,9 +47,5 @@ public class TenMDollars : UnityEngine.MonoBehaviour
                 AmazonIAP.initiatePurchaseRequest("ten_million_dollars1");
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

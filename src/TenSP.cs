@@ -1,10 +1,6 @@
 using System;
 public class TenSP : UnityEngine.MonoBehaviour
 {
-    public TenSP()
-    {
-    }
-
     public virtual void ThankYou()
     {
         if (SkillPoints.TotalSkillPoints <= 14)
@@ -72,9 +68,5 @@ public class TenSP : UnityEngine.MonoBehaviour
             UnityEngine.GameObject.Find("Box").guiTexture.enabled = false;
             UnityEngine.GameObject.Find("Box/BoxText").guiText.enabled = false;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

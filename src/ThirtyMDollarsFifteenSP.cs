@@ -1,10 +1,6 @@
 using System;
 public class ThirtyMDollarsFifteenSP : UnityEngine.MonoBehaviour
 {
-    public ThirtyMDollarsFifteenSP()
-    {
-    }
-
     public virtual void ThankYou()
     {
         Earnings.TotalEarnings += 30000000;
@@ -61,9 +57,5 @@ public class ThirtyMDollarsFifteenSP : UnityEngine.MonoBehaviour
                 AmazonIAP.initiatePurchaseRequest("30_million_15_sp1");
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

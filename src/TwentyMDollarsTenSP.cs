@@ -1,10 +1,6 @@
 using System;
 public class TwentyMDollarsTenSP : UnityEngine.MonoBehaviour
 {
-    public TwentyMDollarsTenSP()
-    {
-    }
-
     public virtual void ThankYou()
     {
         Earnings.TotalEarnings += 20000000;
@@ -61,9 +57,5 @@ public class TwentyMDollarsTenSP : UnityEngine.MonoBehaviour
                 AmazonIAP.initiatePurchaseRequest("20_million_10_sp1");
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -1,10 +1,6 @@
 using System;
 public class TwoSP : UnityEngine.MonoBehaviour
 {
-    public TwoSP()
-    {
-    }
-
     public virtual void ThankYou()
     {
         if (SkillPoints.TotalSkillPoints <= 22)
@@ -72,9 +68,5 @@ public class TwoSP : UnityEngine.MonoBehaviour
             UnityEngine.GameObject.Find("Box").guiTexture.enabled = false;
             UnityEngine.GameObject.Find("Box/BoxText").guiText.enabled = false;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

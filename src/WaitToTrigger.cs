@@ -42,8 +42,4 @@ public class WaitToTrigger : MonoBehaviour
                     rigidbody.useGravity = true;
             }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -1,10 +1,3 @@
 public class iOSIAPEventListener : UnityEngine.MonoBehaviour
 {
-    public iOSIAPEventListener()
-    {
-    }
-
-    public virtual void Main()
-    {
-    }
 }
