@@ -2,7 +2,7 @@ using UnityEngine;
 
 //About! When the text 'delta strike' is clicked, shows up some info about the game
 [System.Serializable]
-public partial class About : MonoBehaviour {
+public class About : MonoBehaviour {
 	
 	//Show about menu if true, hide if false
 	private bool ShowAbout;

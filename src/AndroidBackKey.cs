@@ -6,7 +6,7 @@ using UnityEngine;
  * screen that is currently open.
  */
 [System.Serializable]
-public partial class AndroidBackKey : MonoBehaviour {
+public class AndroidBackKey : MonoBehaviour {
 	
 	private NextButton NextRef;
 	private Cancel CancelRef;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class BackGround : MonoBehaviour {
+public class BackGround : MonoBehaviour {
 	public Texture[] ChangeMap;
 	/// <summary>
 	/// Static so other scripts can read which background was chosen.

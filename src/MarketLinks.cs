@@ -2,7 +2,7 @@ using UnityEngine;
 
 //Opens the store page of the clicked platform
 [System.Serializable]
-public partial class MarketLinks : MonoBehaviour {
+public class MarketLinks : MonoBehaviour {
 	/// <summary>
 	/// Badges start hidden unless in the web player; About re-enables them under the same rule.
 	/// </summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class MoreGames : MonoBehaviour {
+public class MoreGames : MonoBehaviour {
 	//Show on startup unless running in the web player or as third party
 	public virtual void Start() {
 		if(Splash.IsWebPlayer == false && Splash.IsThirdParty == false)

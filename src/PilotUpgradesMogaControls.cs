@@ -91,22 +91,14 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 	/// press after a touch only restores the highlight.
 	/// </summary>
 	public virtual void  SetStartPosition (){
-		UnityEngine.GameObject[] unselected;
-		int index = 0;
-		{
-			UnityEngine.GameObject[] found = UnityEngine.GameObject.FindGameObjectsWithTag("UnselectedGui");
-			unselected = found;
-			int count = unselected.Length;
-			while ((index < count)){
-				float dimAlpha = 0.25f;
-				// UnityEngine.Color is a struct, so the alpha is changed on a local copy and the
-				// whole colour is written back. Assigning to guiTexture.color.a directly does not
-				// compile.
-				UnityEngine.Color dimColor = unselected[index].guiTexture.color;
-				dimColor.a = dimAlpha;
-				unselected[index].guiTexture.color = dimColor;
-				index++;
-			}
+		foreach (UnityEngine.GameObject unselectedGui in UnityEngine.GameObject.FindGameObjectsWithTag("UnselectedGui")){
+			float dimAlpha = 0.25f;
+			// UnityEngine.Color is a struct, so the alpha is changed on a local copy and the
+			// whole colour is written back. Assigning to guiTexture.color.a directly does not
+			// compile.
+			UnityEngine.Color dimColor = unselectedGui.guiTexture.color;
+			dimColor.a = dimAlpha;
+			unselectedGui.guiTexture.color = dimColor;
 		}
 		// HalfFlipFrame is the home position. 0.5 is exactly representable as a float, so the ==
 		// tests elsewhere hold as long as only this literal is written.
@@ -133,19 +125,11 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 	/// reads 0.5. Elements without this tag keep their alpha.
 	/// </summary>
 	public virtual void  DimGui (){
-		UnityEngine.GameObject[] guiObjects;
-		int index = 0;
-		{
-			UnityEngine.GameObject[] found = UnityEngine.GameObject.FindGameObjectsWithTag("UnselectedGui");
-			guiObjects = found;
-			int count = guiObjects.Length;
-			while ((index < count)){
-				float alpha = 0.25f;
-				UnityEngine.Color color = guiObjects[index].guiTexture.color;
-				color.a = alpha;
-				guiObjects[index].guiTexture.color = color;
-				index++;
-			}
+		foreach (UnityEngine.GameObject guiObject in UnityEngine.GameObject.FindGameObjectsWithTag("UnselectedGui")){
+			float alpha = 0.25f;
+			UnityEngine.Color color = guiObject.guiTexture.color;
+			color.a = alpha;
+			guiObject.guiTexture.color = color;
 		}
 	}
 	
@@ -155,19 +139,11 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 	/// purchase.
 	/// </summary>
 	public virtual void  DimInApps (){
-		UnityEngine.GameObject[] guiObjects;
-		int index = 0;
-		{
-			UnityEngine.GameObject[] found = UnityEngine.GameObject.FindGameObjectsWithTag("InApps");
-			guiObjects = found;
-			int count = guiObjects.Length;
-			while ((index < count)){
-				float alpha = 0.25f;
-				UnityEngine.Color color = guiObjects[index].guiTexture.color;
-				color.a = alpha;
-				guiObjects[index].guiTexture.color = color;
-				index++;
-			}
+		foreach (UnityEngine.GameObject guiObject in UnityEngine.GameObject.FindGameObjectsWithTag("InApps")){
+			float alpha = 0.25f;
+			UnityEngine.Color color = guiObject.guiTexture.color;
+			color.a = alpha;
+			guiObject.guiTexture.color = color;
 		}
 	}
 	
@@ -830,10 +806,6 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 	/// StealthTime and EagleEyeTime to Back, and Back to Next.
 	/// </summary>
 	public virtual void  ScrollMenuRight (){
-		UnityEngine.GameObject[] stealthTimeContours;
-		UnityEngine.GameObject[] eagleEyeTimeContours;
-		UnityEngine.GameObject[] agilityContours;
-		UnityEngine.GameObject[] dexterityContours;
 		if ((Controls.IsMogaController) != (true)){
 			SetStartPosition();
 		}
@@ -895,15 +867,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 								// leave those textures as they are.
 								if (((UnityEngine.GameObject.Find("StealthTimeFrame").guiTexture.color.a) == (0.5f))){
 									DimGui();
-									int index = 0;
-									{
-										UnityEngine.GameObject[] found = UnityEngine.GameObject.FindGameObjectsWithTag("Contour");
-										stealthTimeContours = found;
-										int count = stealthTimeContours.Length;
-										while ((index < count)){
-											stealthTimeContours[index].guiTexture.enabled = false;
-											index++;
-										}
+									foreach (UnityEngine.GameObject contour in UnityEngine.GameObject.FindGameObjectsWithTag("Contour")){
+										contour.guiTexture.enabled = false;
 									}
 									float alpha = 0.5f;
 									UnityEngine.Color color = (UnityEngine.GameObject.Find("Back").guiTexture.color);
@@ -914,15 +879,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 								else {
 									if (((UnityEngine.GameObject.Find("EagleEyeTimeFrame").guiTexture.color.a) == (0.5f))){
 										DimGui();
-										int index = 0;
-										{
-											UnityEngine.GameObject[] found = UnityEngine.GameObject.FindGameObjectsWithTag("Contour");
-											eagleEyeTimeContours = found;
-											int count = eagleEyeTimeContours.Length;
-											while ((index < count)){
-												eagleEyeTimeContours[index].guiTexture.enabled = false;
-												index++;
-											}
+										foreach (UnityEngine.GameObject contour in UnityEngine.GameObject.FindGameObjectsWithTag("Contour")){
+											contour.guiTexture.enabled = false;
 										}
 										float alpha = 0.5f;
 										UnityEngine.Color color = (UnityEngine.GameObject.Find("Back").guiTexture.color);
@@ -944,15 +902,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 											// Agility or Dexterity to Store.
 											if (((UnityEngine.GameObject.Find("AgilityFrame").guiTexture.color.a) == (0.5f))){
 												DimGui();
-												int index = 0;
-												{
-													UnityEngine.GameObject[] found = UnityEngine.GameObject.FindGameObjectsWithTag("Contour");
-													agilityContours = found;
-													int count = agilityContours.Length;
-													while ((index < count)){
-														agilityContours[index].guiTexture.enabled = false;
-														index++;
-													}
+												foreach (UnityEngine.GameObject contour in UnityEngine.GameObject.FindGameObjectsWithTag("Contour")){
+													contour.guiTexture.enabled = false;
 												}
 												float alpha = 0.5f;
 												UnityEngine.Color color = (UnityEngine.GameObject.Find("Store").guiTexture.color);
@@ -963,15 +914,8 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 											else {
 												if (((UnityEngine.GameObject.Find("DexterityFrame").guiTexture.color.a) == (0.5f))){
 													DimGui();
-													int index = 0;
-													{
-														UnityEngine.GameObject[] found = UnityEngine.GameObject.FindGameObjectsWithTag("Contour");
-														dexterityContours = found;
-														int count = dexterityContours.Length;
-														while ((index < count)){
-															dexterityContours[index].guiTexture.enabled = false;
-															index++;
-														}
+													foreach (UnityEngine.GameObject contour in UnityEngine.GameObject.FindGameObjectsWithTag("Contour")){
+														contour.guiTexture.enabled = false;
 													}
 													float alpha = 0.5f;
 													UnityEngine.Color color = (UnityEngine.GameObject.Find("Store").guiTexture.color);
@@ -1296,17 +1240,13 @@ public class PilotUpgradesMogaControls : UnityEngine.MonoBehaviour
 	/// frame as an A or direction input, that input only restores the home highlight.
 	/// </summary>
 	public virtual void  Update (){
-		UnityEngine.Touch[] touches = Moga_Input.touches;
-		int index = 0;
-		int count = touches.Length;
-		while ((index < count)){
+		foreach (UnityEngine.Touch touch in Moga_Input.touches){
 			// Only the Began phase counts, so a finger resting since an earlier frame does not
 			// clear the flag. Each new touch does, and the next gamepad input then calls
 			// SetStartPosition instead of acting.
-			if (((touches[index].phase) == (UnityEngine.TouchPhase.Began))){
+			if (((touch.phase) == (UnityEngine.TouchPhase.Began))){
 				Controls.IsMogaController = false;
 			}
-			index++;
 		}
 		if (Moga_Input.GetKeyDown(MogaController.p1ButtonA)){
 			ActionButton();

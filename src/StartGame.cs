@@ -2,7 +2,7 @@ using UnityEngine;
 
 //Start the game
 [System.Serializable]
-public partial class StartGame : MonoBehaviour {
+public class StartGame : MonoBehaviour {
 	/// <summary>
 	/// Static, so it survives scene loads but resets when the app restarts.
 	/// </summary>

@@ -5,7 +5,7 @@ using UnityEngine;
  * after loading all scenes
  */
 [System.Serializable]
-public partial class StopLoadingIndicator : MonoBehaviour {
+public class StopLoadingIndicator : MonoBehaviour {
 	public virtual void Start() {
 		DontDestroyOnLoad(this);
 	}
