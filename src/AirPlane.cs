@@ -10,7 +10,7 @@ public class AirPlane : MonoBehaviour
     [NonSerialized]
     public static float NextStop;
     [NonSerialized]
-    public static float ArrayLenght;
+    public static float ArrayLength;
 
     /// <summary>
     /// Scales the inset from the 960x640 layout to the screen. An x of 480 gives a ratio of 2, so
@@ -34,8 +34,8 @@ public class AirPlane : MonoBehaviour
             if (!(guiTexture.pixelInset.y >= NextStop))
             {
                 // Climbs toward NextStop. At speed 200 and width 1200 that is 200 px/s divided by
-                // ArrayLenght.
-                var y = Mathf.MoveTowards(guiTexture.pixelInset.y, NextStop, Time.deltaTime * (Controls.RegularSpeed * Screen.width / 1200) / ArrayLenght);
+                // ArrayLength.
+                var y = Mathf.MoveTowards(guiTexture.pixelInset.y, NextStop, Time.deltaTime * (Controls.RegularSpeed * Screen.width / 1200) / ArrayLength);
                 var vec = guiTexture.pixelInset;
                 vec.y = y;
                 guiTexture.pixelInset = vec;

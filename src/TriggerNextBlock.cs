@@ -95,7 +95,7 @@ public class TriggerNextBlock : MonoBehaviour {
 		// keep raising BlockNumber and NextStop.
 		if (other.gameObject.tag == "ThePlayer") {
 			
-			AirPlane.ArrayLenght = BlockArray.Length;
+			AirPlane.ArrayLength = BlockArray.Length;
 			
 			// The first entry ends the intro while the follow camera is still off: it switches
 			// cameras, clears Controls.Intro and starts the plane sound.

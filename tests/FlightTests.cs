@@ -477,7 +477,7 @@ public class FlightTests : GameTest
 		Assert.Equal(("7", "Second Lieutenant"), (level.guiText.text, title.guiText.text));
 
 		Assert.Equal(128, AirPlane.NextStop);
-		AirPlane.NextStop = 200; AirPlane.ArrayLenght = 4; Controls.RegularSpeed = 120;   // 120 x 1920/1200 / 4 = 48 px/s
+		AirPlane.NextStop = 200; AirPlane.ArrayLength = 4; Controls.RegularSpeed = 120;   // 120 x 1920/1200 / 4 = 48 px/s
 		Engine.Run(1);
 		Assert.Equal(176, icon.guiTexture.pixelInset.y, 2);
 		Engine.Run(1);
