@@ -41,8 +41,8 @@ public class MoneyBuy : MonoBehaviour
 		
 		foreach (var element in InApps)
 		{
-			// Indexes InApps by its own counter rather than using element; both walk the same tagged
-			// objects in order.
+			// Indexes InApps by its own counter rather than using element; both walk the same
+			// tagged objects in order.
 			InApps[i].guiTexture.enabled=true;
 			i++;
 		}
